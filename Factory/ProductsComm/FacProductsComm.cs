@@ -1,0 +1,10 @@
+namespace SYS.Factory.ProductsComm
+{
+    public static class FacProductsComm
+    {
+        public static object CreateObject(string className)
+        {
+            return DataAccess.Create(className);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace SYS.Factory.StoreManagement
+{
+    public static class facStoresAadjustMembershipPrice
+    {
+        public static object CreateObject(string className)
+        {
+            return DataAccess.Create(className);
+        }
+    }
+}

@@ -1,0 +1,111 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Data.SqlClient;
+using System.Collections.Generic;
+using SYS.Interface.SysPubvar;
+using SYS.Cmn;
+using SYS.Cmn.MsSqlControl;
+using SYS.Model.SysPubvar;
+using SYS.Model.SyncData;
+using System.Text;
+using SYS.Model.BasicInfo;
+using SYS.Model.FundIn;
+
+namespace SYS.Interface.SysPubvar
+{
+    /// <summary>
+    /// Data access used by SYS.Bll.SysPubvar.bllsyscommon.
+    /// </summary>
+    public interface Isyscommon
+    {
+        DataTable GetLanguageCaptionShow(string tableName);
+        IList<MLanguage> GetLanguageCaptionList(string tableName);
+        IList<moddatadictionary> GetCommonDataDictionaryList();
+        string GetPageStatus(string TableName);
+        string GetOnlyPageStatus(string TableName, string whereStatus);
+        DataTable GetOnlyPageStatus_DataTable(string TableName, string whereStatus);
+        string GetPageStatusCheckbox(string TableName, string whereStatus);
+        DataTable GetTissueAgency();
+        string GetSelectEmployeesUser();
+        string GetTissueAgencySelectHtml();
+        string GetTissueAgencySelectHtml(string _TissueID);
+        DataTable GetTissueList();
+        DataTable GetTissueListWhere(string where);
+        ArrayList GetSuperiorTissueByTissueId(string tissueId);
+        string GetPageUserSelect();
+        DataTable GetUserTable();
+        string GetPageCustomersSelect();
+        string GetManufacturersSelect();
+        DataTable GetManufacturersList();
+        DataTable GetManufacturers_LikeList(string spManufacturersName);
+        DataTable GetPageCustomers();
+        DataTable GetPageCustomersLikeValue(string spLikeValue);
+        DataTable GetDistributionUserCommonListDT(string spDisUserName, string spUserPost);
+        DataTable GetGetDistributionCarCodeCommonListDT(string spCarCode);
+        DataTable GetdepartmentList();
+        string GetDatadictionarySelect(string dataTypeNo);
+        DataTable GetDatadictionary(string dataTypeNo);
+        string GetPageStorageSelect();
+        DataTable GetPageStorageDataTable();
+        string GetStorageManByStorageId(string StorageId);
+        string GetStorageManNameByStorageId(string StorageId);
+        string GetStoreSelect();
+        bool IsArrears(string CustomersID, decimal Money);
+        double GetCustomerArrearMoney(string CustomersID);
+        double GetCustomerHaveArrear(string CustomersId);
+        double GetCustomerSubMoney(string CustomerId);
+        string GetCustomersGroupsSelect(string grouptype);
+        string GetStorageAreaSelectHtml();
+        string GetStorageAreaSelectHtml(string id);
+        string GetStorageSpacesSelectHtml();
+        string GetProductBrandSelectHtml();
+        string GetProductPropertiesSelectHtml();
+        DataTable GetCustomersCityDataList();
+        string GetCustomersCityDataSelect();
+        DataTable GetCustomersAddressDataList();
+        DataTable GetCustomersCodeAndName_SelectDataList(string spAddress);
+        DataTable GetCustomersAddress_SelectDataList(string spLikeValue);
+        DataTable GetCustomersAddressAndCustomersIDDataList();
+        DataTable GetManufacturersCityDataList();
+        DataTable GetManufacturersAddressDataList();
+        DataTable Getcustomers_ProvincesDataList();
+        DataTable GetManufacturers_ProvincesDataList();
+        DataTable GetManufacturers_nameDataList();
+        DataTable GetCustomers_nameDataList();
+        string GetMycompanyInfoJson();
+        DataTable GetDistributionCarDataList();
+        DataTable GetDistributionUserDataList();
+        IList<ModTsysconfig> GetTsysconfigList();
+        string Getpaytype(string wheresql, string name);
+        string GetUserTableHtml();
+        string GetdepartmentHtml();
+        string GetDepartmentSelectHtml();
+        DataTable GetStoresinfoCityJson();
+        DataTable GetStores_addressJson();
+        string GetCustomers_GroupDataList();
+        DataTable GetPackingFormatDataSelect();
+        DataTable GetCustomerInfo(string strWhere);
+        DataTable CustomersBaseInfo(string strWhere);
+        DataTable GetCargoclassDataInfo(string strWhere);
+        DataTable GetProductsDataInfo(string strWhere);
+        string Getarea(string custareaID);
+        string GetCustomersGroup(string groups_type);
+        string Get_CheckDept();
+        string GetUnitDataList();
+        string storage_SpacesList(string storage_id, string storage_SpacesList);
+        string Storage_SpacesDataSelectHtml(string TissueID);
+        string GetPageStorageSelectByTissue(string tissueID);
+        DataTable GetDtStorageSelectByTissue(string tissueID);
+        string GetSelectEmployeesUser_ValueName();
+        DataTable GetSelectEmployees();
+        string GetSelectEmployeesUser_ValueID();
+        string GetMemberClassNameHtml();
+        IList<modCompanyDocumentsPrintConfig> GetSysCompanyDocumentsPrintConfigList();
+        DataTable GetTissueAndAparentTissueToStorageDataList(string spTissueID);
+        string GetTissueAndAparentTissueToStorageSelectHtml(string spTissueID);
+        string GettsysconfigDataSelect(string dataID);
+        string GetPageStorageSelectByTissueHtml(string tissueID);
+        DataTable GetPosSchedulingDataInfo(string strWhere);
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace SYS.Model.GoodsWarehouse
+{
+    public class modStorageCheckProductAudit
+    {
+    }
+}

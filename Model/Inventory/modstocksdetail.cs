@@ -1,0 +1,8 @@
+using System;
+
+namespace SYS.Model.Inventory
+{
+    public class modstocksdetail
+    {
+    }
+}

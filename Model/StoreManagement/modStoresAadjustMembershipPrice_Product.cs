@@ -1,0 +1,8 @@
+using System;
+
+namespace SYS.Model.StoreManagement
+{
+    public class modStoresAadjustMembershipPrice_Product
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace SYS.Model.SysBase
+{
+    public class modFiledConfig
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace SYS.Model.SysPubvar
+{
+    public class ModTsysconfig
+    {
+    }
+}

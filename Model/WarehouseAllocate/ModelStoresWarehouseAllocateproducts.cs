@@ -1,0 +1,8 @@
+using System;
+
+namespace SYS.Model.WarehouseAllocate
+{
+    public class ModelStoresWarehouseAllocateproducts
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace SYS.Model.WholesaleSalesMsg
+{
+    public class modWholesaleSalesReturns_products
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace SYS.Model.setting
+{
+    public class modtsysconfig
+    {
+    }
+}
