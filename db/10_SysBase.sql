@@ -1,6 +1,6 @@
 -- System administration: organisations, departments, roles, users, menus and rights, field layouts.
 DROP TABLE IF EXISTS tbl_TissueAgency, tbl_department, tbl_RulePost, tbl_sysuser, tab_FuntionMenu,
-  tbl_RuleFunction, tbl_SysUserFunction, tbl_PageFunLimits, tbl_FiledConfig, tbl_SysuserFiledLimits;
+  tbl_RuleFunction, tbl_SysUserFunction, tbl_PageFunLimits, tbl_FiledConfig, tbl_SysuserFiledLimits, tbl_tsysconfig;
 
 CREATE TABLE tbl_TissueAgency (
   TissueID varchar(50) PRIMARY KEY, TissueName varchar(100), TissueParentID varchar(50), TissueType varchar(20),
@@ -30,7 +30,14 @@ CREATE TABLE tbl_FiledConfig (
 CREATE TABLE tbl_SysuserFiledLimits (
   UserID varchar(50), FunFieldName varchar(100), ShowFieldList varchar(2000),
   Inputer varchar(50), InputTime datetime DEFAULT CURRENT_TIMESTAMP, PRIMARY KEY (UserID, FunFieldName));
+-- System parameters: one row a parameter, found by SconId or by its number sconNO.
+CREATE TABLE tbl_tsysconfig (
+  SconId int AUTO_INCREMENT PRIMARY KEY, sconNO int, sconName varchar(100), sconValue varchar(200),
+  dataTypeNo varchar(20), sconRemark varchar(200), Inputer varchar(50), InputTime datetime DEFAULT CURRENT_TIMESTAMP);
 
+INSERT INTO tbl_tsysconfig (sconNO, sconName, sconValue, dataTypeNo, Inputer) VALUES
+  (1001, 'AllowMaxOrderDisCount', '0.8', '', 'admin'), (1002, 'IsMaLingValueToMax', '1', '', 'admin'),
+  (1003, 'NowIsAllowEditProductPrice', '0', '', 'admin'), (1004, 'CompanyName', 'Retail back office', '', 'admin');
 INSERT INTO tbl_TissueAgency (TissueID, TissueName, TissueParentID, TissueType, Inputer) VALUES
   ('01', 'Head office', '', '0', 'admin'), ('0101', 'City store', '01', '1', 'admin');
 INSERT INTO tbl_department (DepartmentID, DepartmentName, TissueID, Inputer) VALUES ('D01', 'Management', '01', 'admin');
