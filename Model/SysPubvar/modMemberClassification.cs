@@ -1,8 +1,0 @@
-using System;
-
-namespace SYS.Model.SysPubvar
-{
-    public class modMemberClassification
-    {
-    }
-}
