@@ -4,5 +4,18 @@ namespace SYS.Model.DistributionManage
 {
     public class ModelStoresProductReturnsBatch
     {
+        public string productReturnsBatchID { get; set; }
+        public string TissueID { get; set; }
+        public string storage_id { get; set; }
+        public string inStorage_id { get; set; }
+        public string ApplyAllocation_id { get; set; }
+        public string Status { get; set; }
+        public string Returns_remark { get; set; }
+        public string Inputer { get; set; }
+        public DateTime? InputTime { get; set; }
+        public string Auditor { get; set; }
+        public DateTime? AuditTime { get; set; }
+        public string Confirmer { get; set; }
+        public DateTime? ConfirmTime { get; set; }
     }
 }

@@ -4,5 +4,9 @@ namespace SYS.Model.WarehouseAllocate
 {
     public class ModelStoresWarehouseAllocateproducts
     {
+        public string Allocation_id { get; set; }
+        public string products_id { get; set; }
+        public decimal? products_Number { get; set; }
+        public decimal? products_Price { get; set; }
     }
 }
