@@ -1,6 +1,7 @@
 -- System administration: organisations, departments, roles, users, menus and rights, field layouts.
 DROP TABLE IF EXISTS tbl_TissueAgency, tbl_department, tbl_RulePost, tbl_sysuser, tab_FuntionMenu,
-  tbl_RuleFunction, tbl_SysUserFunction, tbl_PageFunLimits, tbl_FiledConfig, tbl_SysuserFiledLimits, tbl_tsysconfig;
+  tbl_RuleFunction, tbl_SysUserFunction, tbl_PageFunLimits, tbl_FiledConfig, tbl_SysuserFiledLimits, tbl_tsysconfig,
+  tbl_OnlineUser, tbl_EmployeesUser, tbl_FieldProcConfig, tbl_PdaUserFunction, tbl_ShortcutMenu;
 
 CREATE TABLE tbl_TissueAgency (
   TissueID varchar(50) PRIMARY KEY, TissueName varchar(100), TissueParentID varchar(50), TissueType varchar(20),
@@ -10,7 +11,7 @@ CREATE TABLE tbl_department (
   DepartmentID varchar(50) PRIMARY KEY, DepartmentName varchar(100), TissueID varchar(50), DepartmentRemark varchar(200),
   Inputer varchar(50), InputTime datetime DEFAULT CURRENT_TIMESTAMP, IsDeleted varchar(1) DEFAULT '0');
 CREATE TABLE tbl_RulePost (
-  RuleID varchar(50) PRIMARY KEY, RuleName varchar(100), RuleRemark varchar(200),
+  RuleID varchar(50) PRIMARY KEY, RuleName varchar(100), RuleType varchar(20) DEFAULT '0', RuleRemark varchar(200),
   Inputer varchar(50), InputTime datetime DEFAULT CURRENT_TIMESTAMP, IsDeleted varchar(1) DEFAULT '0');
 CREATE TABLE tbl_sysuser (
   UserID varchar(50) PRIMARY KEY, UserName varchar(100), UserPwd varchar(100), UserJobNum varchar(50),
@@ -35,11 +36,34 @@ CREATE TABLE tbl_tsysconfig (
   SconId int AUTO_INCREMENT PRIMARY KEY, sconNO int, sconName varchar(100), sconValue varchar(200),
   dataTypeNo varchar(20), sconRemark varchar(200), Inputer varchar(50), InputTime datetime DEFAULT CURRENT_TIMESTAMP);
 
+-- Online sessions: IsDeleted '1' marks a live row, OnlineStatus '1' online, LastTime the last heartbeat.
+CREATE TABLE tbl_OnlineUser (
+  OnlineId int AUTO_INCREMENT PRIMARY KEY, UserId varchar(50), SessionId varchar(100), IpAddress varchar(50),
+  PcName varchar(100), OnlineStatus varchar(1) DEFAULT '1', LoginTime datetime DEFAULT CURRENT_TIMESTAMP,
+  LastTime datetime DEFAULT CURRENT_TIMESTAMP, IsDeleted varchar(1) DEFAULT '1');
+CREATE TABLE tbl_EmployeesUser (
+  EmployeeID varchar(50) PRIMARY KEY, EmployeeName varchar(100), EmployeeJobNum varchar(50), TissueID varchar(50),
+  DepartmentID varchar(50), EmployeeTel varchar(50), EmployeeRemark varchar(200),
+  Inputer varchar(50), InputTime datetime DEFAULT CURRENT_TIMESTAMP, IsDeleted varchar(1) DEFAULT '0');
+-- Stored field configurations (JSON) by key, menu and language.
+CREATE TABLE tbl_FieldProcConfig (
+  FunFieldName varchar(100), FunMenuID varchar(50), FieldValueJson text, LanguageTag varchar(20), FieldRemark varchar(200),
+  InputTime datetime DEFAULT CURRENT_TIMESTAMP, PRIMARY KEY (FunFieldName, LanguageTag));
+-- Handheld (PDA) menu rights of a user, separate from its web rights.
+CREATE TABLE tbl_PdaUserFunction (UserID varchar(50), MenuID varchar(50), PRIMARY KEY (UserID, MenuID));
+CREATE TABLE tbl_ShortcutMenu (
+  UserID varchar(50), MenuID varchar(50), ShortcutOrder int DEFAULT 0, Inputer varchar(50),
+  InputTime datetime DEFAULT CURRENT_TIMESTAMP, PRIMARY KEY (UserID, MenuID));
+
 INSERT INTO tbl_tsysconfig (sconNO, sconName, sconValue, dataTypeNo, Inputer) VALUES
   (1001, 'AllowMaxOrderDisCount', '0.8', '', 'admin'), (1002, 'IsMaLingValueToMax', '1', '', 'admin'),
   (1003, 'NowIsAllowEditProductPrice', '0', '', 'admin'), (1004, 'CompanyName', 'Retail back office', '', 'admin');
 INSERT INTO tbl_TissueAgency (TissueID, TissueName, TissueParentID, TissueType, Inputer) VALUES
   ('01', 'Head office', '', '0', 'admin'), ('0101', 'City store', '01', '1', 'admin');
+INSERT INTO tbl_EmployeesUser (EmployeeID, EmployeeName, EmployeeJobNum, TissueID, DepartmentID, Inputer) VALUES
+  ('E0001', 'Warehouse keeper', '1001', '01', 'D01', 'admin');
+INSERT INTO tbl_PdaUserFunction (UserID, MenuID) VALUES ('admin', '0201');
+INSERT INTO tbl_ShortcutMenu (UserID, MenuID, ShortcutOrder, Inputer) VALUES ('admin', '0101', 1, 'admin');
 INSERT INTO tbl_department (DepartmentID, DepartmentName, TissueID, Inputer) VALUES ('D01', 'Management', '01', 'admin');
 INSERT INTO tbl_RulePost (RuleID, RuleName, Inputer) VALUES ('R01', 'Administrator', 'admin'), ('R02', 'Cashier', 'admin');
 INSERT INTO tbl_sysuser (UserID, UserName, UserPwd, UserJobNum, TissueID, DepartmentID, RuleID, Inputer) VALUES

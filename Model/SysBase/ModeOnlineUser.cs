@@ -7,6 +7,7 @@ namespace SYS.Model.SysBase
         public int? OnlineId { get; set; }
         public string UserId { get; set; }
         public string SessionId { get; set; }
+        public string IpAddress { get; set; }
         public string PcName { get; set; }
         public string OnlineStatus { get; set; }
         public DateTime? LoginTime { get; set; }
