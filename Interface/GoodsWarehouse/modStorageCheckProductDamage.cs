@@ -5,5 +5,11 @@ namespace SYS.Interface.GoodsWarehouse
     /// </summary>
     public class modStorageCheckProductDamage
     {
+        public string checkBatchID { get; set; }
+        public string products_id { get; set; }
+        public string manufacturers_id { get; set; }
+        public string productionBatch { get; set; }
+        public decimal? damageNumber { get; set; }
+        public string damageRemark { get; set; }
     }
 }
