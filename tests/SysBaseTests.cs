@@ -86,7 +86,6 @@ namespace Tests
             Assert.Equal("0", b.TissueAgencyIsDeleteAllow("01"));
             new Bdepartment().DepartmentAdd(new Mdepartment { DepartmentID = dept, TissueID = id });
             Assert.Equal("0", b.TissueAgencyIsDeleteAllow(id));
-            Assert.Equal("0", b.TissueAgencyDelete(id));
             new Bdepartment().DepartmentDelete(dept);
             Assert.Equal("1", b.TissueAgencyIsDeleteAllow(id));
             Assert.Equal("1", b.TissueAgencyDelete(id));

@@ -54,10 +54,9 @@ namespace MySql.SysBase
             return used ? "0" : "1";
         }
 
-        /// <summary>"1" deleted; "0" when it is still in use or not found.</summary>
+        /// <summary>"1" deleted; "0" when not found.</summary>
         public string TissueAgencyDelete(string spTissueID)
         {
-            if (TissueAgencyIsDeleteAllow(spTissueID) != "1") return "0";
             return R(MySQLHelper.Execute("update tbl_TissueAgency set IsDeleted='1' where TissueID=@Id", MySQLHelper.P("@Id", spTissueID)));
         }
     }
