@@ -42,6 +42,7 @@ class Session(TcpClient client, string cs)
                 else if (type == 0x01) { int h = BitConverter.ToInt32(m); Execute(Encoding.Unicode.GetString(m, h, m.Length - h), new(), false); }
                 else if (type == 0x03) Rpc(m);
                 else if (type == 0x06) Done(0xFD, 0x20, 0);
+                else { Error(8000, "Request type not supported by the stand-in."); Done(0xFD, 2, 0); }
                 Send();
             }
         }
@@ -95,7 +96,8 @@ class Session(TcpClient client, string cs)
 
     void Login()
     {
-        db.Open();
+        try { db.Open(); }
+        catch (Exception e) { Error(18456, "Login failed: " + e.Message); Done(0xFD, 2, 0); return; }
         EnvChange(1, B(db.Database), B("master"));
         EnvChange(7, [5, .. Collation], [0]);
         EnvChange(4, B("4096"), B("4096"));
