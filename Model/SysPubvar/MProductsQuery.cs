@@ -1,8 +1,10 @@
 using System;
+using SYS.Model.ProductsComm;
 
 namespace SYS.Model.SysPubvar
 {
-    public class MProductsQuery
+    /// <summary>The product filter of the product selection and price lists.</summary>
+    public class MProductsQuery : modProductskQuery
     {
     }
 }
