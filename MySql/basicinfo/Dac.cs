@@ -48,7 +48,8 @@ namespace MySql.basicinfo
 
         /// <summary>
         /// One page of sql (which ends in a where clause) filtered by the non-empty members of filter named in cols
-        /// ("alias.member"): a name member matches in part, any other exactly.
+        /// ("alias.member"; filter may be an array of models, the first non-empty member counts): a name member matches
+        /// in part, any other exactly.
         /// </summary>
         public static DataTable Page(string sql, string orderBy, object filter, modDataByPage page, params string[] cols)
         {
@@ -56,7 +57,9 @@ namespace MySql.basicinfo
             foreach (string col in cols)
             {
                 string name = col.Substring(col.IndexOf('.') + 1);
-                object v = filter == null ? null : filter.GetType().GetProperty(name).GetValue(filter);
+                object v = null;
+                foreach (object f in filter as object[] ?? new[] { filter })
+                    if (v == null || v.ToString() == "") v = f == null ? null : f.GetType().GetProperty(name)?.GetValue(f);
                 if (v == null || v.ToString() == "") continue;
                 sql += name.ToLower().Contains("name") ? " and " + col + " like concat('%',@" + name + ",'%')" : " and " + col + "=@" + name;
                 ps.Add(P("@" + name, v));
