@@ -27,7 +27,7 @@ namespace MySql.basicinfo
         /// <summary>One row a supplier of a product.</summary>
         public DataTable GetOneproduct_multiprovider(modProductskQuery model, modDataByPage v_modelPage)
         {
-            return View("select " + Product + ", s.manufacturers_id supplier_id, m.manufacturers_name, s.suppliers_Price, s.IsMain from tbl_products p "
+            return View("select " + Product + ", s.products_suppliers_id, s.manufacturers_id supplier_id, m.manufacturers_name, s.suppliers_Price, s.IsMain from tbl_products p "
                 + "join tbl_products_suppliers s on s.products_id=p.products_id left join tbl_manufacturers m on m.manufacturers_id=s.manufacturers_id",
                 "p.products_id, s.IsMain desc", model, v_modelPage);
         }
