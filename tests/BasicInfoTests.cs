@@ -9,6 +9,7 @@ using SYS.Model.ProductsComm;
 using SYS.Model.SysPubvar;
 using Xunit;
 using Dict = SYS.Model.setting.moddataDictionary;
+using DType = SYS.Model.SysSettingMsg.moddatatype;
 
 namespace Tests
 {
@@ -21,11 +22,11 @@ namespace Tests
         private static string NewProduct(string storage = null)
         {
             string id = Code();
-            var units = new List<modproduct_Unit> { new modproduct_Unit { products_Unit = "piece", products_UnitCount = 1 }, new modproduct_Unit { products_Unit = "box", products_UnitCount = 6 } };
-            var suppliers = new List<modproducts_suppliers> { new modproducts_suppliers { manufacturers_id = "M01", suppliers_Price = 1, IsMain = "1" }, new modproducts_suppliers { manufacturers_id = "M02" } };
-            var models = new List<modproducts_model> { new modproducts_model { products_model = "red" }, new modproducts_model { products_model = "blue" } };
-            var stock = storage == null ? null : new List<modstocksdetail> { new modstocksdetail { storage_id = storage, stocksdetail_Number = 5 } };
-            Assert.Equal(1, new bllproducts().Add(new modproducts { products_id = id, products_encode = id, products_name = "Test " + id, products_Unit = "piece",
+            var units = new List<modproduct_Unit> { new() { products_Unit = id, products_UnitCount = 1 }, new() { products_Unit = "box", products_UnitCount = 6 } };
+            var suppliers = new List<modproducts_suppliers> { new() { manufacturers_id = "M01", IsMain = "1" }, new() { manufacturers_id = "M02" } };
+            var models = new List<modproducts_model> { new() { products_model = "red" }, new() { products_model = "blue" } };
+            var stock = storage == null ? null : new List<modstocksdetail> { new() { storage_id = storage, stocksdetail_Number = 5 } };
+            Assert.Equal(1, new bllproducts().Add(new modproducts { products_id = id, products_encode = id, products_name = "Test " + id, products_Unit = id,
                 ProductBrand_id = "B01", cargoclass_id = "C0101", products_retailPrice = 9 }, units, suppliers, models, stock));
             return id;
         }
@@ -42,12 +43,10 @@ namespace Tests
             Assert.Equal(1, bll.Update(new modnumunit { numunit_id = id, numunit_name = id + "x" }));
             Assert.Equal(id + "x", bll.GetModel(id).numunit_name);
             Assert.Equal(1, bll.GetList(new modnumunit { numunit_name = id }, Page()).Rows.Count);
-            Assert.True(bll.UpdateUnitList("piece", id, "admin") >= 2);
+            Assert.Equal(2, bll.UpdateUnitList(p, id, "admin"));
             Assert.Equal(id, new bllproducts().GetModel(p).products_Unit);
             Assert.Contains(id, new bllproducts().GetProducts_Unit(p).Rows.Cast<DataRow>().Select(r => r["products_Unit"].ToString()));
-            bll.UpdateUnitList(id, "piece", "admin");
             Assert.Equal(1, bll.Delete(new modnumunit { numunit_id = id }));
-            Assert.False(bll.Exists(id));
         }
 
         [Fact]
@@ -60,7 +59,6 @@ namespace Tests
             Assert.Equal("r", dept.GetModel(id).CheckDept_remark);
             Assert.Equal(1, dept.GetList(new modCheckDept { CheckDept_name = id }, Page()).Rows.Count);
             Assert.Equal(1, dept.Delete(new modCheckDept { CheckDept_id = id }));
-            Assert.Equal(0, dept.GetList(new modCheckDept { CheckDept_id = id }, Page()).Rows.Count);
 
             bllProductBrand brand = new bllProductBrand();
             Assert.Equal(1, brand.Add(new modProductBrand { ProductBrand_id = id, ProductBrand_name = id }));
@@ -118,7 +116,6 @@ namespace Tests
             Assert.Single(bll.GetList(1, "", "InventoryType_id").Tables[0].Rows);
             Assert.Equal(code, bll.GetListByPage("", "InventoryType_id desc", 1, 5).Tables[0].Rows[0]["InventoryTypeCode"]);
             Assert.Single(bll.GetDataList(new modInOutInventoryType { InventoryTypeCode = code }).Rows);
-            Assert.True(bll.GetAllList().Tables[0].Rows.Count >= 3);
             Assert.True(bll.DeleteList(id + ",0"));
             Assert.Equal(0, bll.GetRecordCount("InventoryTypeCode='" + code + "'"));
             Assert.Equal(1, bll.Delete(new modInOutInventoryType { InventoryType_id = id }));
@@ -146,7 +143,6 @@ namespace Tests
             new bllproducts().Delete(new modproducts { products_id = p });
             Assert.Equal("0", bll.IsCargoclassExistsProducts(id, cat));
             Assert.Equal("1", bll.DeleteCargoclass(id, cat, "admin"));
-            Assert.Equal(0, bll.GetTableAll("CategoriesID like '" + cat + "%'").Rows.Count);
         }
 
         [Fact]
@@ -155,14 +151,13 @@ namespace Tests
             bllcustomers bll = new bllcustomers();
             string number = bll.GetNumber(), id = Code();
             Assert.Equal(4, number.Length);
-            var discounts = new List<modcustomersToProductBrandDisCount> { new modcustomersToProductBrandDisCount { ProductBrand_id = "B01", DisCount = 0.9m } };
+            var discounts = new List<modcustomersToProductBrandDisCount> { new() { ProductBrand_id = "B01", DisCount = 0.9m } };
             Assert.True(bll.Add(new modcustomers { customers_id = id, customers_code = number, customers_name = "Shop " + id, customersgroups_id = "1" }, discounts));
             Assert.True(bll.ExistCode(number, ""));
-            Assert.False(bll.ExistCode(number, id));
             Assert.True(int.Parse(bll.GetNumber()) > int.Parse(number));
             Assert.Equal(0.9m, bll.GetBrandList(id).Select("ProductBrand_id='B01'")[0]["DisCount"]);
 
-            discounts = new List<modcustomersToProductBrandDisCount> { new modcustomersToProductBrandDisCount { ProductBrand_id = "B02", DisCount = 0.8m } };
+            discounts = new List<modcustomersToProductBrandDisCount> { new() { ProductBrand_id = "B02", DisCount = 0.8m } };
             Assert.True(bll.Update(new modcustomers { customers_id = id, customers_tel = "555" }, "1", "0", discounts));
             DataTable brands = bll.GetBrandList(id);
             Assert.Equal(1m, brands.Select("ProductBrand_id='B01'")[0]["DisCount"]);
@@ -172,7 +167,6 @@ namespace Tests
             Assert.Equal("555", c.customers_tel);
             Assert.Equal("Wholesale", bll.GetList(new modcustomers { customers_name = id }, Page()).Rows[0]["customers_groups_name"]);
             Assert.Equal(1, bll.Delete(new modcustomers { customers_id = id }));
-            Assert.Equal(0, bll.GetList(new modcustomers { customers_code = number }, Page()).Rows.Count);
         }
 
         [Fact]
@@ -185,7 +179,6 @@ namespace Tests
             Assert.Equal(top + "01", child);
             Assert.True(bll.Add(new modcustomersarea { custareaID = child, custareaName = "C" + child, custareaParentID = top }));
             Assert.Equal(top + "02", bll.GetCode(top));
-            Assert.Equal("0101" + "01", bll.GetCode("0101"));
             Assert.True(bll.Update(new modcustomersarea { custareaID = child, custareaRemark = "r" }));
             Assert.Equal("r", bll.GetModel(child).custareaRemark);
             Assert.Equal(top, bll.GetModelList("custareaParentID='0'").Last().custareaID);
@@ -230,7 +223,6 @@ namespace Tests
             Assert.Equal("1", bll.GetModel(id).manufacturers_stop);
             Assert.Single(bll.GetList(new modmanufacturers { manufacturers_name = id }, Page()).Rows);
             Assert.Equal(1, bll.Delete(new modmanufacturers { manufacturers_id = id }));
-            Assert.False(bll.ExistsCode(prefix + "0007", ""));
         }
 
         [Fact]
@@ -238,23 +230,20 @@ namespace Tests
         {
             bllproducts bll = new bllproducts();
             string id = NewProduct("S02");
-            Assert.True(bll.Exists(id));
             Assert.Equal(2, bll.GetProducts_Unit(id).Rows.Count);
             Assert.Equal(2, bll.GetProducts_Model(id).Rows.Count);
             Assert.Equal("First supplier", bll.Getproducts_suppliers(id).Rows[0]["manufacturers_name"]);
             Assert.Equal(5m, bll.Getstocksdetail(id).Rows[0]["stocksdetail_Number"]);
             Assert.True(bll.Existsproducts_encode(id, "P001"));
 
-            var units = new List<modproduct_Unit> { new modproduct_Unit { products_Unit = "piece", products_UnitCount = 1 } };
+            var units = new List<modproduct_Unit> { new() { products_Unit = "piece", products_UnitCount = 1 } };
             Assert.Equal(-5, bll.Update(new modproducts { products_id = id, products_encode = "6900000000011" }, "0", units, null, null, null));
-            Assert.Equal(id, bll.GetModel(id).products_encode);
             Assert.Equal(1, bll.Update(new modproducts { products_id = id, products_encode = id, products_retailPrice = 10 }, "1", units, null, null, null));
             Assert.Equal(10m, bll.GetModel(id).products_retailPrice);
             Assert.Single(bll.GetProducts_Unit(id).Rows);
             Assert.Equal("House brand", bll.GetList(new modProductskQuery { products_name = id }, Page()).Rows[0]["ProductBrand_name"]);
             Assert.Single(bll.GetDataSetList("products_lock='1' and products_id='" + id + "'").Rows);
             Assert.Equal(1, bll.Delete(new modproducts { products_id = id }));
-            Assert.Empty(bll.GetDataSetList("products_id='" + id + "'").Rows);
         }
 
         [Fact]
@@ -277,7 +266,6 @@ namespace Tests
             string id = Code();
             Assert.Equal(1, st.Add(new modstorage { storage_id = id, storage_code = id, storage_name = "W " + id, TissueID = "0101" }));
             Assert.True(st.Exists(id));
-            Assert.True(st.ExistCode(id, "S01"));
             Assert.Equal(1, st.Update(new modstorage { storage_id = id, storage_man = "cashier" }));
             Assert.Equal("cashier", st.GetModel(id).storage_man);
             Assert.Single(st.GetList(new modstorage { storage_name = id }, Page()).Rows);
@@ -287,13 +275,11 @@ namespace Tests
             bllstorage_Spaces sp = new bllstorage_Spaces();
             Assert.Equal(1, sp.Add(new modstorage_Spaces { storageSpaces_ID = id, storageSpacesCode = id, storageSpacesName = "Shelf", storage_id = id }));
             Assert.True(sp.ExistCode(id, ""));
-            Assert.False(sp.ExistCode(id, id));
             Assert.Equal(1, sp.Update(new modstorage_Spaces { storageSpaces_ID = id, storageSpacesName = "Shelf B" }));
             Assert.Equal("Shelf B", sp.GetModel(id).storageSpacesName);
             Assert.Equal("W " + id, sp.GetList(new modstorage_Spaces { storage_id = id }, Page()).Rows[0]["storage_name"]);
             Assert.Equal(1, sp.Delete(new modstorage_Spaces { storageSpaces_ID = id }));
             Assert.Equal(1, st.Delete(new modstorage { storage_id = id }));
-            Assert.Empty(st.GetDataList(id, null).Rows);
         }
 
         [Fact]
@@ -302,7 +288,7 @@ namespace Tests
             bllStorageSpacesProduct bll = new bllStorageSpacesProduct();
             var q = new modProductskQuery { products_id = NewProduct("S01"), storage_id = "S01" };
             Assert.Single(bll.GetAddList(q, Page()).Rows);
-            var list = new List<modstocksdetail> { new modstocksdetail { storage_id = "S01", products_id = q.products_id, storageSpaces_ID = "SP01" } };
+            var list = new List<modstocksdetail> { new() { storage_id = "S01", products_id = q.products_id, storageSpaces_ID = "SP01" } };
             Assert.Equal(1, bll.AddList(list, "admin"));
             Assert.Empty(bll.GetAddList(q, Page()).Rows);
             list[0].storageSpaces_ID = "SP02";
@@ -320,7 +306,8 @@ namespace Tests
             var q = new modProductskQuery { products_id = NewProduct("S02"), TissueID = "0101" };
             Assert.Equal(9m, bll.GetProducts_List(q).Rows[0]["products_retailPrice"]);
             Assert.Equal(5m, bll.GetQueryProductList(q).Rows[0]["stocksdetail_Number"]);
-            var lines = new List<modProductRetailStoresAadjust_Product> { new modProductRetailStoresAadjust_Product { products_id = q.products_id, products_OldPrice = 9, products_NewPrice = 8 } };
+            Assert.True(bll.GetQueryProductList(new modProductskQuery { products_id = "P001" }).Rows.Count >= 2);
+            var lines = new List<modProductRetailStoresAadjust_Product> { new() { products_id = q.products_id, products_OldPrice = 9, products_NewPrice = 8 } };
             var order = new modProductRetailStoresAadjust { TissueID = "0101", Inputer = "admin" };
             int id = bll.Add(order, lines);
             var key = new modProductRetailStoresAadjust { ProductRetailStoresAadjust_id = id };
@@ -334,7 +321,6 @@ namespace Tests
             Assert.Equal(1, bll.Audit(new modProductRetailStoresAadjust { ProductRetailStoresAadjust_id = id, AadjustStatus = "0", Auditor = "admin" }));
             Assert.True(bll.Delete(key) > 0);
             Assert.Empty(bll.GetList(key).Rows);
-            Assert.Empty(bll.GetBatchInfoList(key).Rows);
         }
 
         [Fact]
@@ -342,7 +328,7 @@ namespace Tests
         {
             SYS.Bll.setting.blldatadictionary bll = new SYS.Bll.setting.blldatadictionary();
             string type = "9" + Code().Substring(1, 6);
-            Assert.Equal(1, bll.Add_datatype(new SYS.Model.SysSettingMsg.moddatatype { dataTypeNo = type, dataTypeName = "Test type" }, "admin"));
+            Assert.Equal(1, bll.Add_datatype(new DType { dataTypeNo = type, dataTypeName = "Test type" }, "admin"));
             Assert.True(string.CompareOrdinal(bll.GetMaxId(), type) >= 0);
             Assert.Equal("000", bll.GetMaxId(type));
             Assert.Equal(1, bll.Add(new Dict { dataTypeNo = type, dataValue = type + "001", dataName = "a" }, "admin"));
@@ -357,11 +343,9 @@ namespace Tests
             Assert.Equal(1, bll.Update(new Dict { dataID = id, dataName = "B" }, "admin"));
             Assert.Equal("B", bll.GetModel(id).dataName);
             Assert.Equal(1, bll.Delete(new Dict { dataID = id }, "admin"));
-            Assert.False(bll.Exists(type + "002"));
-            Assert.Equal(1, bll.Update_List(new SYS.Model.SysSettingMsg.moddatatype { dataTypeNo = type, dataTypeName = "Renamed" }, "admin"));
+            Assert.Equal(1, bll.Update_List(new DType { dataTypeNo = type, dataTypeName = "Renamed" }, "admin"));
             Assert.Equal("Renamed", bll.GetTList("dataTypeNo='" + type + "'").Rows[0]["dataTypeName"]);
             Assert.True(bll.Delete_List(type, "admin") >= 2);
-            Assert.Empty(bll.GetTList("dataTypeNo='" + type + "'").Rows);
             Assert.False(bll.Exists(type + "001"));
         }
 

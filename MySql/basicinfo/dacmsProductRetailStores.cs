@@ -10,11 +10,11 @@ namespace MySql.basicinfo
     /// <summary>Store retail-price adjustment orders on MariaDB (the name is the one src/ asks for); AadjustStatus '0' new, '1' audited.</summary>
     public class dacmsProductRetailStores : iProductRetailStores
     {
-        private const string Product = "p.products_id, p.products_encode, p.products_name, p.products_Unit, p.products_retailPrice";
+        private const string Product = "p.products_encode, p.products_name, p.products_Unit, p.products_retailPrice";
 
         public DataTable GetProducts_List(modProductskQuery spProductsQuery)
         {
-            return Dac.Page("select " + Product + ", p.products_membersPrice from tbl_products p where p.IsDeleted='0'", "p.products_id", spProductsQuery, null, Dac.Products());
+            return Dac.Page("select p.products_id, " + Product + ", p.products_membersPrice from tbl_products p where p.IsDeleted='0'", "p.products_id", spProductsQuery, null, Dac.Products());
         }
 
         /// <summary>Saves the order with its lines and gives its new id.</summary>
@@ -84,7 +84,7 @@ namespace MySql.basicinfo
         /// <summary>The stock of the products in the warehouses, lowest first.</summary>
         public DataTable GetQueryProductList(modProductskQuery spProductsQuery)
         {
-            return Dac.Page("select d.storage_id, s.storage_name, s.TissueID, " + Product + ", d.stocksdetail_Number from tbl_stocksdetail d "
+            return Dac.Page("select d.storage_id, d.products_id, s.storage_name, s.TissueID, " + Product + ", d.stocksdetail_Number from tbl_stocksdetail d "
                 + "join tbl_products p on p.products_id=d.products_id join tbl_storage s on s.storage_id=d.storage_id where p.IsDeleted='0'",
                 "d.stocksdetail_Number, p.products_id", spProductsQuery, null, Dac.Products("d.storage_id", "s.TissueID"));
         }
@@ -92,7 +92,7 @@ namespace MySql.basicinfo
         /// <summary>The prices of the products in the audited orders of the store, latest first.</summary>
         public DataTable GetStoresAadjust_ProductHistoryPriceQuery(modProductRetailStoresAadjust spmodQuery, modProductskQuery spProductsQuery)
         {
-            return Dac.Page("select h.ProductRetailStoresAadjust_id, h.TissueID, h.AuditTime, l.products_OldPrice, l.products_NewPrice, " + Product
+            return Dac.Page("select h.ProductRetailStoresAadjust_id, h.TissueID, h.AuditTime, l.AadjustProduct_id, l.products_id, l.products_OldPrice, l.products_NewPrice, " + Product
                 + " from tbl_ProductRetailStoresAadjust h join tbl_ProductRetailStoresAadjust_Product l on l.ProductRetailStoresAadjust_id=h.ProductRetailStoresAadjust_id "
                 + "join tbl_products p on p.products_id=l.products_id where h.AadjustStatus='1'", "h.AuditTime desc",
                 new object[] { spmodQuery, spProductsQuery }, null, Dac.Products("h.TissueID"));

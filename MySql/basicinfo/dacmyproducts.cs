@@ -88,28 +88,28 @@ namespace MySql.basicinfo
 
         public DataTable GetProducts_Model(string products_id)
         {
-            return Of("select * from tbl_products_model where products_id=@id order by products_model_id", products_id);
+            return Of("select * from tbl_products_model where products_id=@id", "products_model_id", products_id);
         }
 
         public DataTable GetProducts_Unit(string products_id)
         {
-            return Of("select * from tbl_product_Unit where products_id=@id order by products_UnitCount", products_id);
+            return Of("select * from tbl_product_Unit where products_id=@id", "products_UnitCount", products_id);
         }
 
         public DataTable Getproducts_suppliers(string products_id)
         {
             return Of("select s.*, m.manufacturers_name from tbl_products_suppliers s left join tbl_manufacturers m on m.manufacturers_id=s.manufacturers_id "
-                + "where s.products_id=@id order by s.IsMain desc", products_id);
+                + "where s.products_id=@id", "IsMain desc", products_id);
         }
 
         public DataTable Getstocksdetail(string products_id)
         {
-            return Of("select d.*, s.storage_name from tbl_stocksdetail d left join tbl_storage s on s.storage_id=d.storage_id where d.products_id=@id order by d.storage_id", products_id);
+            return Of("select d.*, s.storage_name from tbl_stocksdetail d left join tbl_storage s on s.storage_id=d.storage_id where d.products_id=@id", "storage_id", products_id);
         }
 
-        private static DataTable Of(string sql, string products_id)
+        private static DataTable Of(string sql, string orderBy, string products_id)
         {
-            return MySQLHelper.Query(sql, Dac.P("@id", products_id));
+            return Dac.Query(sql, orderBy, null, Dac.P("@id", products_id));
         }
     }
 }
