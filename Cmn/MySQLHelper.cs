@@ -35,10 +35,10 @@ namespace SYS.Cmn.MySqlControl
         public DataTable Query(string sql, params MySqlParameter[] ps)
         {
             using (MySqlCommand cmd = Command(sql, ps))
-            using (MySqlDataReader reader = cmd.ExecuteReader())
             {
+                // Filled without key information, so that joined rows sharing a key are all kept.
                 DataTable dt = new DataTable();
-                dt.Load(reader);
+                new MySqlDataAdapter(cmd).Fill(dt);
                 return dt;
             }
         }

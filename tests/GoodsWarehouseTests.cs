@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using SYS.Bll.GoodsWarehouse;
 using SYS.Bll.ProductsComm;
+using SYS.Cmn.MySqlControl;
 using SYS.Interface.GoodsWarehouse;
 using SYS.Model.GoodsWarehouse;
 using SYS.Model.ProductsComm;
@@ -16,6 +17,12 @@ namespace Tests
         private static string Code()
         {
             return "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        /// <summary>How many live products match; other tests add products.</summary>
+        private static int Live(string where)
+        {
+            return Convert.ToInt32(MySQLHelper.Scalar("select count(*) from tbl_products where IsDeleted='0' and " + where));
         }
 
         private static int Stock(string storage, string product)
@@ -93,10 +100,10 @@ namespace Tests
             Assert.NotNull(bll.GetModel());
 
             modProductskQuery filter = new modProductskQuery { storage_id = storage, cargoclass_id = "C01" };
-            Assert.Equal(2, bll.GetSelectProductsDataList(filter, "202401").Rows.Count);
+            Assert.Equal(Live("cargoclass_id like 'C01%'"), bll.GetSelectProductsDataList(filter, "202401").Rows.Count);
             Assert.Equal("P001", bll.DataTableGetSelectProducts(filter).Rows.Cast<DataRow>().Single()["products_id"]);
             BLLProductsComm comm = new BLLProductsComm();
-            Assert.Equal(2, comm.GetProductsList(filter).Rows.Count);
+            Assert.Equal(Live("cargoclass_id like 'C01%'"), comm.GetProductsList(filter).Rows.Count);
             Assert.Equal(3m, (decimal)comm.GetStockOrderProductsList(filter).Rows.Cast<DataRow>().Single()["stocksdetail_Number"]);
         }
 
@@ -131,7 +138,7 @@ namespace Tests
             Assert.Single(bll.ExistPro("P002,P009", "", storage).Rows);
             Assert.Equal("Count", bll.GetList(new modStorageCheckBathQuery { storage_id = storage }).Rows[0]["checkBatchName"]);
             Assert.True(string.CompareOrdinal(bll.GetMax(), id) >= 0);
-            Assert.Equal(2, bll.GetProductsList(new modProductskQuery { storage_id = storage }).Rows.Count);
+            Assert.Equal(Live("1=1"), bll.GetProductsList(new modProductskQuery { storage_id = storage }).Rows.Count);
 
             Assert.Equal(1, bll.Register(new modStorageCheckBatch { checkBatchID = id, RegisterMan = "admin" },
                 new List<modStorageCheckProduct> { new modStorageCheckProduct { products_id = "P001", checkNumber = 7 } },
@@ -160,7 +167,7 @@ namespace Tests
         {
             bllStorageCheckBatch bll = new bllStorageCheckBatch();
             modStorageCheckBatch byBrand = new modStorageCheckBatch { checkBatchID = Code(), storage_id = "S01", checkType = "1" };
-            Assert.Equal(2, bll.BatchAdd(byBrand, "B01"));
+            Assert.Equal(Live("ProductBrand_id='B01'"), bll.BatchAdd(byBrand, "B01"));
             Assert.Equal(1, bll.Delete(byBrand));
             Assert.Empty(bll.GetList(new modStorageCheckBathQuery { checkBatchID = byBrand.checkBatchID }).Rows);
 

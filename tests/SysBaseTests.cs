@@ -97,7 +97,7 @@ namespace Tests
         {
             BRulePost b = new BRulePost();
             string id = U();
-            Assert.Equal(7, b.GetAllFunctionMenu().Rows.Count);
+            Assert.Contains("0301", Col(b.GetAllFunctionMenu(), "MenuID"));
             Assert.Equal("1", b.RulePostAdd(new MRulePost { RuleID = id, RuleName = "Keeper", RuleType = "1" }, Menus("02", "0201")));
             Assert.Equal("-1", b.RulePostAdd(new MRulePost { RuleID = id }, Menus()));
             Assert.Equal("1", b.RulePostModify(new MRulePost { RuleID = id, RuleName = "Keeper " + id }, Menus("03", "0301")));

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using System.Text.RegularExpressions;
 using MySqlConnector;
 using SYS.Cmn.MySqlControl;
 using SYS.Model.SysPubvar;
@@ -68,13 +67,9 @@ namespace MySql.basicinfo
             return Query(sql, orderBy, page, ps.ToArray());
         }
 
-        /// <summary>
-        /// One page of sql ordered by orderBy (aliases are dropped). The rows are read through a derived table, so that they
-        /// come without the key flags of a joined table, on which DataTable.Load would merge the rows of a join.
-        /// </summary>
         public static DataTable Query(string sql, string orderBy, modDataByPage page, params MySqlParameter[] ps)
         {
-            return MySQLHelper.QueryPage("select * from (" + sql + " limit 18446744073709551615) x", Regex.Replace(orderBy, @"\w+\.", ""), page, ps);
+            return MySQLHelper.QueryPage(sql, orderBy, page, ps);
         }
 
         /// <summary>The members of modProductskQuery on the product alias p, and the given others.</summary>
