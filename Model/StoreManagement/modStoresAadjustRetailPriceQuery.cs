@@ -2,7 +2,13 @@ using System;
 
 namespace SYS.Model.StoreManagement
 {
+    /// <summary>Order filter; BeginDate and EndDate bound InputTime.</summary>
     public class modStoresAadjustRetailPriceQuery
     {
+        public string AadjustRetailPrice_id { get; set; }
+        public string TissueID { get; set; }
+        public string OrderStatus { get; set; }
+        public DateTime? BeginDate { get; set; }
+        public DateTime? EndDate { get; set; }
     }
 }

@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using System.Data;
+using SYS.Interface.StoreManagement;
+using SYS.Model.ProductsComm;
+using SYS.Model.StoreManagement;
+
+namespace MySql.StoreManagement
+{
+    /// <summary>Member-price adjustment orders; an audited order sets the stores' member prices.</summary>
+    public class dacmyStoresAadjustMembershipPrice : iStoresAadjustMembershipPrice
+    {
+        private static readonly PriceOrder order = new PriceOrder("AadjustMembershipPrice", "membersPrice");
+
+        public DataTable GetStoresAadjustMembershipPriceProductsDataList(modProductskQuery spProductsQuery)
+        {
+            return StoreOrder.Products(spProductsQuery);
+        }
+
+        public DataTable GetModifyAuditStoresAadjustMembershipPriceProductsDataList(string spAadjustMembershipPrice_id, string OperTissueID)
+        {
+            return order.Lines(spAadjustMembershipPrice_id, OperTissueID);
+        }
+
+        /// <summary>Saves a new or unaudited order; spTag "10" audits it as well. The order id, or "0".</summary>
+        public string ModifySaveStoresAadjustMembershipPrice(modStoresAadjustMembershipPrice spModPricing, IList<modStoresAadjustMembershipPrice_Product> spProductList, string spTag)
+        {
+            return order.Save(spModPricing, spProductList, spTag);
+        }
+
+        public string AuditStoresAadjustMembershipPriceProductsDataList(modStoresAadjustMembershipPrice spModPricing)
+        {
+            return order.Audit(spModPricing);
+        }
+
+        public string DeleteSaveStoresAadjustMembershipPriceProducts(string spAadjustMembershipPrice_id)
+        {
+            return order.Delete(spAadjustMembershipPrice_id);
+        }
+
+        public DataTable GetStoresAadjustMembershipPricingDataList(modStoresAadjustMembershipPriceQuery spmodQuery)
+        {
+            return order.List(spmodQuery);
+        }
+
+        public DataTable GetStoresAadjustMembershipPricing_ProductsQuery(modStoresAadjustMembershipPriceQuery spmodQuery, modProductskQuery spProductQuery)
+        {
+            return order.ProductsQuery(spmodQuery, spProductQuery);
+        }
+
+        public DataTable GetStoresAadjustMembershipPricing_ProductListDataList(string spAadjustMembershipPrice_id, string OperTissueID)
+        {
+            return order.Lines(spAadjustMembershipPrice_id, OperTissueID);
+        }
+    }
+}
