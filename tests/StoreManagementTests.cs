@@ -75,5 +75,73 @@ namespace Tests
             Assert.Single(bll.GetStoresAadjustMembershipPricing_ProductsQuery(new modStoresAadjustMembershipPriceQuery { TissueID = store }, new modProductskQuery()).Rows);
             Assert.Equal("0", bll.AuditStoresAadjustMembershipPriceProductsDataList(new modStoresAadjustMembershipPrice { AadjustMembershipPrice_id = id, Auditor = "admin" }));
         }
+
+        [Fact]
+        public void StoreManagement_price_change_and_store_discount_orders_go_from_new_to_audited_to_stopped()
+        {
+            bllStoresProductChangePrice change = new bllStoresProductChangePrice();
+            string store = NewStore();
+            var order = new modStoresProductChangePrice { TissueID = store, products_id = "P001", ChangePrice = 2.5m, BeginDate = DateTime.Today, EndDate = DateTime.Today, Inputer = "admin" };
+            string id = change.AddStoresProductChangePrice(order);
+            order.ChangePrice = 2.4m;
+            Assert.Equal("1", change.ModifyStoresProductChangePrice(order));
+            Assert.Equal(2.4m, Convert.ToDecimal(change.GetStoresProductChangePriceDataList(new modStoresProductChangePrice { StoresProductChangePrice_id = id }).Rows[0]["ChangePrice"]));
+            Assert.Equal("0", change.StopSaveStoresProductChangePrice(order));
+            order.Auditor = order.StopMan = "admin";
+            Assert.Equal("1", change.AuditSaveStoresProductChangePrice(order));
+            Assert.Equal("0", change.ModifyStoresProductChangePrice(order));
+            Assert.Equal("0", change.DeleteSaveStoresProductChangePrice(id));
+            Assert.Equal("1", change.StopSaveStoresProductChangePrice(order));
+            Assert.Equal("2", change.GetStoresProductChangePriceDataList(new modStoresProductChangePrice { TissueID = store }).Rows[0]["OrderStatus"]);
+
+            bllStoresAllProductsDiscount discount = new bllStoresAllProductsDiscount();
+            var all = new modStoresAllProductsDiscount { TissueID = store, DisCount = 0.9m, Inputer = "admin", Auditor = "admin", StopMan = "admin" };
+            string first = discount.AddStoresAllProductsDiscount(all);
+            Assert.Equal("1", discount.DeleteSaveStoresAllProductsDiscount(first));
+            all.StoresAllProductsDiscount_id = null;
+            string second = discount.AddStoresAllProductsDiscount(all);
+            all.DisCount = 0.85m;
+            Assert.Equal("1", discount.ModifyStoresAllProductsDiscount(all));
+            Assert.Equal("1", discount.AuditSaveStoresAllProductsDiscount(all));
+            Assert.Equal("1", discount.StopSaveStoresAllProductsDiscount(all));
+            DataTable list = discount.GetStoresAllProductsDiscountDataList(new modStoresAllProductsDiscount { TissueID = store });
+            Assert.Equal(second, list.Rows.Cast<DataRow>().Single()["StoresAllProductsDiscount_id"]);
+            Assert.Equal(0.85m, Convert.ToDecimal(list.Rows[0]["DisCount"]));
+        }
+
+        [Fact]
+        public void StoreManagement_a_running_promotion_shows_in_todays_prices_and_a_stopped_one_does_not()
+        {
+            bllStoresProductsOnSale onSale = new bllStoresProductsOnSale();
+            bllStoresProductsPriceControl control = new bllStoresProductsPriceControl();
+            string store = NewStore();
+            Func<modStoresProductsOnSale> order = () => new modStoresProductsOnSale { TissueID = store, BeginDate = DateTime.Today, EndDate = DateTime.Today.AddDays(3), Inputer = "admin", Auditor = "admin", StopMan = "admin" };
+            var byProduct = order();
+            string p = onSale.AddModifySaveStoresProductsOnSale_Products(byProduct, new List<modStoresProductsOnSale_Products> { new modStoresProductsOnSale_Products { products_id = "P001", OnSalePrice = 2.2m } }, "0");
+            Assert.Equal("1", onSale.AuditSaveStoresProductsOnSale(byProduct));
+            var byCategory = order();
+            string c = onSale.AddModifySaveStoresProductsOnSale_Categories(byCategory, new List<modStoresProductsOnSale_Categories> { new modStoresProductsOnSale_Categories { cargoclass_id = "C01", DisCount = 0.5m } }, "10");
+            string b = onSale.AddModifySaveStoresProductsOnSale_ProductBrand(order(), new List<modStoresProductsOnSale_ProductBrand> { new modStoresProductsOnSale_ProductBrand { ProductBrand_id = "B01", DisCount = 0.8m } }, "0");
+            string m = onSale.AddModifySaveStoresProductsOnSale_MainSuppliers(order(), new List<modStoresProductsOnSale_MainSuppliers> { new modStoresProductsOnSale_MainSuppliers { manufacturers_id = "M01", DisCount = 0.7m } }, "0");
+
+            Assert.Equal(0.5m, Convert.ToDecimal(onSale.GetStoresProductsOnSale_CategoriesDataList(new modStoresProductsOnSale_EditQuery { StoresProductsOnSale_id = c }).Select("cargoclass_id='C01'")[0]["DisCount"]));
+            Assert.Single(onSale.GetStoresProductsOnSale_ProductBrandDataList(new modStoresProductsOnSale_EditQuery { ProductBrand_id = "B01" }).Rows);
+            Assert.Single(onSale.GetStoresProductsOnSale_MainSuppliersDataList(new modStoresProductsOnSale_EditQuery { manufacturers_id = "M01" }).Rows);
+            Assert.Equal(2, onSale.GetStoresProductsOnSaleProductsDataList(new modProductskQuery { TissueID = store }).Rows.Count);
+            Assert.Equal(2.2m, Price(onSale.GetModifyAuditStoresProductsOnSaleDataList(p, store, "042001"), "OnSalePrice"));
+            Assert.Equal("Crackers", onSale.GetStoresProductsOnSale_AllTypeDetailDataList(p, null, "0101").Rows[0]["products_name"]);
+            Assert.Equal("House brand", onSale.GetStoresProductsOnSale_AllTypeDetailDataList(b, "042003", store).Rows[0]["ProductBrand_name"]);
+            Assert.Equal(4, onSale.GetStoresProductsOnSaleDataList(new modStoresProductsOnSale { TissueID = store }).Rows.Count);
+
+            var today = control.GetTheDayStoresProductsPromotionPriceDataList(new modProductskQuery { products_id = "P001" }, new modStoresProductsPromotionPrice { TissueID = store });
+            Assert.Equal(new[] { 1.5m, 2.2m }, today.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["PromotionPrice"])).OrderBy(x => x));
+            Assert.Equal("1", onSale.StopSaveStoresProductsOnSale(byCategory));
+            Assert.Equal("0", onSale.DeleteSaveStoresProductsOnSaleDataList(p, "042001"));
+            today = control.GetTheDayStoresProductsPromotionPriceDataList(new modProductskQuery(), new modStoresProductsPromotionPrice { TissueID = store });
+            Assert.Equal(new object[] { p }, today.Rows.Cast<DataRow>().Select(r => r["StoresProductsOnSale_id"]));
+            Assert.Empty(control.GetTheDayStoresProductsPromotionPriceDataList(null, new modStoresProductsPromotionPrice { TissueID = store, PromotionDate = DateTime.Today.AddDays(4) }).Rows);
+            Assert.Equal("1", onSale.DeleteSaveStoresProductsOnSaleDataList(b + "," + m, null));
+            Assert.Equal(2, onSale.GetStoresProductsOnSaleDataList(new modStoresProductsOnSale { TissueID = store }).Rows.Count);
+        }
     }
 }
