@@ -143,5 +143,56 @@ namespace Tests
             Assert.Equal("1", onSale.DeleteSaveStoresProductsOnSaleDataList(b + "," + m, null));
             Assert.Equal(2, onSale.GetStoresProductsOnSaleDataList(new modStoresProductsOnSale { TissueID = store }).Rows.Count);
         }
+
+        [Fact]
+        public void StoreManagement_bundle_is_saved_listed_audited_and_stopped()
+        {
+            bllStoresProductBundling bll = new bllStoresProductBundling();
+            string store = NewStore(), code = Code("PB");
+            Func<string, decimal, modStoresProductBundling> row = (p, n) => new modStoresProductBundling { BundlingCode = code, BundlingName = "Snack pack", TissueID = store, products_id = p, products_Number = n, BundlingPrice = 2m, Inputer = "admin", Auditor = "admin", StopMan = "admin" };
+            Assert.Single(bll.GetStoresProductBundling_ProductDataList(new modProductskQuery { products_name = "iscu" }).Rows);
+            Assert.Equal(code, bll.AddAndModifyStoresProductBundling(new List<modStoresProductBundling> { row("P001", 1) }, "0"));
+            Assert.Equal(code, bll.AddAndModifyStoresProductBundling(new List<modStoresProductBundling> { row("P001", 2), row("P002", 1) }, "0"));
+            Assert.Equal(2, bll.GetModifyAuditStoresProductBundling_ProductDataList(code).Rows.Count);
+            Assert.Equal(6m, Convert.ToDecimal(bll.GetStoresProductBundlingShowDataList(new modStoresProductBundlingQuery { BundlingCode = code }).Rows[0]["BundlingMoney"]));
+            Assert.Equal("1", bll.AuditSaveStoresProductBundling(row(null, 0)));
+            Assert.Equal("0", bll.AddAndModifyStoresProductBundling(new List<modStoresProductBundling> { row("P001", 1) }, "0"));
+            Assert.Equal("0", bll.DeleteStoresProductBundling(code));
+            Assert.Equal("1", bll.StopSaveStoresProductBundling(row(null, 0)));
+            Assert.Equal("2", bll.GetStoresProductBundlingShowDataList(new modStoresProductBundlingQuery { TissueID = store }).Rows[0]["OrderStatus"]);
+        }
+
+        [Fact]
+        public void StoreManagement_exchange_order_applies_to_a_big_enough_sale_and_the_exchange_takes_stock()
+        {
+            bllStoresRedemption bll = new bllStoresRedemption();
+            string store = NewStore(), sale = Code("R"), small = Code("R"), storage = Code("S");
+            MySQLHelper.Execute("insert into tbl_storage (storage_id, storage_name, TissueID) values (@s, 'Test stock', @t); "
+                + "insert into tbl_stocksdetail (storage_id, products_id, stocksdetail_Number) values (@s, 'P002', 10); "
+                + "insert into tbl_PosRetailMainOrder (PosRetailMainOrder_id, TissueID, storage_id, RealMoney) values (@o, @t, @s, 50), (@o2, @t, @s, 5)",
+                MySQLHelper.P("@s", storage), MySQLHelper.P("@t", store), MySQLHelper.P("@o", sale), MySQLHelper.P("@o2", small));
+            Assert.Equal(10m, Price(bll.GetStoresActualRedemptionProductsDataList(new modProductskQuery { storage_id = storage }), "stocksNumber", "P002"));
+            var order = new modStoresRedemption { TissueID = store, RedemptionName = "Add one", FullMoney = 30, BeginDate = DateTime.Today, EndDate = DateTime.Today, Inputer = "admin", StopMan = "admin" };
+            var lines = new List<modStoresRedemption_Product> { new modStoresRedemption_Product { products_id = "P002", RedemptionPrice = 1m, RedemptionNumber = 2 } };
+            string draft = bll.AddModifySaveStoresActualRedemption(order, lines, "0");
+            Assert.Equal("1", bll.DeleteSaveStoresActualRedemption(draft));
+            order.StoresRedemption_id = null;
+            string id = bll.AddModifySaveStoresActualRedemption(order, lines, "10");
+            Assert.Equal("0", bll.AuditSaveStoresActualRedemption(order));
+            Assert.Single(bll.GetStoresRedemption_ShowProductDataList(id).Rows);
+            Assert.Equal("1", bll.GetStoresRedemptionDataList(new modStoresRedemption { TissueID = store }).Rows[0]["OrderStatus"]);
+            Assert.Single(bll.GetStoresRedemptionProductQueryDataList(new modStoresRedemptionQuery { TissueID = store }, new modProductskQuery { products_id = "P002" }).Rows);
+
+            var query = new modStoresRedemptionQuery { TissueID = store };
+            Assert.Equal(new object[] { sale }, bll.GetStoresActualRedemption_SaleOrderDataList(query).Rows.Cast<DataRow>().Select(r => r["PosRetailMainOrder_id"]));
+            query.PosRetailMainOrder_id = sale;
+            Assert.Equal(2m, Price(bll.GetStoresActualRedemption_ProductforchangeDataList(query), "CanNumber", "P002"));
+            Assert.Equal("1", bll.AddSaveStoresActualRedemption_Product(new List<SYS.Model.StoreRetailManagement.modStoresActualRedemption_Product> {
+                new SYS.Model.StoreRetailManagement.modStoresActualRedemption_Product { PosRetailMainOrder_id = sale, StoresRedemption_id = id, products_id = "P002", products_Number = 1, products_Price = 1m, Inputer = "cashier" } }));
+            Assert.Equal(1m, Price(bll.GetStoresActualRedemption_ProductforchangeDataList(query), "CanNumber", "P002"));
+            Assert.Equal(9m, Price(bll.GetStoresActualRedemptionProductsDataList(new modProductskQuery { storage_id = storage }), "stocksNumber", "P002"));
+            Assert.Equal("1", bll.StopSaveStoresRedemption(order));
+            Assert.Empty(bll.GetStoresActualRedemption_SaleOrderDataList(new modStoresRedemptionQuery { TissueID = store }).Rows);
+        }
     }
 }
