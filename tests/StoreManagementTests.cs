@@ -173,19 +173,20 @@ namespace Tests
                 MySQLHelper.P("@s", storage), MySQLHelper.P("@t", store), MySQLHelper.P("@o", sale), MySQLHelper.P("@o2", small));
             Assert.Equal(10m, Price(bll.GetStoresActualRedemptionProductsDataList(new modProductskQuery { storage_id = storage }), "stocksNumber", "P002"));
             var order = new modStoresRedemption { TissueID = store, RedemptionName = "Add one", FullMoney = 30, BeginDate = DateTime.Today, EndDate = DateTime.Today, Inputer = "admin", StopMan = "admin" };
-            var lines = new List<modStoresRedemption_Product> { new modStoresRedemption_Product { products_id = "P002", RedemptionPrice = 1m, RedemptionNumber = 2 } };
+            var lines = new List<modStoresRedemption_Product> { new modStoresRedemption_Product { products_id = "P002", RedemptionPrice = 1m, RedemptionNumber = 2 }, new modStoresRedemption_Product { products_id = "P001", RedemptionPrice = 0.5m, RedemptionNumber = 1 } };
             string draft = bll.AddModifySaveStoresActualRedemption(order, lines, "0");
             Assert.Equal("1", bll.DeleteSaveStoresActualRedemption(draft));
             order.StoresRedemption_id = null;
             string id = bll.AddModifySaveStoresActualRedemption(order, lines, "10");
             Assert.Equal("0", bll.AuditSaveStoresActualRedemption(order));
-            Assert.Single(bll.GetStoresRedemption_ShowProductDataList(id).Rows);
+            Assert.Equal(2, bll.GetStoresRedemption_ShowProductDataList(id).Rows.Count);
             Assert.Equal("1", bll.GetStoresRedemptionDataList(new modStoresRedemption { TissueID = store }).Rows[0]["OrderStatus"]);
-            Assert.Single(bll.GetStoresRedemptionProductQueryDataList(new modStoresRedemptionQuery { TissueID = store }, new modProductskQuery { products_id = "P002" }).Rows);
+            Assert.Equal(2, bll.GetStoresRedemptionProductQueryDataList(new modStoresRedemptionQuery { TissueID = store }, new modProductskQuery { cargoclass_id = "C01" }).Rows.Count);
 
             var query = new modStoresRedemptionQuery { TissueID = store };
             Assert.Equal(new object[] { sale }, bll.GetStoresActualRedemption_SaleOrderDataList(query).Rows.Cast<DataRow>().Select(r => r["PosRetailMainOrder_id"]));
             query.PosRetailMainOrder_id = sale;
+            Assert.Equal(2, bll.GetStoresActualRedemption_ProductforchangeDataList(query).Rows.Count);
             Assert.Equal(2m, Price(bll.GetStoresActualRedemption_ProductforchangeDataList(query), "CanNumber", "P002"));
             Assert.Equal("1", bll.AddSaveStoresActualRedemption_Product(new List<SYS.Model.StoreRetailManagement.modStoresActualRedemption_Product> {
                 new SYS.Model.StoreRetailManagement.modStoresActualRedemption_Product { PosRetailMainOrder_id = sale, StoresRedemption_id = id, products_id = "P002", products_Number = 1, products_Price = 1m, Inputer = "cashier" } }));
@@ -193,6 +194,82 @@ namespace Tests
             Assert.Equal(9m, Price(bll.GetStoresActualRedemptionProductsDataList(new modProductskQuery { storage_id = storage }), "stocksNumber", "P002"));
             Assert.Equal("1", bll.StopSaveStoresRedemption(order));
             Assert.Empty(bll.GetStoresActualRedemption_SaleOrderDataList(new modStoresRedemptionQuery { TissueID = store }).Rows);
+        }
+
+        [Fact]
+        public void StoreManagement_coupon_batch_reports_a_duplicate_code_and_its_codes_are_issued_against_a_sale()
+        {
+            bllStoresCouponBathCreate bll = new bllStoresCouponBathCreate();
+            string store = NewStore(), sale = Code("R"), c1 = Code("CP"), c2 = Code("CP");
+            MySQLHelper.Execute("insert into tbl_PosRetailMainOrder (PosRetailMainOrder_id, TissueID, MembershipInfo_id, RealMoney) values (@o, @t, 'V0001', 80)",
+                MySQLHelper.P("@o", sale), MySQLHelper.P("@t", store));
+            var batch = new modStoresCouponBathCreate { CouponName = "Ten off", TissueID = store, CouponMoney = 10, FullMoney = 50, Inputer = "admin", Auditor = "admin" };
+            Func<string, modStoresCouponCodeList> code = c => new modStoresCouponCodeList { CouponCode = c, Couponbarcode = "B" + c };
+            Assert.True(bll.existCouponCode("CP000001"));
+            Assert.Equal(-1, bll.AddCode(batch, new List<modStoresCouponCodeList> { code(c1), code("CP000001") }));
+            Assert.False(bll.existCouponCode(c1));
+            batch.StoresCouponBathCreate_id = null;
+            Assert.Equal(1, bll.AddCode(batch, new List<modStoresCouponCodeList> { code(c1) }));
+            Assert.Equal(2, bll.UpdateCode(batch, new List<modStoresCouponCodeList> { code(c1), code(c2) }));
+            Assert.True(bll.existCouponbarcode("B" + c2));
+            Assert.Equal(2, bll.GetCodeList(new modStoresCouponCodeList { StoresCouponBathCreate_id = batch.StoresCouponBathCreate_id }).Rows.Count);
+            Assert.Equal(1, bll.Audit(batch));
+            Assert.Equal(0, bll.UpdateCode(batch, new List<modStoresCouponCodeList> { code(c1) }));
+            Assert.Equal(0, bll.Delete(batch));
+            Assert.Equal(2L, bll.GetList(new modStoresCouponBathCreate { TissueID = store }).Rows[0]["CodeNumber"]);
+
+            Assert.Equal("First member", bll.GetPosRetailMainOrderList(new SYS.Model.StoreRetailManagement.modPosRetailMainOrder()).Select("PosRetailMainOrder_id='" + sale + "'")[0]["MemberName"]);
+            Assert.Empty(bll.GetStoresCouponBathCreateList(new modStoresCouponBathCreate { TissueID = store }, "40").Rows);
+            Assert.Equal(2L, bll.GetStoresCouponBathCreateList(new modStoresCouponBathCreate { TissueID = store }, "80").Rows[0]["FreeNumber"]);
+            Assert.Equal(1, bll.Save(new List<modStoresCouponRelease> { new modStoresCouponRelease { PosRetailMainOrder_id = sale, StoresCouponBathCreate_id = batch.StoresCouponBathCreate_id, ReleaseNumber = 1 } }));
+            DataTable codes = bll.GetStoresCouponIntegratedQuery(new modStoresCouponBathCreate { StoresCouponBathCreate_id = batch.StoresCouponBathCreate_id });
+            Assert.Equal(new[] { "1", "0" }, codes.Rows.Cast<DataRow>().Select(r => r["IsRelease"].ToString()));
+            Assert.Equal(sale, codes.Rows[0]["ReleaseOrder_id"]);
+            Assert.Equal("0", codes.Rows[0]["IsUsed"]);
+        }
+
+        [Fact]
+        public void StoreManagement_points_exchanged_for_a_coupon_and_points_adjustments_change_the_member_points()
+        {
+            string member = Code("V"), c1 = Code("CP");
+            MySQLHelper.Execute("insert into tbl_MembershipInfo (MembershipInfo_id, MemberName, MemberIntegral) values (@m, 'Test member', 100); "
+                + "insert into tbl_StoresCouponCodeList (StoresCouponBathCreate_id, CouponCode) values ('CB0001', @c)", MySQLHelper.P("@m", member), MySQLHelper.P("@c", c1));
+            Func<object> points = () => Convert.ToDecimal(MySQLHelper.Scalar("select MemberIntegral from tbl_MembershipInfo where MembershipInfo_id=@m", MySQLHelper.P("@m", member)));
+
+            bllMemberIntegralExchangeCoupon exchange = new bllMemberIntegralExchangeCoupon();
+            Func<decimal, modMemberIntegralExchangeCoupon> take = x => new modMemberIntegralExchangeCoupon { MembershipInfo_id = member, CouponCode = c1, ExchangeIntegral = x, Inputer = "admin" };
+            Assert.Equal(0, exchange.Add(new List<modMemberIntegralExchangeCoupon> { take(150) }));
+            Assert.Equal(1, exchange.Add(new List<modMemberIntegralExchangeCoupon> { take(60) }));
+            Assert.Equal(40m, points());
+            Assert.Equal(0, exchange.Add(new List<modMemberIntegralExchangeCoupon> { take(10) }));
+            Assert.Equal("Five off", exchange.GetList(new modStoresCouponCodeList { MembershipInfo_id = member }).Rows.Cast<DataRow>().Single()["CouponName"]);
+
+            bllMemberIntegralAdjustment adjust = new bllMemberIntegralAdjustment();
+            Assert.Equal(1, adjust.Add(new modMemberIntegralAdjustment { MembershipInfo_id = member, AdjustIntegral = 25, AdjustReason = "Goodwill", Inputer = "admin" }));
+            Assert.Equal(1, adjust.Add(new modMemberIntegralAdjustment { MembershipInfo_id = member, AdjustIntegral = -5, Inputer = "admin" }));
+            Assert.Equal(0, adjust.Add(new modMemberIntegralAdjustment { MembershipInfo_id = member, AdjustIntegral = -100, Inputer = "admin" }));
+            Assert.Equal(60m, points());
+        }
+
+        [Fact]
+        public void StoreManagement_every_layout_gives_its_columns()
+        {
+            var rp = new bllStoresAadjustRetailPrice(); var mp = new bllStoresAadjustMembershipPrice(); var os = new bllStoresProductsOnSale();
+            var pb = new bllStoresProductBundling(); var rd = new bllStoresRedemption(); var cb = new bllStoresCouponBathCreate();
+            var layouts = new Func<string, string>[] { rp.GetStoresAadjustRetailPricing_ProductEditField, rp.GetStoresAadjustRetailPricingShowField,
+                rp.GetStoresAadjustRetailPricing_ProductField, rp.GetStoresAadjustRetailPricing_ProductHistoryPriceQueryField,
+                mp.GetStoresAadjustMembershipPricing_ProductEditField, mp.GetStoresAadjustMembershipPricingShowField, mp.GetStoresAadjustMembershipPricing_ProductField,
+                new bllStoresProductChangePrice().GetStoresProductChangePriceShowField, new bllStoresAllProductsDiscount().GetStoresAllProductsDiscountShowField,
+                os.GetStoresProductsOnSale_ProductEditField, os.GetStoresProductsOnSaleShowField, os.GetStoresProductsOnSale_CategoriesEditField,
+                os.GetStoresProductsOnSale_ProductBrandEditField, os.GetStoresProductsOnSale_MainSuppliersEditField, u => os.GetStoresProductsOnSale_DetailField(u, "042001"),
+                u => os.GetStoresProductsOnSale_DetailField(u, "042002"), new bllStoresProductsPriceControl().GetStoresProductsPriceControl_ProductField,
+                pb.GetStoresProductsBundling_ScreeningProductField, pb.GetStoresProductsBundling_EditProductField, pb.GetStoresProductsBundlingShowField,
+                rd.GetStoresRedemption_ProductEditField, rd.GetStoresRedemptionShowField, rd.GetStoresRedemption_ProductField, rd.GetStoresRedemptionProductQueryField,
+                rd.GetStoresActualRedemption_SaleOrderField, rd.GetStoresActualRedemption_ProductEditField, cb.GetStoresCouponBathCreateShowField,
+                cb.GetStoresCouponBathCreateQueryShowField, cb.GetShoppingIssuingShowField, cb.GetShoppingIssuingCreateShowField, cb.GetShoppingIntegratedQueryShowField,
+                cb.GetShoppingIntegratedCodeQueryShowField, new bllMemberIntegralExchangeCoupon().GetMemberIntegralExchangeCouponShowField,
+                new bllMemberIntegralAdjustment().GetMemberPointsOffsetAgainstShowField };
+            Assert.All(layouts, f => Assert.Contains("InputTime", f("admin")));
         }
     }
 }

@@ -17,6 +17,15 @@ namespace MySql.StoreManagement
         /// <summary>The store's own retail and member prices, falling back to the product's.</summary>
         public const string StorePrices = "coalesce(sp.retailPrice, p.products_retailPrice) retailPrice, coalesce(sp.membersPrice, p.products_membersPrice) membersPrice";
 
+        /// <summary>
+        /// The column as a plain value: a key column of a table on the "one" side of a join keeps its key flag,
+        /// and DataTable.Load would merge the rows that share it.
+        /// </summary>
+        public static string Id(string column)
+        {
+            return "concat(" + column + ") " + column.Substring(column.IndexOf('.') + 1);
+        }
+
         public static object Prop(object m, string name)
         {
             return m == null ? null : m.GetType().GetProperty(name)?.GetValue(m);

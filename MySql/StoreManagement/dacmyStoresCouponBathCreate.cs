@@ -123,9 +123,9 @@ namespace MySql.StoreManagement
         /// <summary>Every code of the batches found, with its issue and use.</summary>
         public DataTable GetStoresCouponIntegratedQuery(modStoresCouponBathCreate model)
         {
-            return StoreOrder.Find("select b." + K + ", b.CouponName, b.TissueID, b.CouponMoney, b.BeginDate, b.EndDate, b.OrderStatus, c.CouponCode, c.Couponbarcode, "
-                + "c.IsRelease, c.ReleaseOrder_id, c.MembershipInfo_id, c.ReleaseTime, c.IsUsed, c.UsedOrder_id, c.UsedTime from " + T + " b join " + C
-                + " c on c." + K + "=b." + K + " where 1=1", "b." + K + ", c.CouponCode", model, "b.", K, "~CouponName", "^TissueID", "OrderStatus");
+            return StoreOrder.Find("select " + StoreOrder.Id("b." + K) + ", b.CouponName, b.TissueID, b.CouponMoney, b.BeginDate, b.EndDate, b.OrderStatus, c.CouponCode, c.Couponbarcode, "
+                + "c.StoresCouponCodeList_id, c.IsRelease, c.ReleaseOrder_id, c.MembershipInfo_id, c.ReleaseTime, c.IsUsed, c.UsedOrder_id, c.UsedTime from " + T + " b join " + C
+                + " c on c." + K + "=b." + K + " where 1=1", "c.StoresCouponCodeList_id", model, "b.", K, "~CouponName", "^TissueID", "OrderStatus");
         }
     }
 }

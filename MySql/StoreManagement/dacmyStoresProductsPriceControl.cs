@@ -24,7 +24,7 @@ namespace MySql.StoreManagement
             string store = spPromotionPriceQuery?.TissueID ?? spProductsQuery?.TissueID;
             List<MySqlParameter> ps = new List<MySqlParameter> { MySQLHelper.P("@t", store),
                 MySQLHelper.P("@day", (spPromotionPriceQuery?.PromotionDate ?? DateTime.Today).Date) };
-            string sql = "select h.StoresProductsOnSale_id, h.TissueID, h.OnSaleActiveType, h.BeginDate, h.EndDate, p.products_id, p.products_encode, "
+            string sql = "select " + StoreOrder.Id("h.StoresProductsOnSale_id") + ", h.TissueID, h.OnSaleActiveType, h.BeginDate, h.EndDate, " + StoreOrder.Id("p.products_id") + ", p.products_encode, "
                 + "p.products_name, p.products_Unit, " + StoreOrder.StorePrices + ", coalesce(" + Sub("Products", "OnSalePrice", "l.products_id=p.products_id")
                 + ", round(coalesce(sp.retailPrice, p.products_retailPrice) * coalesce(" + Sub("Categories", "DisCount", "p.cargoclass_id like concat(l.cargoclass_id,'%')")
                 + ", " + Sub("ProductBrand", "DisCount", "l.ProductBrand_id=p.ProductBrand_id") + ", " + Sub("MainSuppliers", "DisCount", "l.manufacturers_id=p.manufacturers_id")

@@ -66,8 +66,8 @@ namespace MySql.StoreManagement
         public DataTable GetStoresRedemptionProductQueryDataList(modStoresRedemptionQuery spOrderQuery, modProductskQuery spProductsQuery)
         {
             List<MySqlParameter> ps = new List<MySqlParameter>();
-            string sql = "select h." + K + ", h.TissueID, h.RedemptionName, h.FullMoney, h.BeginDate, h.EndDate, h.OrderStatus, l.products_id, p.products_encode, "
-                + "p.products_name, l.RedemptionPrice, l.RedemptionNumber from " + L + " l join " + T + " h on h." + K + "=l." + K
+            string sql = "select " + StoreOrder.Id("h." + K) + ", h.TissueID, h.RedemptionName, h.FullMoney, h.BeginDate, h.EndDate, h.OrderStatus, l.products_id, p.products_encode, "
+                + "p.products_name, l.StoresRedemption_Product_id, l.RedemptionPrice, l.RedemptionNumber from " + L + " l join " + T + " h on h." + K + "=l." + K
                 + " join tbl_products p on p.products_id=l.products_id where 1=1";
             return MySQLHelper.Query(sql + StoreOrder.Filter(spOrderQuery, ps, "h.", K, "^TissueID", "OrderStatus", "BeginDate", "EndDate")
                 + StoreOrder.ProductFilter(spProductsQuery, ps) + " order by h.InputTime desc, l.products_id", ps.ToArray());
@@ -83,7 +83,7 @@ namespace MySql.StoreManagement
         /// <summary>The products a sale may still take: each applying order's lines less what the sale has taken.</summary>
         public DataTable GetStoresActualRedemption_ProductforchangeDataList(modStoresRedemptionQuery spActualQuery)
         {
-            return StoreOrder.Find("select o.PosRetailMainOrder_id, o.storage_id, r." + K + ", r.RedemptionName, l.products_id, p.products_name, p.products_Unit, "
+            return StoreOrder.Find("select " + StoreOrder.Id("o.PosRetailMainOrder_id") + ", o.storage_id, " + StoreOrder.Id("r." + K) + ", r.RedemptionName, l.StoresRedemption_Product_id, l.products_id, p.products_name, p.products_Unit, "
                 + "l.RedemptionPrice, l.RedemptionNumber, l.RedemptionNumber-ifnull((select sum(a.products_Number) from tbl_StoresActualRedemption_Product a "
                 + "where a.PosRetailMainOrder_id=o.PosRetailMainOrder_id and a." + K + "=r." + K + " and a.products_id=l.products_id),0) CanNumber"
                 + Sales + "join " + L + " l on l." + K + "=r." + K + " join tbl_products p on p.products_id=l.products_id where o.IsDeleted='0'",
