@@ -13,13 +13,13 @@ CREATE TABLE tbl_StoresProductPrice (
   PRIMARY KEY (TissueID, products_id));
 
 CREATE TABLE tbl_StoresAadjustRetailPrice (
-  AadjustRetailPrice_id varchar(50) PRIMARY KEY, TissueID varchar(50), Remark varchar(200), OrderStatus varchar(1) DEFAULT '0',
+  AadjustRetailPrice_id varchar(50) PRIMARY KEY, TissueID varchar(50), OrderStatus varchar(1) DEFAULT '0',
   Inputer varchar(50), InputTime datetime DEFAULT CURRENT_TIMESTAMP, Auditor varchar(50), AuditTime datetime);
 CREATE TABLE tbl_StoresAadjustRetailPrice_Product (
   AadjustRetailPrice_Product_id int AUTO_INCREMENT PRIMARY KEY, AadjustRetailPrice_id varchar(50), TissueID varchar(50),
   products_id varchar(50), OldPrice decimal(18,4), NewPrice decimal(18,4));
 CREATE TABLE tbl_StoresAadjustMembershipPrice (
-  AadjustMembershipPrice_id varchar(50) PRIMARY KEY, TissueID varchar(50), Remark varchar(200), OrderStatus varchar(1) DEFAULT '0',
+  AadjustMembershipPrice_id varchar(50) PRIMARY KEY, TissueID varchar(50), OrderStatus varchar(1) DEFAULT '0',
   Inputer varchar(50), InputTime datetime DEFAULT CURRENT_TIMESTAMP, Auditor varchar(50), AuditTime datetime);
 CREATE TABLE tbl_StoresAadjustMembershipPrice_Product (
   AadjustMembershipPrice_Product_id int AUTO_INCREMENT PRIMARY KEY, AadjustMembershipPrice_id varchar(50), TissueID varchar(50),
@@ -27,16 +27,16 @@ CREATE TABLE tbl_StoresAadjustMembershipPrice_Product (
 
 CREATE TABLE tbl_StoresProductChangePrice (
   StoresProductChangePrice_id varchar(50) PRIMARY KEY, TissueID varchar(50), products_id varchar(50), ChangePrice decimal(18,4),
-  BeginDate date, EndDate date, Remark varchar(200), OrderStatus varchar(1) DEFAULT '0', Inputer varchar(50),
+  BeginDate date, EndDate date, OrderStatus varchar(1) DEFAULT '0', Inputer varchar(50),
   InputTime datetime DEFAULT CURRENT_TIMESTAMP, Auditor varchar(50), AuditTime datetime, StopMan varchar(50), StopTime datetime);
 CREATE TABLE tbl_StoresAllProductsDiscount (
   StoresAllProductsDiscount_id varchar(50) PRIMARY KEY, TissueID varchar(50), DisCount decimal(18,4),
-  BeginDate date, EndDate date, Remark varchar(200), OrderStatus varchar(1) DEFAULT '0', Inputer varchar(50),
+  BeginDate date, EndDate date, OrderStatus varchar(1) DEFAULT '0', Inputer varchar(50),
   InputTime datetime DEFAULT CURRENT_TIMESTAMP, Auditor varchar(50), AuditTime datetime, StopMan varchar(50), StopTime datetime);
 
 CREATE TABLE tbl_StoresProductsOnSale (
   StoresProductsOnSale_id varchar(50) PRIMARY KEY, TissueID varchar(50), OnSaleActiveType varchar(20),
-  BeginDate date, EndDate date, Remark varchar(200), OrderStatus varchar(1) DEFAULT '0', Inputer varchar(50),
+  BeginDate date, EndDate date, OrderStatus varchar(1) DEFAULT '0', Inputer varchar(50),
   InputTime datetime DEFAULT CURRENT_TIMESTAMP, Auditor varchar(50), AuditTime datetime, StopMan varchar(50), StopTime datetime);
 CREATE TABLE tbl_StoresProductsOnSale_Products (
   StoresProductsOnSale_Products_id int AUTO_INCREMENT PRIMARY KEY, StoresProductsOnSale_id varchar(50),
@@ -59,7 +59,7 @@ CREATE TABLE tbl_StoresProductBundling (
 
 CREATE TABLE tbl_StoresRedemption (
   StoresRedemption_id varchar(50) PRIMARY KEY, TissueID varchar(50), RedemptionName varchar(100), FullMoney decimal(18,2),
-  BeginDate date, EndDate date, Remark varchar(200), OrderStatus varchar(1) DEFAULT '0', Inputer varchar(50),
+  BeginDate date, EndDate date, OrderStatus varchar(1) DEFAULT '0', Inputer varchar(50),
   InputTime datetime DEFAULT CURRENT_TIMESTAMP, Auditor varchar(50), AuditTime datetime, StopMan varchar(50), StopTime datetime);
 CREATE TABLE tbl_StoresRedemption_Product (
   StoresRedemption_Product_id int AUTO_INCREMENT PRIMARY KEY, StoresRedemption_id varchar(50), products_id varchar(50),

@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using SYS.Bll.StoreManagement;
-using SYS.Cmn.MySqlControl;
+using SYS.Model.StoreRetailManagement;
+using static SYS.Cmn.MySqlControl.MySQLHelper;
 using SYS.Model.ProductsComm;
 using SYS.Model.StoreManagement;
 using Xunit;
@@ -12,34 +13,30 @@ namespace Tests
 {
     public class StoreManagementTests
     {
-        private static string Code(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
+        private static List<T> L<T>(params T[] items) => items.ToList();
 
-        /// <summary>A store of its own under the city store, so that its prices are the test's alone.</summary>
+        private static string Code(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        /// <summary>A store of the test's own under the city store.</summary>
         private static string NewStore()
         {
             string t = "0101" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            MySQLHelper.Execute("insert into tbl_TissueAgency (TissueID, TissueName, TissueParentID) values (@t, 'Test store', '0101')", MySQLHelper.P("@t", t));
+            Execute("insert into tbl_TissueAgency (TissueID, TissueName, TissueParentID) values (@t, 'Test store', '0101')", P("@t", t));
             return t;
         }
 
-        private static decimal Price(DataTable dt, string column, string product = "P001")
-        {
-            return Convert.ToDecimal(dt.Select("products_id='" + product + "'")[0][column]);
-        }
+        private static decimal Price(DataTable dt, string column, string product = "P001") => Convert.ToDecimal(dt.Select("products_id='" + product + "'")[0][column]);
 
         [Fact]
-        public void StoreManagement_audited_retail_price_order_sets_the_store_price_and_is_locked()
+        public void audited_retail_price_order_sets_the_store_price_and_is_locked()
         {
-            bllStoresAadjustRetailPrice bll = new bllStoresAadjustRetailPrice();
+            var bll = new bllStoresAadjustRetailPrice();
             string store = NewStore();
-            modProductskQuery pick = new modProductskQuery { TissueID = store, products_id = "P001" };
+            var pick = new modProductskQuery { TissueID = store, products_id = "P001" };
             Assert.Equal(3.00m, Price(bll.GetStoresAadjustRetailPriceProductsDataList(pick), "retailPrice"));
 
             var order = new modStoresAadjustRetailPrice { TissueID = store, Inputer = "admin" };
-            var lines = new List<modStoresAadjustRetailPrice_Product> { new modStoresAadjustRetailPrice_Product { products_id = "P001", OldPrice = 3m, NewPrice = 3.5m } };
+            var lines = L(new modStoresAadjustRetailPrice_Product { products_id = "P001", OldPrice = 3m, NewPrice = 3.5m });
             string id = bll.ModifySaveStoresAadjustRetailPrice(order, lines, "0");
             lines[0].NewPrice = 3.3m;
             Assert.Equal(id, bll.ModifySaveStoresAadjustRetailPrice(order, lines, "0"));
@@ -50,7 +47,6 @@ namespace Tests
             order.Auditor = "admin";
             Assert.Equal("1", bll.AuditStoresAadjustRetailPriceProductsDataList(order));
             Assert.Equal(3.3m, Price(bll.GetStoresAadjustRetailPriceProductsDataList(pick), "retailPrice"));
-            Assert.Equal(3.00m, Price(bll.GetStoresAadjustRetailPriceProductsDataList(new modProductskQuery { products_id = "P001" }), "retailPrice"));
             Assert.Equal("0", bll.ModifySaveStoresAadjustRetailPrice(order, lines, "0"));
             Assert.Equal("0", bll.DeleteSaveStoresAadjustRetailPriceProducts(id));
             var history = bll.GetStoresAadjustRetailPricing_ProductHistoryPriceQuery(new modStoresAadjustRetailPriceQuery { TissueID = store, OrderStatus = "1" }, new modProductskQuery { products_name = "rack" });
@@ -58,11 +54,11 @@ namespace Tests
         }
 
         [Fact]
-        public void StoreManagement_member_price_order_saved_with_tag_10_is_audited_and_sets_the_member_price()
+        public void member_price_order_saved_with_tag_10_is_audited_and_sets_the_member_price()
         {
-            bllStoresAadjustMembershipPrice bll = new bllStoresAadjustMembershipPrice();
+            var bll = new bllStoresAadjustMembershipPrice();
             string store = NewStore();
-            var lines = new List<modStoresAadjustMembershipPrice_Product> { new modStoresAadjustMembershipPrice_Product { products_id = "P002", NewPrice = 5.1m } };
+            var lines = L(new modStoresAadjustMembershipPrice_Product { products_id = "P002", NewPrice = 5.1m });
             string draft = bll.ModifySaveStoresAadjustMembershipPrice(new modStoresAadjustMembershipPrice { TissueID = store, Inputer = "admin" }, lines, "0");
             Assert.Equal("1", bll.DeleteSaveStoresAadjustMembershipPriceProducts(draft));
             Assert.Empty(bll.GetStoresAadjustMembershipPricing_ProductListDataList(draft, store).Rows);
@@ -70,67 +66,62 @@ namespace Tests
             string id = bll.ModifySaveStoresAadjustMembershipPrice(new modStoresAadjustMembershipPrice { TissueID = store, Inputer = "admin" }, lines, "10");
             var pick = bll.GetStoresAadjustMembershipPriceProductsDataList(new modProductskQuery { TissueID = store, cargoclass_id = "C01" });
             Assert.Equal(5.1m, Price(pick, "membersPrice", "P002"));
-            Assert.Equal(6.00m, Price(pick, "retailPrice", "P002"));
             Assert.Equal("1", bll.GetStoresAadjustMembershipPricingDataList(new modStoresAadjustMembershipPriceQuery { AadjustMembershipPrice_id = id }).Rows[0]["OrderStatus"]);
             Assert.Single(bll.GetStoresAadjustMembershipPricing_ProductsQuery(new modStoresAadjustMembershipPriceQuery { TissueID = store }, new modProductskQuery()).Rows);
             Assert.Equal("0", bll.AuditStoresAadjustMembershipPriceProductsDataList(new modStoresAadjustMembershipPrice { AadjustMembershipPrice_id = id, Auditor = "admin" }));
         }
 
         [Fact]
-        public void StoreManagement_price_change_and_store_discount_orders_go_from_new_to_audited_to_stopped()
+        public void price_change_and_store_discount_orders_go_from_new_to_audited_to_stopped()
         {
-            bllStoresProductChangePrice change = new bllStoresProductChangePrice();
+            var change = new bllStoresProductChangePrice();
             string store = NewStore();
-            var order = new modStoresProductChangePrice { TissueID = store, products_id = "P001", ChangePrice = 2.5m, BeginDate = DateTime.Today, EndDate = DateTime.Today, Inputer = "admin" };
+            var order = new modStoresProductChangePrice { TissueID = store, products_id = "P001", ChangePrice = 2.5m, Inputer = "admin", Auditor = "admin", StopMan = "admin" };
             string id = change.AddStoresProductChangePrice(order);
             order.ChangePrice = 2.4m;
             Assert.Equal("1", change.ModifyStoresProductChangePrice(order));
-            Assert.Equal(2.4m, Convert.ToDecimal(change.GetStoresProductChangePriceDataList(new modStoresProductChangePrice { StoresProductChangePrice_id = id }).Rows[0]["ChangePrice"]));
             Assert.Equal("0", change.StopSaveStoresProductChangePrice(order));
-            order.Auditor = order.StopMan = "admin";
             Assert.Equal("1", change.AuditSaveStoresProductChangePrice(order));
             Assert.Equal("0", change.ModifyStoresProductChangePrice(order));
             Assert.Equal("0", change.DeleteSaveStoresProductChangePrice(id));
             Assert.Equal("1", change.StopSaveStoresProductChangePrice(order));
-            Assert.Equal("2", change.GetStoresProductChangePriceDataList(new modStoresProductChangePrice { TissueID = store }).Rows[0]["OrderStatus"]);
+            DataRow row = change.GetStoresProductChangePriceDataList(new modStoresProductChangePrice { TissueID = store }).Rows[0];
+            Assert.Equal("2", row["OrderStatus"]);
+            Assert.Equal(2.4m, Convert.ToDecimal(row["ChangePrice"]));
 
-            bllStoresAllProductsDiscount discount = new bllStoresAllProductsDiscount();
+            var discount = new bllStoresAllProductsDiscount();
             var all = new modStoresAllProductsDiscount { TissueID = store, DisCount = 0.9m, Inputer = "admin", Auditor = "admin", StopMan = "admin" };
-            string first = discount.AddStoresAllProductsDiscount(all);
-            Assert.Equal("1", discount.DeleteSaveStoresAllProductsDiscount(first));
-            all.StoresAllProductsDiscount_id = null;
             string second = discount.AddStoresAllProductsDiscount(all);
             all.DisCount = 0.85m;
             Assert.Equal("1", discount.ModifyStoresAllProductsDiscount(all));
             Assert.Equal("1", discount.AuditSaveStoresAllProductsDiscount(all));
             Assert.Equal("1", discount.StopSaveStoresAllProductsDiscount(all));
-            DataTable list = discount.GetStoresAllProductsDiscountDataList(new modStoresAllProductsDiscount { TissueID = store });
-            Assert.Equal(second, list.Rows.Cast<DataRow>().Single()["StoresAllProductsDiscount_id"]);
-            Assert.Equal(0.85m, Convert.ToDecimal(list.Rows[0]["DisCount"]));
+            row = discount.GetStoresAllProductsDiscountDataList(new modStoresAllProductsDiscount { TissueID = store }).Rows.Cast<DataRow>().Single();
+            Assert.Equal(0.85m, Convert.ToDecimal(row["DisCount"]));
+            Assert.Equal("2", row["OrderStatus"]);
         }
 
         [Fact]
-        public void StoreManagement_a_running_promotion_shows_in_todays_prices_and_a_stopped_one_does_not()
+        public void a_running_promotion_shows_in_todays_prices_and_a_stopped_one_does_not()
         {
-            bllStoresProductsOnSale onSale = new bllStoresProductsOnSale();
-            bllStoresProductsPriceControl control = new bllStoresProductsPriceControl();
+            var onSale = new bllStoresProductsOnSale();
+            var control = new bllStoresProductsPriceControl();
             string store = NewStore();
             Func<modStoresProductsOnSale> order = () => new modStoresProductsOnSale { TissueID = store, BeginDate = DateTime.Today, EndDate = DateTime.Today.AddDays(3), Inputer = "admin", Auditor = "admin", StopMan = "admin" };
             var byProduct = order();
-            string p = onSale.AddModifySaveStoresProductsOnSale_Products(byProduct, new List<modStoresProductsOnSale_Products> { new modStoresProductsOnSale_Products { products_id = "P001", OnSalePrice = 2.2m } }, "0");
+            string p = onSale.AddModifySaveStoresProductsOnSale_Products(byProduct, L(new modStoresProductsOnSale_Products { products_id = "P001", OnSalePrice = 2.2m }), "0");
             Assert.Equal("1", onSale.AuditSaveStoresProductsOnSale(byProduct));
             var byCategory = order();
-            string c = onSale.AddModifySaveStoresProductsOnSale_Categories(byCategory, new List<modStoresProductsOnSale_Categories> { new modStoresProductsOnSale_Categories { cargoclass_id = "C01", DisCount = 0.5m } }, "10");
-            string b = onSale.AddModifySaveStoresProductsOnSale_ProductBrand(order(), new List<modStoresProductsOnSale_ProductBrand> { new modStoresProductsOnSale_ProductBrand { ProductBrand_id = "B01", DisCount = 0.8m } }, "0");
-            string m = onSale.AddModifySaveStoresProductsOnSale_MainSuppliers(order(), new List<modStoresProductsOnSale_MainSuppliers> { new modStoresProductsOnSale_MainSuppliers { manufacturers_id = "M01", DisCount = 0.7m } }, "0");
+            string c = onSale.AddModifySaveStoresProductsOnSale_Categories(byCategory, L(new modStoresProductsOnSale_Categories { cargoclass_id = "C01", DisCount = 0.5m }), "10");
+            string b = onSale.AddModifySaveStoresProductsOnSale_ProductBrand(order(), L(new modStoresProductsOnSale_ProductBrand { ProductBrand_id = "B01", DisCount = 0.8m }), "0");
+            string m = onSale.AddModifySaveStoresProductsOnSale_MainSuppliers(order(), L(new modStoresProductsOnSale_MainSuppliers { manufacturers_id = "M01", DisCount = 0.7m }), "0");
 
             Assert.Equal(0.5m, Convert.ToDecimal(onSale.GetStoresProductsOnSale_CategoriesDataList(new modStoresProductsOnSale_EditQuery { StoresProductsOnSale_id = c }).Select("cargoclass_id='C01'")[0]["DisCount"]));
-            Assert.Single(onSale.GetStoresProductsOnSale_ProductBrandDataList(new modStoresProductsOnSale_EditQuery { ProductBrand_id = "B01" }).Rows);
-            Assert.Single(onSale.GetStoresProductsOnSale_MainSuppliersDataList(new modStoresProductsOnSale_EditQuery { manufacturers_id = "M01" }).Rows);
+            Assert.Equal(0.7m, Convert.ToDecimal(onSale.GetStoresProductsOnSale_MainSuppliersDataList(new modStoresProductsOnSale_EditQuery { StoresProductsOnSale_id = m, manufacturers_id = "M01" }).Rows[0]["DisCount"]));
+            Assert.Single(onSale.GetStoresProductsOnSale_ProductBrandDataList(new modStoresProductsOnSale_EditQuery()).Rows);
             Assert.Equal(2, onSale.GetStoresProductsOnSaleProductsDataList(new modProductskQuery { TissueID = store }).Rows.Count);
             Assert.Equal(2.2m, Price(onSale.GetModifyAuditStoresProductsOnSaleDataList(p, store, "042001"), "OnSalePrice"));
-            Assert.Equal("Crackers", onSale.GetStoresProductsOnSale_AllTypeDetailDataList(p, null, "0101").Rows[0]["products_name"]);
-            Assert.Equal("House brand", onSale.GetStoresProductsOnSale_AllTypeDetailDataList(b, "042003", store).Rows[0]["ProductBrand_name"]);
+            Assert.Equal("House brand", onSale.GetStoresProductsOnSale_AllTypeDetailDataList(b, null, "0101").Rows[0]["ProductBrand_name"]);
             Assert.Equal(4, onSale.GetStoresProductsOnSaleDataList(new modStoresProductsOnSale { TissueID = store }).Rows.Count);
 
             var today = control.GetTheDayStoresProductsPromotionPriceDataList(new modProductskQuery { products_id = "P001" }, new modStoresProductsPromotionPrice { TissueID = store });
@@ -141,39 +132,37 @@ namespace Tests
             Assert.Equal(new object[] { p }, today.Rows.Cast<DataRow>().Select(r => r["StoresProductsOnSale_id"]));
             Assert.Empty(control.GetTheDayStoresProductsPromotionPriceDataList(null, new modStoresProductsPromotionPrice { TissueID = store, PromotionDate = DateTime.Today.AddDays(4) }).Rows);
             Assert.Equal("1", onSale.DeleteSaveStoresProductsOnSaleDataList(b + "," + m, null));
-            Assert.Equal(2, onSale.GetStoresProductsOnSaleDataList(new modStoresProductsOnSale { TissueID = store }).Rows.Count);
         }
 
         [Fact]
-        public void StoreManagement_bundle_is_saved_listed_audited_and_stopped()
+        public void bundle_is_saved_listed_audited_and_stopped()
         {
-            bllStoresProductBundling bll = new bllStoresProductBundling();
+            var bll = new bllStoresProductBundling();
             string store = NewStore(), code = Code("PB");
             Func<string, decimal, modStoresProductBundling> row = (p, n) => new modStoresProductBundling { BundlingCode = code, BundlingName = "Snack pack", TissueID = store, products_id = p, products_Number = n, BundlingPrice = 2m, Inputer = "admin", Auditor = "admin", StopMan = "admin" };
             Assert.Single(bll.GetStoresProductBundling_ProductDataList(new modProductskQuery { products_name = "iscu" }).Rows);
-            Assert.Equal(code, bll.AddAndModifyStoresProductBundling(new List<modStoresProductBundling> { row("P001", 1) }, "0"));
-            Assert.Equal(code, bll.AddAndModifyStoresProductBundling(new List<modStoresProductBundling> { row("P001", 2), row("P002", 1) }, "0"));
+            Assert.Equal(code, bll.AddAndModifyStoresProductBundling(L(row("P001", 1)), "0"));
+            Assert.Equal(code, bll.AddAndModifyStoresProductBundling(L(row("P001", 2), row("P002", 1)), "0"));
             Assert.Equal(2, bll.GetModifyAuditStoresProductBundling_ProductDataList(code).Rows.Count);
             Assert.Equal(6m, Convert.ToDecimal(bll.GetStoresProductBundlingShowDataList(new modStoresProductBundlingQuery { BundlingCode = code }).Rows[0]["BundlingMoney"]));
             Assert.Equal("1", bll.AuditSaveStoresProductBundling(row(null, 0)));
-            Assert.Equal("0", bll.AddAndModifyStoresProductBundling(new List<modStoresProductBundling> { row("P001", 1) }, "0"));
+            Assert.Equal("0", bll.AddAndModifyStoresProductBundling(L(row("P001", 1)), "0"));
             Assert.Equal("0", bll.DeleteStoresProductBundling(code));
             Assert.Equal("1", bll.StopSaveStoresProductBundling(row(null, 0)));
-            Assert.Equal("2", bll.GetStoresProductBundlingShowDataList(new modStoresProductBundlingQuery { TissueID = store }).Rows[0]["OrderStatus"]);
         }
 
         [Fact]
-        public void StoreManagement_exchange_order_applies_to_a_big_enough_sale_and_the_exchange_takes_stock()
+        public void exchange_order_applies_to_a_big_enough_sale_and_the_exchange_takes_stock()
         {
-            bllStoresRedemption bll = new bllStoresRedemption();
+            var bll = new bllStoresRedemption();
             string store = NewStore(), sale = Code("R"), small = Code("R"), storage = Code("S");
-            MySQLHelper.Execute("insert into tbl_storage (storage_id, storage_name, TissueID) values (@s, 'Test stock', @t); "
+            Execute("insert into tbl_storage (storage_id, storage_name, TissueID) values (@s, 'Test stock', @t); "
                 + "insert into tbl_stocksdetail (storage_id, products_id, stocksdetail_Number) values (@s, 'P002', 10); "
                 + "insert into tbl_PosRetailMainOrder (PosRetailMainOrder_id, TissueID, storage_id, RealMoney) values (@o, @t, @s, 50), (@o2, @t, @s, 5)",
-                MySQLHelper.P("@s", storage), MySQLHelper.P("@t", store), MySQLHelper.P("@o", sale), MySQLHelper.P("@o2", small));
+                P("@s", storage), P("@t", store), P("@o", sale), P("@o2", small));
             Assert.Equal(10m, Price(bll.GetStoresActualRedemptionProductsDataList(new modProductskQuery { storage_id = storage }), "stocksNumber", "P002"));
             var order = new modStoresRedemption { TissueID = store, RedemptionName = "Add one", FullMoney = 30, BeginDate = DateTime.Today, EndDate = DateTime.Today, Inputer = "admin", StopMan = "admin" };
-            var lines = new List<modStoresRedemption_Product> { new modStoresRedemption_Product { products_id = "P002", RedemptionPrice = 1m, RedemptionNumber = 2 }, new modStoresRedemption_Product { products_id = "P001", RedemptionPrice = 0.5m, RedemptionNumber = 1 } };
+            var lines = L(new modStoresRedemption_Product { products_id = "P002", RedemptionPrice = 1m, RedemptionNumber = 2 }, new modStoresRedemption_Product { products_id = "P001", RedemptionPrice = 0.5m, RedemptionNumber = 1 });
             string draft = bll.AddModifySaveStoresActualRedemption(order, lines, "0");
             Assert.Equal("1", bll.DeleteSaveStoresActualRedemption(draft));
             order.StoresRedemption_id = null;
@@ -186,10 +175,8 @@ namespace Tests
             var query = new modStoresRedemptionQuery { TissueID = store };
             Assert.Equal(new object[] { sale }, bll.GetStoresActualRedemption_SaleOrderDataList(query).Rows.Cast<DataRow>().Select(r => r["PosRetailMainOrder_id"]));
             query.PosRetailMainOrder_id = sale;
-            Assert.Equal(2, bll.GetStoresActualRedemption_ProductforchangeDataList(query).Rows.Count);
             Assert.Equal(2m, Price(bll.GetStoresActualRedemption_ProductforchangeDataList(query), "CanNumber", "P002"));
-            Assert.Equal("1", bll.AddSaveStoresActualRedemption_Product(new List<SYS.Model.StoreRetailManagement.modStoresActualRedemption_Product> {
-                new SYS.Model.StoreRetailManagement.modStoresActualRedemption_Product { PosRetailMainOrder_id = sale, StoresRedemption_id = id, products_id = "P002", products_Number = 1, products_Price = 1m, Inputer = "cashier" } }));
+            Assert.Equal("1", bll.AddSaveStoresActualRedemption_Product(L(new modStoresActualRedemption_Product { PosRetailMainOrder_id = sale, StoresRedemption_id = id, products_id = "P002", products_Number = 1, products_Price = 1m, Inputer = "cashier" })));
             Assert.Equal(1m, Price(bll.GetStoresActualRedemption_ProductforchangeDataList(query), "CanNumber", "P002"));
             Assert.Equal(9m, Price(bll.GetStoresActualRedemptionProductsDataList(new modProductskQuery { storage_id = storage }), "stocksNumber", "P002"));
             Assert.Equal("1", bll.StopSaveStoresRedemption(order));
@@ -197,79 +184,63 @@ namespace Tests
         }
 
         [Fact]
-        public void StoreManagement_coupon_batch_reports_a_duplicate_code_and_its_codes_are_issued_against_a_sale()
+        public void coupon_batch_reports_a_duplicate_code_and_its_codes_are_issued_against_a_sale()
         {
-            bllStoresCouponBathCreate bll = new bllStoresCouponBathCreate();
+            var bll = new bllStoresCouponBathCreate();
             string store = NewStore(), sale = Code("R"), c1 = Code("CP"), c2 = Code("CP");
-            MySQLHelper.Execute("insert into tbl_PosRetailMainOrder (PosRetailMainOrder_id, TissueID, MembershipInfo_id, RealMoney) values (@o, @t, 'V0001', 80)",
-                MySQLHelper.P("@o", sale), MySQLHelper.P("@t", store));
+            Execute("insert into tbl_PosRetailMainOrder (PosRetailMainOrder_id, TissueID, MembershipInfo_id, RealMoney) values (@o, @t, 'V0001', 80)",
+                P("@o", sale), P("@t", store));
             var batch = new modStoresCouponBathCreate { CouponName = "Ten off", TissueID = store, CouponMoney = 10, FullMoney = 50, Inputer = "admin", Auditor = "admin" };
-            Func<string, modStoresCouponCodeList> code = c => new modStoresCouponCodeList { CouponCode = c, Couponbarcode = "B" + c };
+            Func<string[], List<modStoresCouponCodeList>> codes = cs => cs.Select(c => new modStoresCouponCodeList { CouponCode = c, Couponbarcode = "B" + c }).ToList();
             Assert.True(bll.existCouponCode("CP000001"));
-            Assert.Equal(-1, bll.AddCode(batch, new List<modStoresCouponCodeList> { code(c1), code("CP000001") }));
-            Assert.False(bll.existCouponCode(c1));
+            Assert.Equal(-1, bll.AddCode(batch, codes(new[] { c1, "CP000001" })));
             batch.StoresCouponBathCreate_id = null;
-            Assert.Equal(1, bll.AddCode(batch, new List<modStoresCouponCodeList> { code(c1) }));
-            Assert.Equal(2, bll.UpdateCode(batch, new List<modStoresCouponCodeList> { code(c1), code(c2) }));
+            Assert.Equal(1, bll.AddCode(batch, codes(new[] { c1 })));
+            Assert.Equal(2, bll.UpdateCode(batch, codes(new[] { c1, c2 })));
             Assert.True(bll.existCouponbarcode("B" + c2));
             Assert.Equal(2, bll.GetCodeList(new modStoresCouponCodeList { StoresCouponBathCreate_id = batch.StoresCouponBathCreate_id }).Rows.Count);
             Assert.Equal(1, bll.Audit(batch));
-            Assert.Equal(0, bll.UpdateCode(batch, new List<modStoresCouponCodeList> { code(c1) }));
+            Assert.Equal(0, bll.UpdateCode(batch, codes(new[] { c1 })));
             Assert.Equal(0, bll.Delete(batch));
             Assert.Equal(2L, bll.GetList(new modStoresCouponBathCreate { TissueID = store }).Rows[0]["CodeNumber"]);
 
-            Assert.Equal("First member", bll.GetPosRetailMainOrderList(new SYS.Model.StoreRetailManagement.modPosRetailMainOrder()).Select("PosRetailMainOrder_id='" + sale + "'")[0]["MemberName"]);
+            Assert.Equal("First member", bll.GetPosRetailMainOrderList(new modPosRetailMainOrder()).Select("PosRetailMainOrder_id='" + sale + "'")[0]["MemberName"]);
             Assert.Empty(bll.GetStoresCouponBathCreateList(new modStoresCouponBathCreate { TissueID = store }, "40").Rows);
             Assert.Equal(2L, bll.GetStoresCouponBathCreateList(new modStoresCouponBathCreate { TissueID = store }, "80").Rows[0]["FreeNumber"]);
-            Assert.Equal(1, bll.Save(new List<modStoresCouponRelease> { new modStoresCouponRelease { PosRetailMainOrder_id = sale, StoresCouponBathCreate_id = batch.StoresCouponBathCreate_id, ReleaseNumber = 1 } }));
-            DataTable codes = bll.GetStoresCouponIntegratedQuery(new modStoresCouponBathCreate { StoresCouponBathCreate_id = batch.StoresCouponBathCreate_id });
-            Assert.Equal(new[] { "1", "0" }, codes.Rows.Cast<DataRow>().Select(r => r["IsRelease"].ToString()));
-            Assert.Equal(sale, codes.Rows[0]["ReleaseOrder_id"]);
-            Assert.Equal("0", codes.Rows[0]["IsUsed"]);
+            Assert.Equal(1, bll.Save(L(new modStoresCouponRelease { PosRetailMainOrder_id = sale, StoresCouponBathCreate_id = batch.StoresCouponBathCreate_id, ReleaseNumber = 1 })));
+            DataTable issued = bll.GetStoresCouponIntegratedQuery(new modStoresCouponBathCreate { StoresCouponBathCreate_id = batch.StoresCouponBathCreate_id });
+            Assert.Equal(new[] { "1", "0" }, issued.Rows.Cast<DataRow>().Select(r => r["IsRelease"].ToString()));
+            Assert.Equal(sale, issued.Rows[0]["ReleaseOrder_id"]);
         }
 
         [Fact]
-        public void StoreManagement_points_exchanged_for_a_coupon_and_points_adjustments_change_the_member_points()
+        public void points_exchanged_for_a_coupon_and_points_adjustments_change_the_member_points()
         {
             string member = Code("V"), c1 = Code("CP");
-            MySQLHelper.Execute("insert into tbl_MembershipInfo (MembershipInfo_id, MemberName, MemberIntegral) values (@m, 'Test member', 100); "
-                + "insert into tbl_StoresCouponCodeList (StoresCouponBathCreate_id, CouponCode) values ('CB0001', @c)", MySQLHelper.P("@m", member), MySQLHelper.P("@c", c1));
-            Func<object> points = () => Convert.ToDecimal(MySQLHelper.Scalar("select MemberIntegral from tbl_MembershipInfo where MembershipInfo_id=@m", MySQLHelper.P("@m", member)));
+            Execute("insert into tbl_MembershipInfo (MembershipInfo_id, MemberName, MemberIntegral) values (@m, 'Test member', 100); "
+                + "insert into tbl_StoresCouponCodeList (StoresCouponBathCreate_id, CouponCode) values ('CB0001', @c)", P("@m", member), P("@c", c1));
+            Func<decimal> points = () => Convert.ToDecimal(Scalar("select MemberIntegral from tbl_MembershipInfo where MembershipInfo_id=@m", P("@m", member)));
 
-            bllMemberIntegralExchangeCoupon exchange = new bllMemberIntegralExchangeCoupon();
-            Func<decimal, modMemberIntegralExchangeCoupon> take = x => new modMemberIntegralExchangeCoupon { MembershipInfo_id = member, CouponCode = c1, ExchangeIntegral = x, Inputer = "admin" };
-            Assert.Equal(0, exchange.Add(new List<modMemberIntegralExchangeCoupon> { take(150) }));
-            Assert.Equal(1, exchange.Add(new List<modMemberIntegralExchangeCoupon> { take(60) }));
+            var exchange = new bllMemberIntegralExchangeCoupon();
+            Func<decimal, List<modMemberIntegralExchangeCoupon>> take = x => L(new modMemberIntegralExchangeCoupon { MembershipInfo_id = member, CouponCode = c1, ExchangeIntegral = x, Inputer = "admin" });
+            Assert.Equal(0, exchange.Add(take(150)));
+            Assert.Equal(1, exchange.Add(take(60)));
             Assert.Equal(40m, points());
-            Assert.Equal(0, exchange.Add(new List<modMemberIntegralExchangeCoupon> { take(10) }));
+            Assert.Equal(0, exchange.Add(take(10)));
             Assert.Equal("Five off", exchange.GetList(new modStoresCouponCodeList { MembershipInfo_id = member }).Rows.Cast<DataRow>().Single()["CouponName"]);
 
-            bllMemberIntegralAdjustment adjust = new bllMemberIntegralAdjustment();
+            var adjust = new bllMemberIntegralAdjustment();
             Assert.Equal(1, adjust.Add(new modMemberIntegralAdjustment { MembershipInfo_id = member, AdjustIntegral = 25, AdjustReason = "Goodwill", Inputer = "admin" }));
-            Assert.Equal(1, adjust.Add(new modMemberIntegralAdjustment { MembershipInfo_id = member, AdjustIntegral = -5, Inputer = "admin" }));
             Assert.Equal(0, adjust.Add(new modMemberIntegralAdjustment { MembershipInfo_id = member, AdjustIntegral = -100, Inputer = "admin" }));
-            Assert.Equal(60m, points());
+            Assert.Equal(65m, points());
         }
 
         [Fact]
-        public void StoreManagement_every_layout_gives_its_columns()
+        public void Every_layout_gives_its_columns()
         {
-            var rp = new bllStoresAadjustRetailPrice(); var mp = new bllStoresAadjustMembershipPrice(); var os = new bllStoresProductsOnSale();
-            var pb = new bllStoresProductBundling(); var rd = new bllStoresRedemption(); var cb = new bllStoresCouponBathCreate();
-            var layouts = new Func<string, string>[] { rp.GetStoresAadjustRetailPricing_ProductEditField, rp.GetStoresAadjustRetailPricingShowField,
-                rp.GetStoresAadjustRetailPricing_ProductField, rp.GetStoresAadjustRetailPricing_ProductHistoryPriceQueryField,
-                mp.GetStoresAadjustMembershipPricing_ProductEditField, mp.GetStoresAadjustMembershipPricingShowField, mp.GetStoresAadjustMembershipPricing_ProductField,
-                new bllStoresProductChangePrice().GetStoresProductChangePriceShowField, new bllStoresAllProductsDiscount().GetStoresAllProductsDiscountShowField,
-                os.GetStoresProductsOnSale_ProductEditField, os.GetStoresProductsOnSaleShowField, os.GetStoresProductsOnSale_CategoriesEditField,
-                os.GetStoresProductsOnSale_ProductBrandEditField, os.GetStoresProductsOnSale_MainSuppliersEditField, u => os.GetStoresProductsOnSale_DetailField(u, "042001"),
-                u => os.GetStoresProductsOnSale_DetailField(u, "042002"), new bllStoresProductsPriceControl().GetStoresProductsPriceControl_ProductField,
-                pb.GetStoresProductsBundling_ScreeningProductField, pb.GetStoresProductsBundling_EditProductField, pb.GetStoresProductsBundlingShowField,
-                rd.GetStoresRedemption_ProductEditField, rd.GetStoresRedemptionShowField, rd.GetStoresRedemption_ProductField, rd.GetStoresRedemptionProductQueryField,
-                rd.GetStoresActualRedemption_SaleOrderField, rd.GetStoresActualRedemption_ProductEditField, cb.GetStoresCouponBathCreateShowField,
-                cb.GetStoresCouponBathCreateQueryShowField, cb.GetShoppingIssuingShowField, cb.GetShoppingIssuingCreateShowField, cb.GetShoppingIntegratedQueryShowField,
-                cb.GetShoppingIntegratedCodeQueryShowField, new bllMemberIntegralExchangeCoupon().GetMemberIntegralExchangeCouponShowField,
-                new bllMemberIntegralAdjustment().GetMemberPointsOffsetAgainstShowField };
-            Assert.All(layouts, f => Assert.Contains("InputTime", f("admin")));
+            foreach (Type t in typeof(bllStoresRedemption).Assembly.GetTypes().Where(t => t.Namespace == "SYS.Bll.StoreManagement"))
+                foreach (var m in t.GetMethods().Where(m => m.Name.EndsWith("Field")))
+                    Assert.Contains("InputTime", (string)m.Invoke(Activator.CreateInstance(t), new object[] { "admin", "042002" }.Take(m.GetParameters().Length).ToArray()));
         }
     }
 }

@@ -7,7 +7,6 @@ namespace SYS.Model.StoreManagement
     {
         public string AadjustMembershipPrice_id { get; set; }
         public string TissueID { get; set; }
-        public string Remark { get; set; }
         public string OrderStatus { get; set; }
         public string Inputer { get; set; }
         public DateTime? InputTime { get; set; }

@@ -11,7 +11,6 @@ namespace SYS.Model.StoreManagement
         public decimal? ChangePrice { get; set; }
         public DateTime? BeginDate { get; set; }
         public DateTime? EndDate { get; set; }
-        public string Remark { get; set; }
         public string OrderStatus { get; set; }
         public string Inputer { get; set; }
         public DateTime? InputTime { get; set; }

@@ -34,22 +34,14 @@ namespace MySql.StoreManagement
             }
         }
 
-        /// <summary>The order's lines for the stores under OperTissueID, with the prices the stores sell at now.</summary>
-        public DataTable Lines(string id, string operTissueID)
-        {
-            return MySQLHelper.Query(LineSql + " and l." + key + "=@id and l.TissueID like concat(ifnull(@t,''),'%') order by l." + entity + "_Product_id",
+        /// <summary>The lines for the stores under OperTissueID, with their prices now.</summary>
+        public DataTable Lines(string id, string operTissueID) =>
+            MySQLHelper.Query(LineSql + " and l." + key + "=@id and l.TissueID like concat(ifnull(@t,''),'%') order by l." + entity + "_Product_id",
                 MySQLHelper.P("@id", id), MySQLHelper.P("@t", operTissueID));
-        }
 
-        public string Save(object head, IEnumerable productLines, string spTag)
-        {
-            return StoreOrder.Save(table, key, head, lines, productLines, spTag, "AP", Apply);
-        }
+        public string Save(object head, IEnumerable productLines, string spTag) => StoreOrder.Save(table, key, head, lines, productLines, spTag, "AP", Apply);
 
-        public string Audit(object head)
-        {
-            return StoreOrder.Audit(table, key, head, Apply);
-        }
+        public string Audit(object head) => StoreOrder.Audit(table, key, head, Apply);
 
         private void Apply(MySqlSession s, string id)
         {
@@ -57,18 +49,12 @@ namespace MySql.StoreManagement
                 + lines + " where " + key + "=@id on duplicate key update " + price + "=values(" + price + ")", MySQLHelper.P("@id", id));
         }
 
-        public string Delete(string id)
-        {
-            return StoreOrder.R(StoreOrder.Delete(table, key, id, lines) > 0);
-        }
+        public string Delete(string id) => StoreOrder.R(StoreOrder.Delete(table, key, id, lines) > 0);
 
-        public DataTable List(object query)
-        {
-            return StoreOrder.Find("select h.*, (select count(*) from " + lines + " l where l." + key + "=h." + key + ") ProductCount from "
+        public DataTable List(object query) =>
+            StoreOrder.Find("select h.*, (select count(*) from " + lines + " l where l." + key + "=h." + key + ") ProductCount from "
                 + table + " h where 1=1", "h.InputTime desc", query, "h.", key, "^TissueID", "OrderStatus", "BeginDate", "EndDate");
-        }
 
-        /// <summary>Lines across orders (the price history), by order filter and product filter.</summary>
         public DataTable ProductsQuery(object query, modProductskQuery productQuery)
         {
             List<MySqlParameter> ps = new List<MySqlParameter>();

@@ -21,30 +21,18 @@ namespace MySql.StoreManagement
         /// The column as a plain value: a key column of a table on the "one" side of a join keeps its key flag,
         /// and DataTable.Load would merge the rows that share it.
         /// </summary>
-        public static string Id(string column)
-        {
-            return "concat(" + column + ") " + column.Substring(column.IndexOf('.') + 1);
-        }
+        public static string Id(string column) => "concat(" + column + ") " + column.Substring(column.IndexOf('.') + 1);
 
-        public static object Prop(object m, string name)
-        {
-            return m == null ? null : m.GetType().GetProperty(name)?.GetValue(m);
-        }
+        public static object Prop(object m, string name) => m == null ? null : m.GetType().GetProperty(name)?.GetValue(m);
 
         public static void Set(object m, string name, object v)
         {
             m.GetType().GetProperty(name)?.SetValue(m, v);
         }
 
-        public static string R(bool ok)
-        {
-            return ok ? "1" : "0";
-        }
+        public static string R(bool ok) => ok ? "1" : "0";
 
-        public static MySqlParameter P(string name, object value)
-        {
-            return MySQLHelper.P(name, value);
-        }
+        public static MySqlParameter P(string name, object value) => MySQLHelper.P(name, value);
 
         /// <summary>
         /// " and alias.col=@pN" for each filled member of the model that cols names; "~col" matches a part,
@@ -68,12 +56,9 @@ namespace MySql.StoreManagement
             return w;
         }
 
-        public static string ProductFilter(modProductskQuery q, List<MySqlParameter> ps)
-        {
-            return Filter(q, ps, "p.", "products_id", "^products_encode", "~products_name", "ProductBrand_id", "^cargoclass_id", "manufacturers_id");
-        }
+        public static string ProductFilter(modProductskQuery q, List<MySqlParameter> ps) =>
+            Filter(q, ps, "p.", "products_id", "^products_encode", "~products_name", "ProductBrand_id", "^cargoclass_id", "manufacturers_id");
 
-        /// <summary>Runs sql (ending in a where clause) with the model's filter appended.</summary>
         public static DataTable Find(string sql, string orderBy, object m, string alias, params string[] cols)
         {
             List<MySqlParameter> ps = new List<MySqlParameter>();
@@ -92,10 +77,7 @@ namespace MySql.StoreManagement
             return MySQLHelper.Query(sql + ProductFilter(q, ps) + " order by p.products_id", ps.ToArray());
         }
 
-        public static string NewId(string prefix)
-        {
-            return prefix + DateTime.Now.ToString("yyMMdd") + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
-        }
+        public static string NewId(string prefix) => prefix + DateTime.Now.ToString("yyMMdd") + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
 
         /// <summary>
         /// Saves a new or unaudited order with its lines (replacing the old ones); spTag "10" audits it too.
@@ -128,7 +110,7 @@ namespace MySql.StoreManagement
             }
         }
 
-        /// <summary>Moves the order from one status to the next, with who and when, and runs effect in the same transaction.</summary>
+        /// <summary>Moves the order from one status to the next with who and when, and runs effect.</summary>
         public static bool Status(MySqlSession s, string table, string key, object id, string from, string to, string whoCol, object who, Action<MySqlSession, string> effect = null)
         {
             string timeCol = whoCol == "Auditor" ? "AuditTime" : "StopTime";
@@ -138,17 +120,12 @@ namespace MySql.StoreManagement
             return n > 0;
         }
 
-        /// <summary>Audits a new order (who: the model's Auditor).</summary>
         public static string Audit(string table, string key, object m, Action<MySqlSession, string> effect = null)
         {
             return Change(table, key, m, "0", "1", "Auditor", effect);
         }
 
-        /// <summary>Stops an audited order (who: the model's StopMan).</summary>
-        public static string Stop(string table, string key, object m)
-        {
-            return Change(table, key, m, "1", "2", "StopMan", null);
-        }
+        public static string Stop(string table, string key, object m) => Change(table, key, m, "1", "2", "StopMan", null);
 
         private static string Change(string table, string key, object m, string from, string to, string whoCol, Action<MySqlSession, string> effect)
         {

@@ -9,14 +9,11 @@ namespace MySql.StoreManagement
     /// <summary>Coupons exchanged for member points (the class name as src/ asks for it on MySQL).</summary>
     public class dacmsMemberIntegralExchangeCoupon : inMemberIntegralExchangeCoupon
     {
-        /// <summary>The exchanges, with the member, the coupon and whether it was used.</summary>
-        public DataTable GetList(modStoresCouponCodeList model)
-        {
-            return StoreOrder.Find("select e.*, m.MemberName, m.MemberCardNumber, b.CouponName, b.CouponMoney, c.StoresCouponBathCreate_id, c.IsUsed, c.UsedOrder_id "
+        public DataTable GetList(modStoresCouponCodeList model) =>
+            StoreOrder.Find("select e.*, m.MemberName, m.MemberCardNumber, b.CouponName, b.CouponMoney, c.StoresCouponBathCreate_id, c.IsUsed, c.UsedOrder_id "
                 + "from tbl_MemberIntegralExchangeCoupon e join tbl_StoresCouponCodeList c on c.CouponCode=e.CouponCode join tbl_StoresCouponBathCreate b on "
                 + "b.StoresCouponBathCreate_id=c.StoresCouponBathCreate_id left join tbl_MembershipInfo m on m.MembershipInfo_id=e.MembershipInfo_id where 1=1",
                 "e.InputTime desc", model, "c.", "StoresCouponBathCreate_id", "CouponCode", "MembershipInfo_id", "IsUsed");
-        }
 
         /// <summary>
         /// Gives each member the free code of an audited batch and takes the points off; all or nothing:

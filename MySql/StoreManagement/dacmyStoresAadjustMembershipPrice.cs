@@ -11,45 +11,24 @@ namespace MySql.StoreManagement
     {
         private static readonly PriceOrder order = new PriceOrder("AadjustMembershipPrice", "membersPrice");
 
-        public DataTable GetStoresAadjustMembershipPriceProductsDataList(modProductskQuery spProductsQuery)
-        {
-            return StoreOrder.Products(spProductsQuery);
-        }
+        public DataTable GetStoresAadjustMembershipPriceProductsDataList(modProductskQuery spProductsQuery) => StoreOrder.Products(spProductsQuery);
 
-        public DataTable GetModifyAuditStoresAadjustMembershipPriceProductsDataList(string spAadjustMembershipPrice_id, string OperTissueID)
-        {
-            return order.Lines(spAadjustMembershipPrice_id, OperTissueID);
-        }
+        public DataTable GetModifyAuditStoresAadjustMembershipPriceProductsDataList(string spAadjustMembershipPrice_id, string OperTissueID) =>
+            order.Lines(spAadjustMembershipPrice_id, OperTissueID);
 
-        /// <summary>Saves a new or unaudited order; spTag "10" audits it as well. The order id, or "0".</summary>
-        public string ModifySaveStoresAadjustMembershipPrice(modStoresAadjustMembershipPrice spModPricing, IList<modStoresAadjustMembershipPrice_Product> spProductList, string spTag)
-        {
-            return order.Save(spModPricing, spProductList, spTag);
-        }
+        public string ModifySaveStoresAadjustMembershipPrice(modStoresAadjustMembershipPrice spModPricing, IList<modStoresAadjustMembershipPrice_Product> spProductList, string spTag) =>
+            order.Save(spModPricing, spProductList, spTag);
 
-        public string AuditStoresAadjustMembershipPriceProductsDataList(modStoresAadjustMembershipPrice spModPricing)
-        {
-            return order.Audit(spModPricing);
-        }
+        public string AuditStoresAadjustMembershipPriceProductsDataList(modStoresAadjustMembershipPrice spModPricing) => order.Audit(spModPricing);
 
-        public string DeleteSaveStoresAadjustMembershipPriceProducts(string spAadjustMembershipPrice_id)
-        {
-            return order.Delete(spAadjustMembershipPrice_id);
-        }
+        public string DeleteSaveStoresAadjustMembershipPriceProducts(string spAadjustMembershipPrice_id) => order.Delete(spAadjustMembershipPrice_id);
 
-        public DataTable GetStoresAadjustMembershipPricingDataList(modStoresAadjustMembershipPriceQuery spmodQuery)
-        {
-            return order.List(spmodQuery);
-        }
+        public DataTable GetStoresAadjustMembershipPricingDataList(modStoresAadjustMembershipPriceQuery spmodQuery) => order.List(spmodQuery);
 
-        public DataTable GetStoresAadjustMembershipPricing_ProductsQuery(modStoresAadjustMembershipPriceQuery spmodQuery, modProductskQuery spProductQuery)
-        {
-            return order.ProductsQuery(spmodQuery, spProductQuery);
-        }
+        public DataTable GetStoresAadjustMembershipPricing_ProductsQuery(modStoresAadjustMembershipPriceQuery spmodQuery, modProductskQuery spProductQuery) =>
+            order.ProductsQuery(spmodQuery, spProductQuery);
 
-        public DataTable GetStoresAadjustMembershipPricing_ProductListDataList(string spAadjustMembershipPrice_id, string OperTissueID)
-        {
-            return order.Lines(spAadjustMembershipPrice_id, OperTissueID);
-        }
+        public DataTable GetStoresAadjustMembershipPricing_ProductListDataList(string spAadjustMembershipPrice_id, string OperTissueID) =>
+            order.Lines(spAadjustMembershipPrice_id, OperTissueID);
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Data;
 using SYS.Cmn.MySqlControl;
@@ -17,29 +16,19 @@ namespace MySql.StoreManagement
         private const string T = "tbl_StoresCouponBathCreate", K = "StoresCouponBathCreate_id", C = "tbl_StoresCouponCodeList";
         private const string Codes = "(select count(*) from " + C + " c where c." + K + "=b." + K;
 
-        public DataTable GetCodeList(modStoresCouponCodeList model)
-        {
-            return StoreOrder.Find("select c.*, b.CouponName, b.CouponMoney, b.BeginDate, b.EndDate from " + C + " c join " + T + " b on b." + K + "=c." + K
+        public DataTable GetCodeList(modStoresCouponCodeList model) =>
+            StoreOrder.Find("select c.*, b.CouponName, b.CouponMoney, b.BeginDate, b.EndDate from " + C + " c join " + T + " b on b." + K + "=c." + K
                 + " where 1=1", "c.CouponCode", model, "c.", K, "CouponCode", "Couponbarcode", "IsRelease", "IsUsed", "MembershipInfo_id", "ReleaseOrder_id");
-        }
 
-        public DataTable GetList(modStoresCouponBathCreate model)
-        {
-            return StoreOrder.Find("select b.*, " + Codes + ") CodeNumber, " + Codes + " and c.IsRelease='1') ReleaseNumber from " + T + " b where 1=1",
+        public DataTable GetList(modStoresCouponBathCreate model) =>
+            StoreOrder.Find("select b.*, " + Codes + ") CodeNumber, " + Codes + " and c.IsRelease='1') ReleaseNumber from " + T + " b where 1=1",
                 "b.InputTime desc", model, "b.", K, "~CouponName", "^TissueID", "OrderStatus");
-        }
 
         /// <summary>Saves a new batch and its codes; the number of codes, -1 when a code or barcode exists already.</summary>
-        public int AddCode(modStoresCouponBathCreate model, List<modStoresCouponCodeList> modelList)
-        {
-            return Write(model, modelList, false);
-        }
+        public int AddCode(modStoresCouponBathCreate model, List<modStoresCouponCodeList> modelList) => Write(model, modelList, false);
 
         /// <summary>Rewrites an unaudited batch and its codes; the number of codes, 0 once audited, -1 for a code that exists.</summary>
-        public int UpdateCode(modStoresCouponBathCreate model, List<modStoresCouponCodeList> modelList)
-        {
-            return Write(model, modelList, true);
-        }
+        public int UpdateCode(modStoresCouponBathCreate model, List<modStoresCouponCodeList> modelList) => Write(model, modelList, true);
 
         private static int Write(modStoresCouponBathCreate model, List<modStoresCouponCodeList> codes, bool update)
         {
@@ -66,34 +55,19 @@ namespace MySql.StoreManagement
             }
         }
 
-        public bool existCouponCode(string CouponCode)
-        {
-            return MySQLHelper.Exists("select count(*) from " + C + " where CouponCode=@c", MySQLHelper.P("@c", CouponCode));
-        }
+        public bool existCouponCode(string CouponCode) => MySQLHelper.Exists("select count(*) from " + C + " where CouponCode=@c", MySQLHelper.P("@c", CouponCode));
 
-        public bool existCouponbarcode(string Couponbarcode)
-        {
-            return MySQLHelper.Exists("select count(*) from " + C + " where Couponbarcode=@c", MySQLHelper.P("@c", Couponbarcode));
-        }
+        public bool existCouponbarcode(string Couponbarcode) =>
+            MySQLHelper.Exists("select count(*) from " + C + " where Couponbarcode=@c", MySQLHelper.P("@c", Couponbarcode));
 
-        /// <summary>Deletes an unaudited batch and its codes; the number of batches deleted.</summary>
-        public int Delete(modStoresCouponBathCreate model)
-        {
-            return StoreOrder.Delete(T, K, model.StoresCouponBathCreate_id, C);
-        }
+        public int Delete(modStoresCouponBathCreate model) => StoreOrder.Delete(T, K, model.StoresCouponBathCreate_id, C);
 
-        public int Audit(modStoresCouponBathCreate model)
-        {
-            return StoreOrder.Audit(T, K, model) == "1" ? 1 : 0;
-        }
+        public int Audit(modStoresCouponBathCreate model) => StoreOrder.Audit(T, K, model) == "1" ? 1 : 0;
 
-        /// <summary>Retail sales with their member and the number of coupons issued on them.</summary>
-        public DataTable GetPosRetailMainOrderList(modPosRetailMainOrder model)
-        {
-            return StoreOrder.Find("select o.*, m.MemberName, (select count(*) from " + C + " c where c.ReleaseOrder_id=o.PosRetailMainOrder_id) CouponNumber "
+        public DataTable GetPosRetailMainOrderList(modPosRetailMainOrder model) =>
+            StoreOrder.Find("select o.*, m.MemberName, (select count(*) from " + C + " c where c.ReleaseOrder_id=o.PosRetailMainOrder_id) CouponNumber "
                 + "from tbl_PosRetailMainOrder o left join tbl_MembershipInfo m on m.MembershipInfo_id=o.MembershipInfo_id where o.IsDeleted='0'",
                 "o.InputTime desc", model, "o.", "PosRetailMainOrder_id", "^TissueID", "storage_id", "MembershipInfo_id", "OrderStatus");
-        }
 
         /// <summary>Audited, unexpired batches that a sale of Remoney may be given, with their codes still to issue.</summary>
         public DataTable GetStoresCouponBathCreateList(modStoresCouponBathCreate model, string Remoney)
@@ -120,12 +94,9 @@ namespace MySql.StoreManagement
             }
         }
 
-        /// <summary>Every code of the batches found, with its issue and use.</summary>
-        public DataTable GetStoresCouponIntegratedQuery(modStoresCouponBathCreate model)
-        {
-            return StoreOrder.Find("select " + StoreOrder.Id("b." + K) + ", b.CouponName, b.TissueID, b.CouponMoney, b.BeginDate, b.EndDate, b.OrderStatus, c.CouponCode, c.Couponbarcode, "
+        public DataTable GetStoresCouponIntegratedQuery(modStoresCouponBathCreate model) =>
+            StoreOrder.Find("select " + StoreOrder.Id("b." + K) + ", b.CouponName, b.TissueID, b.CouponMoney, b.BeginDate, b.EndDate, b.OrderStatus, c.CouponCode, c.Couponbarcode, "
                 + "c.StoresCouponCodeList_id, c.IsRelease, c.ReleaseOrder_id, c.MembershipInfo_id, c.ReleaseTime, c.IsUsed, c.UsedOrder_id, c.UsedTime from " + T + " b join " + C
                 + " c on c." + K + "=b." + K + " where 1=1", "c.StoresCouponCodeList_id", model, "b.", K, "~CouponName", "^TissueID", "OrderStatus");
-        }
     }
 }

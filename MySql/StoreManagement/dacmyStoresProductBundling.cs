@@ -12,17 +12,12 @@ namespace MySql.StoreManagement
     {
         private const string T = "tbl_StoresProductBundling", K = "BundlingCode";
 
-        public DataTable GetStoresProductBundling_ProductDataList(modProductskQuery spProductsQuery)
-        {
-            return StoreOrder.Products(spProductsQuery);
-        }
+        public DataTable GetStoresProductBundling_ProductDataList(modProductskQuery spProductsQuery) => StoreOrder.Products(spProductsQuery);
 
-        public DataTable GetModifyAuditStoresProductBundling_ProductDataList(string spBundlingCode)
-        {
-            return MySQLHelper.Query("select b.*, p.products_encode, p.products_name, p.products_Unit, " + StoreOrder.StorePrices + " from " + T
+        public DataTable GetModifyAuditStoresProductBundling_ProductDataList(string spBundlingCode) =>
+            MySQLHelper.Query("select b.*, p.products_encode, p.products_name, p.products_Unit, " + StoreOrder.StorePrices + " from " + T
                 + " b join tbl_products p on p.products_id=b.products_id left join tbl_StoresProductPrice sp on sp.TissueID=b.TissueID and "
                 + "sp.products_id=b.products_id where b.BundlingCode=@c order by b.StoresProductBundling_id", MySQLHelper.P("@c", spBundlingCode));
-        }
 
         /// <summary>Writes the bundle anew while it is new; spTag "10" audits it as well. The bundling code, or "0" once audited.</summary>
         public string AddAndModifyStoresProductBundling(IList<modStoresProductBundling> spProductBundlingList, string spTag)
@@ -46,20 +41,11 @@ namespace MySql.StoreManagement
             }
         }
 
-        public string DeleteStoresProductBundling(string spBundlingCode)
-        {
-            return StoreOrder.R(StoreOrder.Delete(T, K, spBundlingCode) > 0);
-        }
+        public string DeleteStoresProductBundling(string spBundlingCode) => StoreOrder.R(StoreOrder.Delete(T, K, spBundlingCode) > 0);
 
-        public string AuditSaveStoresProductBundling(modStoresProductBundling spAuditBundling)
-        {
-            return StoreOrder.Audit(T, K, spAuditBundling);
-        }
+        public string AuditSaveStoresProductBundling(modStoresProductBundling spAuditBundling) => StoreOrder.Audit(T, K, spAuditBundling);
 
-        public string StopSaveStoresProductBundling(modStoresProductBundling spBundling)
-        {
-            return StoreOrder.Stop(T, K, spBundling);
-        }
+        public string StopSaveStoresProductBundling(modStoresProductBundling spBundling) => StoreOrder.Stop(T, K, spBundling);
 
         /// <summary>One row a bundle, with its number of products and its money.</summary>
         public DataTable GetStoresProductBundlingShowDataList(modStoresProductBundlingQuery spProductBundling)

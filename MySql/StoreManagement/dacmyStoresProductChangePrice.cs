@@ -9,38 +9,21 @@ namespace MySql.StoreManagement
     {
         private const string T = "tbl_StoresProductChangePrice", K = "StoresProductChangePrice_id";
 
-        /// <summary>The new order's id.</summary>
-        public string AddStoresProductChangePrice(modStoresProductChangePrice spChangePrice)
-        {
-            return StoreOrder.Save(T, K, spChangePrice, null, null, "0", "CP");
-        }
+        public string AddStoresProductChangePrice(modStoresProductChangePrice spChangePrice) => StoreOrder.Save(T, K, spChangePrice, null, null, "0", "CP");
 
-        /// <summary>"0" once the order is audited.</summary>
-        public string ModifyStoresProductChangePrice(modStoresProductChangePrice spChangePrice)
-        {
-            return StoreOrder.R(StoreOrder.Save(T, K, spChangePrice, null, null, "0", "CP") != "0");
-        }
+        public string ModifyStoresProductChangePrice(modStoresProductChangePrice spChangePrice) =>
+            StoreOrder.R(StoreOrder.Save(T, K, spChangePrice, null, null, "0", "CP") != "0");
 
-        public string AuditSaveStoresProductChangePrice(modStoresProductChangePrice spChangePrice)
-        {
-            return StoreOrder.Audit(T, K, spChangePrice);
-        }
+        public string AuditSaveStoresProductChangePrice(modStoresProductChangePrice spChangePrice) => StoreOrder.Audit(T, K, spChangePrice);
 
-        public string StopSaveStoresProductChangePrice(modStoresProductChangePrice spChangePrice)
-        {
-            return StoreOrder.Stop(T, K, spChangePrice);
-        }
+        public string StopSaveStoresProductChangePrice(modStoresProductChangePrice spChangePrice) => StoreOrder.Stop(T, K, spChangePrice);
 
-        public string DeleteSaveStoresProductChangePrice(string spStoresProductChangePrice_id)
-        {
-            return StoreOrder.R(StoreOrder.Delete(T, K, spStoresProductChangePrice_id) > 0);
-        }
+        public string DeleteSaveStoresProductChangePrice(string spStoresProductChangePrice_id) =>
+            StoreOrder.R(StoreOrder.Delete(T, K, spStoresProductChangePrice_id) > 0);
 
-        public DataTable GetStoresProductChangePriceDataList(modStoresProductChangePrice spOrderQuery)
-        {
-            return StoreOrder.Find("select h.*, p.products_encode, p.products_name, " + StoreOrder.StorePrices + " from " + T
+        public DataTable GetStoresProductChangePriceDataList(modStoresProductChangePrice spOrderQuery) =>
+            StoreOrder.Find("select h.*, p.products_encode, p.products_name, " + StoreOrder.StorePrices + " from " + T
                 + " h join tbl_products p on p.products_id=h.products_id left join tbl_StoresProductPrice sp on sp.TissueID=h.TissueID "
                 + "and sp.products_id=h.products_id where 1=1", "h.InputTime desc", spOrderQuery, "h.", K, "^TissueID", "products_id", "OrderStatus");
-        }
     }
 }

@@ -54,77 +54,42 @@ namespace MySql.StoreManagement
             return MySQLHelper.Query(sql + StoreOrder.Filter(q, ps, "n.", spec) + " order by n." + t[1], ps.ToArray());
         }
 
-        public DataTable GetStoresProductsOnSaleProductsDataList(modProductskQuery spProductsQuery)
-        {
-            return StoreOrder.Products(spProductsQuery);
-        }
+        public DataTable GetStoresProductsOnSaleProductsDataList(modProductskQuery spProductsQuery) => StoreOrder.Products(spProductsQuery);
 
-        public DataTable GetModifyAuditStoresProductsOnSaleDataList(string StoresProductsOnSale_id, string OperTissueID, string spOnSaleActiveType)
-        {
-            return Detail(StoresProductsOnSale_id, spOnSaleActiveType, OperTissueID);
-        }
+        public DataTable GetModifyAuditStoresProductsOnSaleDataList(string StoresProductsOnSale_id, string OperTissueID, string spOnSaleActiveType) =>
+            Detail(StoresProductsOnSale_id, spOnSaleActiveType, OperTissueID);
 
-        /// <summary>Saves a new or unaudited order; spTag "10" audits it as well. The order id, or "0".</summary>
-        public string AddModifySaveStoresProductsOnSale_Products(modStoresProductsOnSale spOnSaleOrder, IList<modStoresProductsOnSale_Products> spProductList, string spTag)
-        {
-            return Save(spOnSaleOrder, spProductList, "042001", spTag);
-        }
+        public string AddModifySaveStoresProductsOnSale_Products(modStoresProductsOnSale spOnSaleOrder, IList<modStoresProductsOnSale_Products> spProductList, string spTag) =>
+            Save(spOnSaleOrder, spProductList, "042001", spTag);
 
-        public DataTable GetStoresProductsOnSaleDataList(modStoresProductsOnSale spOrderQuery)
-        {
-            return StoreOrder.Find("select h.*, d.dataName OnSaleActiveTypeName from " + T + " h left join tbl_datadictionary d on d.dataTypeNo='042' "
+        public DataTable GetStoresProductsOnSaleDataList(modStoresProductsOnSale spOrderQuery) =>
+            StoreOrder.Find("select h.*, d.dataName OnSaleActiveTypeName from " + T + " h left join tbl_datadictionary d on d.dataTypeNo='042' "
                 + "and d.dataValue=h.OnSaleActiveType where 1=1", "h.InputTime desc", spOrderQuery, "h.", K, "^TissueID", "OnSaleActiveType", "OrderStatus");
-        }
 
-        public DataTable GetStoresProductsOnSale_CategoriesDataList(modStoresProductsOnSale_EditQuery spCategoriesQuery)
-        {
-            return Picker("042002", spCategoriesQuery);
-        }
+        public DataTable GetStoresProductsOnSale_CategoriesDataList(modStoresProductsOnSale_EditQuery spCategoriesQuery) => Picker("042002", spCategoriesQuery);
 
-        public string AddModifySaveStoresProductsOnSale_Categories(modStoresProductsOnSale spOnSaleOrder, IList<modStoresProductsOnSale_Categories> spCategoriesList, string spTag)
-        {
-            return Save(spOnSaleOrder, spCategoriesList, "042002", spTag);
-        }
+        public string AddModifySaveStoresProductsOnSale_Categories(modStoresProductsOnSale spOnSaleOrder, IList<modStoresProductsOnSale_Categories> spCategoriesList, string spTag) =>
+            Save(spOnSaleOrder, spCategoriesList, "042002", spTag);
 
-        public DataTable GetStoresProductsOnSale_ProductBrandDataList(modStoresProductsOnSale_EditQuery spBrandQuery)
-        {
-            return Picker("042003", spBrandQuery);
-        }
+        public DataTable GetStoresProductsOnSale_ProductBrandDataList(modStoresProductsOnSale_EditQuery spBrandQuery) => Picker("042003", spBrandQuery);
 
-        public string AddModifySaveStoresProductsOnSale_ProductBrand(modStoresProductsOnSale spOnSaleOrder, IList<modStoresProductsOnSale_ProductBrand> spProductBrandList, string spTag)
-        {
-            return Save(spOnSaleOrder, spProductBrandList, "042003", spTag);
-        }
+        public string AddModifySaveStoresProductsOnSale_ProductBrand(modStoresProductsOnSale spOnSaleOrder, IList<modStoresProductsOnSale_ProductBrand> spProductBrandList, string spTag) =>
+            Save(spOnSaleOrder, spProductBrandList, "042003", spTag);
 
-        public DataTable GetStoresProductsOnSale_MainSuppliersDataList(modStoresProductsOnSale_EditQuery spMainSuppliersQuery)
-        {
-            return Picker("042004", spMainSuppliersQuery);
-        }
+        public DataTable GetStoresProductsOnSale_MainSuppliersDataList(modStoresProductsOnSale_EditQuery spMainSuppliersQuery) =>
+            Picker("042004", spMainSuppliersQuery);
 
-        public string AddModifySaveStoresProductsOnSale_MainSuppliers(modStoresProductsOnSale spOnSaleOrder, IList<modStoresProductsOnSale_MainSuppliers> spMainSuppliersList, string spTag)
-        {
-            return Save(spOnSaleOrder, spMainSuppliersList, "042004", spTag);
-        }
+        public string AddModifySaveStoresProductsOnSale_MainSuppliers(modStoresProductsOnSale spOnSaleOrder, IList<modStoresProductsOnSale_MainSuppliers> spMainSuppliersList, string spTag) =>
+            Save(spOnSaleOrder, spMainSuppliersList, "042004", spTag);
 
-        public string AuditSaveStoresProductsOnSale(modStoresProductsOnSale spOnSaleOrder)
-        {
-            return StoreOrder.Audit(T, K, spOnSaleOrder);
-        }
+        public string AuditSaveStoresProductsOnSale(modStoresProductsOnSale spOnSaleOrder) => StoreOrder.Audit(T, K, spOnSaleOrder);
 
-        /// <summary>Deletes the unaudited orders among the ids (comma separated); "1" when any was deleted.</summary>
-        public string DeleteSaveStoresProductsOnSaleDataList(string spStoresProductsOnSale_id, string spOnSaleActiveType)
-        {
-            return StoreOrder.R(StoreOrder.Delete(T, K, spStoresProductsOnSale_id, T + "_Products", T + "_Categories", T + "_ProductBrand", T + "_MainSuppliers") > 0);
-        }
+        public string DeleteSaveStoresProductsOnSaleDataList(string spStoresProductsOnSale_id, string spOnSaleActiveType) =>
+            StoreOrder.R(StoreOrder.Delete(T, K, spStoresProductsOnSale_id, T + "_Products", T + "_Categories", T + "_ProductBrand", T + "_MainSuppliers") > 0);
 
-        public string StopSaveStoresProductsOnSale(modStoresProductsOnSale spOnSaleOrder)
-        {
-            return StoreOrder.Stop(T, K, spOnSaleOrder);
-        }
+        public string StopSaveStoresProductsOnSale(modStoresProductsOnSale spOnSaleOrder) => StoreOrder.Stop(T, K, spOnSaleOrder);
 
-        public DataTable GetStoresProductsOnSale_AllTypeDetailDataList(string spStoresProductsOnSale_id, string spOnSaleActiveType, string OperTissueID)
-        {
-            return Detail(spStoresProductsOnSale_id, spOnSaleActiveType, OperTissueID);
-        }
+        public DataTable GetStoresProductsOnSale_AllTypeDetailDataList(string spStoresProductsOnSale_id, string spOnSaleActiveType, string OperTissueID) =>
+            Detail(spStoresProductsOnSale_id, spOnSaleActiveType, OperTissueID);
     }
 }

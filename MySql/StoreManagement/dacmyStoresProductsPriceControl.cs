@@ -13,10 +13,8 @@ namespace MySql.StoreManagement
     public class dacmyStoresProductsPriceControl : iStoresProductsPriceControl
     {
         /// <summary>The order's line value (col) that applies to product p.</summary>
-        private static string Sub(string lines, string col, string match)
-        {
-            return "(select min(l." + col + ") from tbl_StoresProductsOnSale_" + lines + " l where l.StoresProductsOnSale_id=h.StoresProductsOnSale_id and " + match + ")";
-        }
+        private static string Sub(string lines, string col, string match) =>
+            "(select min(l." + col + ") from tbl_StoresProductsOnSale_" + lines + " l where l.StoresProductsOnSale_id=h.StoresProductsOnSale_id and " + match + ")";
 
         /// <summary>One row a running order and product: the store's retail price and the promotion price (a product price or retail price times the rate).</summary>
         public DataTable GetTheDayStoresProductsPromotionPriceDataList(modProductskQuery spProductsQuery, modStoresProductsPromotionPrice spPromotionPriceQuery)

@@ -21,47 +21,27 @@ namespace MySql.StoreManagement
         private const string Sales = " from tbl_PosRetailMainOrder o join " + T + " r on r.TissueID=o.TissueID and r.OrderStatus='1' and "
             + "date(o.InputTime) between r.BeginDate and r.EndDate and o.RealMoney>=r.FullMoney ";
 
-        public DataTable GetStoresActualRedemptionProductsDataList(modProductskQuery spProductsQuery)
-        {
-            return StoreOrder.Products(spProductsQuery);
-        }
+        public DataTable GetStoresActualRedemptionProductsDataList(modProductskQuery spProductsQuery) => StoreOrder.Products(spProductsQuery);
 
-        public DataTable GetModifyAuditStoresActualRedemption_ProductsDataList(string spStoresRedemption_id)
-        {
-            return MySQLHelper.Query("select l.*, p.products_encode, p.products_name, p.products_Unit from " + L + " l join tbl_products p on "
+        public DataTable GetModifyAuditStoresActualRedemption_ProductsDataList(string spStoresRedemption_id) =>
+            MySQLHelper.Query("select l.*, p.products_encode, p.products_name, p.products_Unit from " + L + " l join tbl_products p on "
                 + "p.products_id=l.products_id where l." + K + "=@id order by l.StoresRedemption_Product_id", MySQLHelper.P("@id", spStoresRedemption_id));
-        }
 
-        /// <summary>spTag "0" saves the new or unaudited order, "10" saves and audits it. The order id, or "0".</summary>
-        public string AddModifySaveStoresActualRedemption(modStoresRedemption spMainOrder, IList<modStoresRedemption_Product> spProductList, string spTag)
-        {
-            return StoreOrder.Save(T, K, spMainOrder, L, spProductList, spTag, "RD");
-        }
+        /// <summary>spTag "0" saves, "10" saves and audits. The order id, or "0".</summary>
+        public string AddModifySaveStoresActualRedemption(modStoresRedemption spMainOrder, IList<modStoresRedemption_Product> spProductList, string spTag) =>
+            StoreOrder.Save(T, K, spMainOrder, L, spProductList, spTag, "RD");
 
-        public string AuditSaveStoresActualRedemption(modStoresRedemption spMainOrder)
-        {
-            return StoreOrder.Audit(T, K, spMainOrder);
-        }
+        public string AuditSaveStoresActualRedemption(modStoresRedemption spMainOrder) => StoreOrder.Audit(T, K, spMainOrder);
 
-        public string DeleteSaveStoresActualRedemption(string spStoresRedemption_id)
-        {
-            return StoreOrder.R(StoreOrder.Delete(T, K, spStoresRedemption_id, L) > 0);
-        }
+        public string DeleteSaveStoresActualRedemption(string spStoresRedemption_id) => StoreOrder.R(StoreOrder.Delete(T, K, spStoresRedemption_id, L) > 0);
 
-        public string StopSaveStoresRedemption(modStoresRedemption spMainOrder)
-        {
-            return StoreOrder.Stop(T, K, spMainOrder);
-        }
+        public string StopSaveStoresRedemption(modStoresRedemption spMainOrder) => StoreOrder.Stop(T, K, spMainOrder);
 
-        public DataTable GetStoresRedemptionDataList(modStoresRedemption spOrderQuery)
-        {
-            return StoreOrder.Find("select h.* from " + T + " h where 1=1", "h.InputTime desc", spOrderQuery, "h.", K, "^TissueID", "~RedemptionName", "OrderStatus");
-        }
+        public DataTable GetStoresRedemptionDataList(modStoresRedemption spOrderQuery) =>
+            StoreOrder.Find("select h.* from " + T + " h where 1=1", "h.InputTime desc", spOrderQuery, "h.", K, "^TissueID", "~RedemptionName", "OrderStatus");
 
-        public DataTable GetStoresRedemption_ShowProductDataList(string spStoresRedemption_id)
-        {
-            return GetModifyAuditStoresActualRedemption_ProductsDataList(spStoresRedemption_id);
-        }
+        public DataTable GetStoresRedemption_ShowProductDataList(string spStoresRedemption_id) =>
+            GetModifyAuditStoresActualRedemption_ProductsDataList(spStoresRedemption_id);
 
         public DataTable GetStoresRedemptionProductQueryDataList(modStoresRedemptionQuery spOrderQuery, modProductskQuery spProductsQuery)
         {
@@ -74,21 +54,17 @@ namespace MySql.StoreManagement
         }
 
         /// <summary>The store's sales that may take an exchange (dates bound the sale time).</summary>
-        public DataTable GetStoresActualRedemption_SaleOrderDataList(modStoresRedemptionQuery spActualQuery)
-        {
-            return StoreOrder.Find("select distinct o.*, m.MemberName" + Sales + "left join tbl_MembershipInfo m on m.MembershipInfo_id=o.MembershipInfo_id "
+        public DataTable GetStoresActualRedemption_SaleOrderDataList(modStoresRedemptionQuery spActualQuery) =>
+            StoreOrder.Find("select distinct o.*, m.MemberName" + Sales + "left join tbl_MembershipInfo m on m.MembershipInfo_id=o.MembershipInfo_id "
                 + "where o.IsDeleted='0'", "o.InputTime desc", spActualQuery, "o.", "PosRetailMainOrder_id", "^TissueID", "BeginDate", "EndDate");
-        }
 
         /// <summary>The products a sale may still take: each applying order's lines less what the sale has taken.</summary>
-        public DataTable GetStoresActualRedemption_ProductforchangeDataList(modStoresRedemptionQuery spActualQuery)
-        {
-            return StoreOrder.Find("select " + StoreOrder.Id("o.PosRetailMainOrder_id") + ", o.storage_id, " + StoreOrder.Id("r." + K) + ", r.RedemptionName, l.StoresRedemption_Product_id, l.products_id, p.products_name, p.products_Unit, "
+        public DataTable GetStoresActualRedemption_ProductforchangeDataList(modStoresRedemptionQuery spActualQuery) =>
+            StoreOrder.Find("select " + StoreOrder.Id("o.PosRetailMainOrder_id") + ", o.storage_id, " + StoreOrder.Id("r." + K) + ", r.RedemptionName, l.StoresRedemption_Product_id, l.products_id, p.products_name, p.products_Unit, "
                 + "l.RedemptionPrice, l.RedemptionNumber, l.RedemptionNumber-ifnull((select sum(a.products_Number) from tbl_StoresActualRedemption_Product a "
                 + "where a.PosRetailMainOrder_id=o.PosRetailMainOrder_id and a." + K + "=r." + K + " and a.products_id=l.products_id),0) CanNumber"
                 + Sales + "join " + L + " l on l." + K + "=r." + K + " join tbl_products p on p.products_id=l.products_id where o.IsDeleted='0'",
                 "r." + K + ", l.products_id", spActualQuery, "o.", "PosRetailMainOrder_id", "^TissueID");
-        }
 
         /// <summary>Saves the exchanged products and takes them out of the sale's warehouse, in one transaction.</summary>
         public string AddSaveStoresActualRedemption_Product(IList<modStoresActualRedemption_Product> spProductList)
