@@ -85,10 +85,6 @@ CREATE TABLE tbl_MemberIntegralAdjustment (
   MemberIntegralAdjustment_id int AUTO_INCREMENT PRIMARY KEY, MembershipInfo_id varchar(50), AdjustIntegral decimal(18,2),
   AdjustReason varchar(200), TissueID varchar(50), Inputer varchar(50), InputTime datetime DEFAULT CURRENT_TIMESTAMP);
 
-DELETE FROM tbl_datadictionary WHERE dataTypeNo = '042';
-INSERT INTO tbl_datadictionary (dataTypeNo, dataValue, dataName, Inputer) VALUES
-  ('042', '042001', 'Promotion by product', 'admin'), ('042', '042002', 'Promotion by category', 'admin'),
-  ('042', '042003', 'Promotion by brand', 'admin'), ('042', '042004', 'Promotion by main supplier', 'admin');
 INSERT INTO tbl_StoresCouponBathCreate (StoresCouponBathCreate_id, CouponName, TissueID, CouponMoney, FullMoney, BeginDate, EndDate,
   OrderStatus, Inputer, Auditor, AuditTime) VALUES ('CB0001', 'Five off', '0101', 5, 5, '2020-01-01', '2099-12-31', '1', 'admin', 'admin', NOW());
 INSERT INTO tbl_StoresCouponCodeList (StoresCouponBathCreate_id, CouponCode, Couponbarcode) VALUES

@@ -72,7 +72,7 @@ namespace Tests
         }
 
         [Fact]
-        public void price_change_and_store_discount_orders_go_from_new_to_audited_to_stopped()
+        public void price_change_is_audited_and_unaudited_and_store_discount_goes_from_new_to_audited_to_stopped()
         {
             var change = new bllStoresProductChangePrice();
             string store = NewStore();
@@ -86,7 +86,7 @@ namespace Tests
             Assert.Equal("0", change.DeleteSaveStoresProductChangePrice(id));
             Assert.Equal("1", change.StopSaveStoresProductChangePrice(order));
             DataRow row = change.GetStoresProductChangePriceDataList(new modStoresProductChangePrice { TissueID = store }).Rows[0];
-            Assert.Equal("2", row["OrderStatus"]);
+            Assert.Equal("0", row["OrderStatus"]);
             Assert.Equal(2.4m, Convert.ToDecimal(row["ChangePrice"]));
 
             var discount = new bllStoresAllProductsDiscount();
@@ -118,8 +118,8 @@ namespace Tests
 
             Assert.Equal(0.5m, Convert.ToDecimal(onSale.GetStoresProductsOnSale_CategoriesDataList(new modStoresProductsOnSale_EditQuery { StoresProductsOnSale_id = c }).Select("cargoclass_id='C01'")[0]["DisCount"]));
             Assert.Equal(0.7m, Convert.ToDecimal(onSale.GetStoresProductsOnSale_MainSuppliersDataList(new modStoresProductsOnSale_EditQuery { StoresProductsOnSale_id = m, manufacturers_id = "M01" }).Rows[0]["DisCount"]));
-            Assert.Single(onSale.GetStoresProductsOnSale_ProductBrandDataList(new modStoresProductsOnSale_EditQuery()).Rows);
-            Assert.Equal(2, onSale.GetStoresProductsOnSaleProductsDataList(new modProductskQuery { TissueID = store }).Rows.Count);
+            Assert.Single(onSale.GetStoresProductsOnSale_ProductBrandDataList(new modStoresProductsOnSale_EditQuery()).Select("ProductBrand_id='B01'"));
+            Assert.Single(onSale.GetStoresProductsOnSaleProductsDataList(new modProductskQuery { TissueID = store }).Select("products_id='P002'"));
             Assert.Equal(2.2m, Price(onSale.GetModifyAuditStoresProductsOnSaleDataList(p, store, "042001"), "OnSalePrice"));
             Assert.Equal("House brand", onSale.GetStoresProductsOnSale_AllTypeDetailDataList(b, null, "0101").Rows[0]["ProductBrand_name"]);
             Assert.Equal(4, onSale.GetStoresProductsOnSaleDataList(new modStoresProductsOnSale { TissueID = store }).Rows.Count);

@@ -127,6 +127,9 @@ namespace MySql.StoreManagement
 
         public static string Stop(string table, string key, object m) => Change(table, key, m, "1", "2", "StopMan", null);
 
+        /// <summary>Back from audited to new, who and when recorded as for a stop.</summary>
+        public static string Unaudit(string table, string key, object m) => Change(table, key, m, "1", "0", "StopMan", null);
+
         private static string Change(string table, string key, object m, string from, string to, string whoCol, Action<MySqlSession, string> effect)
         {
             using (MySqlSession s = MySQLHelper.BeginTransaction())

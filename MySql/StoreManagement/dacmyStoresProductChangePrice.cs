@@ -16,7 +16,7 @@ namespace MySql.StoreManagement
 
         public string AuditSaveStoresProductChangePrice(modStoresProductChangePrice spChangePrice) => StoreOrder.Audit(T, K, spChangePrice);
 
-        public string StopSaveStoresProductChangePrice(modStoresProductChangePrice spChangePrice) => StoreOrder.Stop(T, K, spChangePrice);
+        public string StopSaveStoresProductChangePrice(modStoresProductChangePrice spChangePrice) => StoreOrder.Unaudit(T, K, spChangePrice);
 
         public string DeleteSaveStoresProductChangePrice(string spStoresProductChangePrice_id) =>
             StoreOrder.R(StoreOrder.Delete(T, K, spStoresProductChangePrice_id) > 0);
