@@ -59,3 +59,19 @@ INSERT INTO tbl_FiledConfig (FunFieldName, FieldName, FieldCaption, FieldWidth, 
 
 -- Money received on a wholesale confirmation; the rest is the customer's arrears.
 ALTER TABLE tbl_WholesaleSalesConfirmOrder ADD COLUMN IF NOT EXISTS PaidMoney decimal(18,2) DEFAULT 0;
+
+-- The statuses of the document tables (GetPageStatus and the other status lists).
+INSERT INTO tbl_datafunctionstatus (dataNo, dataLanguage, dataTableName, dataValue, dataName) VALUES
+  (8001, 'en', 'tbl_WholesaleSalesOrder', '0', 'Saved'), (8002, 'en', 'tbl_WholesaleSalesOrder', '1', 'Audited'),
+  (8003, 'en', 'tbl_WholesaleSalesOrder', '2', 'Confirmed'), (8004, 'en', 'tbl_WholesaleSalesOrder', '3', 'Returned'),
+  (8011, 'en', 'tbl_WholesaleSalesConfirmOrder', '0', 'Saved'), (8012, 'en', 'tbl_WholesaleSalesConfirmOrder', '1', 'Audited'),
+  (8021, 'en', 'tbl_WholesaleSalesReturnsBatch', '0', 'Saved'), (8022, 'en', 'tbl_WholesaleSalesReturnsBatch', '1', 'Audited'),
+  (8031, 'en', 'tbl_WholesaleSalesPricing', '0', 'Saved'), (8032, 'en', 'tbl_WholesaleSalesPricing', '1', 'Audited'),
+  (8041, 'en', 'tbl_StorageCheckBatch', '0', 'Planned'), (8042, 'en', 'tbl_StorageCheckBatch', '1', 'Registered'),
+  (8043, 'en', 'tbl_StorageCheckBatch', '2', 'Entered'), (8044, 'en', 'tbl_StorageCheckBatch', '3', 'Audited'),
+  (8051, 'en', 'tbl_StorageAllocation', '0', 'New'), (8052, 'en', 'tbl_StorageAllocation', '1', 'Audited');
+INSERT INTO tbl_datafunctionstatus (dataNo, dataLanguage, dataTableName, dataValue, dataName)
+  SELECT 8100 + t.n * 10 + s.Status, 'en', t.tbl, s.Status, s.StatusName FROM tbl_AllocationStatus s,
+  (SELECT 1 n, 'tbl_StoresWarehouseAllocate' tbl UNION ALL SELECT 2, 'tbl_StoresWarehouseAllocateConfirm'
+   UNION ALL SELECT 3, 'tbl_StoresApplyAllocation' UNION ALL SELECT 4, 'tbl_TissueAgencyStorageAllocation'
+   UNION ALL SELECT 5, 'tbl_StoresProductReturnsBatch') t;

@@ -38,7 +38,7 @@ namespace Tests
             Assert.Equal("Carton of 12", c.GetPackingFormatDataSelect().Rows[0]["PackingFormat_name"]);
             Assert.Contains("<option value='MC01'>Regular member</option>", c.GetMemberClassNameHtml());
             Assert.Contains("<option value='042001'>By product</option>", c.GetDatadictionarySelect("042"));
-            Assert.NotEmpty(c.GetCommonDataDictionaryList());
+            Assert.Contains(c.GetCommonDataDictionaryList(), d => d.dataValue == "042002");
         }
 
         [Fact]
