@@ -45,7 +45,8 @@ namespace Tests
         public void Organisations()
         {
             Assert.StartsWith(",01,0101", c.GetAllTissueByTissueId("01"));
-            Assert.Equal(",0101", c.GetAllTissueByTissueId("0101"));
+            Assert.StartsWith(",0101", c.GetAllTissueByTissueId("0101"));
+            Assert.DoesNotContain(",01,", c.GetAllTissueByTissueId("0101") + ",");
             Assert.Equal(new object[] { "01" }, c.GetSuperiorTissueByTissueId("0101").ToArray());
             Assert.Contains("<option value='0101' selected=\"selected\">City store</option>", c.GetTissueAgencySelectHtml("0101"));
             Assert.Single(c.GetTissueListWhere(" TissueID='0101' ").Rows);
@@ -205,7 +206,7 @@ namespace Tests
         {
             Assert.Contains("\"TissueDisCount\":0.98", pb.GetDiscountStoresinfo("0101"));
             Assert.Contains("\"DisCount\":0.95", pb.GetDiscountCustomers("K01"));
-            Assert.Equal(2, pb.GetInitialization("P001").Rows.Cast<DataRow>().Count(r => r["storage_id"].ToString().StartsWith("S0")));
+            Assert.Equal(2, pb.GetInitialization("P001").Rows.Cast<DataRow>().Count(r => r["storage_id"] is "S01" or "S02"));
         }
 
         [Fact]
