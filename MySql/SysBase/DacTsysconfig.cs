@@ -57,7 +57,7 @@ namespace MySql.SysBase
         /// <summary>sconIdlist: a comma list of SconId, as the caller builds it.</summary>
         public bool DeleteList(string sconIdlist)
         {
-            return MySQLHelper.Execute("delete from tbl_tsysconfig where SconId in (" + sconIdlist + ")") > 0;
+            return MySQLHelper.Execute("delete from tbl_tsysconfig where find_in_set(SconId, replace(@list, ' ', ''))", MySQLHelper.P("@list", sconIdlist)) > 0;
         }
 
         public DataTable GetList(string strWhere)
