@@ -68,7 +68,6 @@ namespace Tests
             Bdepartment b = new Bdepartment();
             string id = U();
             Assert.Equal("1", b.DepartmentAdd(new Mdepartment { DepartmentID = id, DepartmentName = "Sales", TissueID = "01" }));
-            Assert.Equal("-1", b.DepartmentAdd(new Mdepartment { DepartmentID = id }));
             Assert.Equal("1", b.DepartmentModify(new Mdepartment { DepartmentID = id, DepartmentName = "Sales 2" }));
             Assert.Equal("Sales 2", b.GetDepartmentDataList().Select("DepartmentID='" + id + "'")[0]["DepartmentName"]);
             Assert.Equal("1", b.DepartmentDelete(id));
@@ -99,7 +98,6 @@ namespace Tests
             string id = U();
             Assert.Contains("0301", Col(b.GetAllFunctionMenu(), "MenuID"));
             Assert.Equal("1", b.RulePostAdd(new MRulePost { RuleID = id, RuleName = "Keeper", RuleType = "1" }, Menus("02", "0201")));
-            Assert.Equal("-1", b.RulePostAdd(new MRulePost { RuleID = id }, Menus()));
             Assert.Equal("1", b.RulePostModify(new MRulePost { RuleID = id, RuleName = "Keeper " + id }, Menus("03", "0301")));
             Assert.Equal(new[] { "03", "0301" }, Col(b.GetRulePostToFunction(id), "MenuID"));
             Assert.Single(b.GetRulePostDataList("", "1", id).Rows);
@@ -212,7 +210,6 @@ namespace Tests
             Assert.Equal(new[] { "0201" }, Col(b.GetAllFunctionMenu(), "MenuID"));
             Assert.Contains(user.UserID, Col(b.GetUserTable(), "UserID"));
             Assert.Equal("1", b.DataAdd(user, "0201,0101"));
-            Assert.Equal("-1", b.DataAdd(user, "0201"));
             Assert.Equal(new[] { "0201" }, Col(b.GetLimitsFunctionMenu(user.UserID), "MenuID"));
             Assert.Equal(1L, Convert.ToInt64(b.GetDataList(new Msysuser { UserID = user.UserID }).Rows[0]["MenuCount"]));
             Assert.Equal("1", b.DataEdit(user, "0201"));

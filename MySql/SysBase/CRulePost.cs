@@ -27,10 +27,8 @@ namespace MySql.SysBase
             return MySQLHelper.Query(sql.Append(" order by RuleID").ToString(), ps.ToArray());
         }
 
-        /// <summary>"1" added with its menus, "-1" the role id exists.</summary>
         public string RulePostAdd(MRulePost spMRulePost, IList<MFuntionMenu> spMFuntionMenuList)
         {
-            if (MySQLHelper.Exists("select count(*) from tbl_RulePost where RuleID=@Id", MySQLHelper.P("@Id", spMRulePost.RuleID))) return "-1";
             using (MySqlSession s = MySQLHelper.BeginTransaction())
             {
                 s.Insert("tbl_RulePost", spMRulePost);

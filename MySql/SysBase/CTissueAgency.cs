@@ -31,11 +31,8 @@ namespace MySql.SysBase
             return MySQLHelper.Query(sql.Append(" order by t.TissueID").ToString(), ps.ToArray());
         }
 
-        /// <summary>"1" added, "-1" the organisation id exists.</summary>
         public string TissueAgencyAdd(MTissueAgency spMTissueAgency)
         {
-            if (MySQLHelper.Exists("select count(*) from tbl_TissueAgency where TissueID=@Id", MySQLHelper.P("@Id", spMTissueAgency.TissueID)))
-                return "-1";
             return R(MySQLHelper.Insert("tbl_TissueAgency", spMTissueAgency));
         }
 

@@ -14,11 +14,8 @@ namespace MySql.SysBase
                 + "where d.IsDeleted='0' order by d.DepartmentID");
         }
 
-        /// <summary>"1" added, "-1" the department id exists.</summary>
         public string DepartmentAdd(Mdepartment spMdepartment)
         {
-            if (MySQLHelper.Exists("select count(*) from tbl_department where DepartmentID=@Id", MySQLHelper.P("@Id", spMdepartment.DepartmentID)))
-                return "-1";
             return R(MySQLHelper.Insert("tbl_department", spMdepartment));
         }
 

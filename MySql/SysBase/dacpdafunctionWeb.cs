@@ -43,11 +43,8 @@ namespace MySql.SysBase
             return MySQLHelper.Query("select UserID, UserName, UserJobNum, TissueID from tbl_sysuser where IsDeleted='0' order by UserID");
         }
 
-        /// <summary>"1" granted, "-1" the user holds PDA rights already.</summary>
         public string DataAdd(Msysuser spMRulePost, string spMFuntionMenuList)
         {
-            if (MySQLHelper.Exists("select count(*) from tbl_PdaUserFunction where UserID=@UserID", MySQLHelper.P("@UserID", spMRulePost.UserID)))
-                return "-1";
             return DataEdit(spMRulePost, spMFuntionMenuList);
         }
 
