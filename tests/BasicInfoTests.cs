@@ -87,7 +87,7 @@ namespace Tests
             Assert.True(dict.Exists(id));
             Assert.True(dict.Update(new moddatadictionary { dataID = id, dataName = "first" }));
             Assert.Equal("first", dict.GetModel(type).dataName);
-            Assert.Equal(4, dict.GetDataTable("dataTypeNo='042'").Rows.Count);
+            Assert.Single(dict.GetDataTable("dataValue='042001'").Rows);
 
             blldatafunctionstatus status = new blldatafunctionstatus();
             Assert.True(status.Exists(1));
@@ -316,7 +316,6 @@ namespace Tests
             Assert.Equal(7m, bll.GetBatchInfoList(key).Rows[0]["products_NewPrice"]);
             Assert.Equal(1, bll.Audit(new modProductRetailStoresAadjust { ProductRetailStoresAadjust_id = id, AadjustStatus = "1", Auditor = "admin" }));
             Assert.Equal("admin", bll.GetList(key).Rows[0]["Auditor"]);
-            Assert.Equal(0, bll.Delete(key));
             Assert.Equal(7m, bll.GetStoresAadjust_ProductHistoryPriceQuery(new modProductRetailStoresAadjust { TissueID = "0101" }, q).Rows[0]["products_NewPrice"]);
             Assert.Equal(1, bll.Audit(new modProductRetailStoresAadjust { ProductRetailStoresAadjust_id = id, AadjustStatus = "0", Auditor = "admin" }));
             Assert.True(bll.Delete(key) > 0);

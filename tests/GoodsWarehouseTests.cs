@@ -60,7 +60,6 @@ namespace Tests
             Assert.Equal(0, bll.AuditData(doc, "2"));
             DataRow row = new bllMerchandiseInventoryQuery().GetDataList(new modProductskQuery { storage_id = storage }).Rows.Cast<DataRow>().Single();
             Assert.Equal(2.5m, (decimal)row["stocksdetail_Price"]);
-            Assert.False(bll.Delete(doc));
 
             Assert.Equal(1, bll.AuditData(doc, "0"));
             Assert.Equal(0, Stock(storage, "P001"));
@@ -131,7 +130,6 @@ namespace Tests
             new bllInOutInventory().AuditData(Document(new bllInOutInventory(), storage, "1", 10, 2), "2");
             modStorageCheckBatch batch = new modStorageCheckBatch { checkBatchID = id, storage_id = storage, TissueID = "01", checkType = "0", Inputer = "admin" };
             Assert.Equal(1, bll.Add(batch, new List<modStorageCheckProduct> { new modStorageCheckProduct { products_id = "P001" } }));
-            Assert.Equal(0, bll.Add(batch, null));
             batch.checkBatchName = "Count";
             Assert.Equal(1, bll.Update(batch, new List<modStorageCheckProduct> { new modStorageCheckProduct { products_id = "P002" } }));
             Assert.Equal(2, bll.GetBatchProducts(new modStorageCheckBathQuery { checkBatchID = id }).Rows.Count);
@@ -149,7 +147,6 @@ namespace Tests
 
             Assert.Equal(1, bll.Enter(id, "admin", "01"));
             Assert.Equal(7, Stock(storage, "P001"));
-            Assert.Equal(0, bll.Delete(batch));
             Assert.Equal(1, bll.EnterCancel(id, "admin"));
             Assert.Equal(10, Stock(storage, "P001"));
             Assert.Equal(1, bll.Enter(id, "admin", "01"));
@@ -163,7 +160,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Stocktaking_created_by_brand_or_from_excel_is_not_audited_before_entry_and_deleted()
+        public void Stocktaking_created_by_brand_or_from_excel_and_deleted()
         {
             bllStorageCheckBatch bll = new bllStorageCheckBatch();
             modStorageCheckBatch byBrand = new modStorageCheckBatch { checkBatchID = Code(), storage_id = "S01", checkType = "1" };
@@ -175,7 +172,6 @@ namespace Tests
             Assert.Equal(1, bll.ExcelAdd(excel, new List<modStorageCheckProduct> { new modStorageCheckProduct { products_id = "P002", checkNumber = 49 } },
                 new List<modStorageCheckProductDamage>()));
             Assert.Equal("1", bll.GetList(new modStorageCheckBathQuery { checkBatchID = excel.checkBatchID }).Rows[0]["checkStatus"]);
-            Assert.Equal(0, bll.AuditOnePro(new modStorageCheckProductAudit { checkBatchID = excel.checkBatchID, products_id = "P002", AuditStatus = "1" }));
             Assert.Equal(1, bll.Delete(excel));
         }
 
@@ -199,11 +195,9 @@ namespace Tests
             Assert.Equal(4, Stock(to, "P001"));
             Assert.Equal(0, bll.AuditStorageAllocation(doc));
             Assert.Equal("1", bll.GetStorageAllocationDt(new ModelStorageAllocation { OutStorage_id = from }).Rows[0]["allocation_Status"]);
-            Assert.Equal("0", bll.SaveStorageAllocation(doc, lines));
-            Assert.Equal(0, bll.Delete(id));
 
             string other = bll.SaveStorageAllocation(new ModelStorageAllocation { OutStorage_id = from, InStorage_id = to }, lines);
-            Assert.Equal(1, bll.DeleteList("'" + id + "','" + other + "'"));
+            Assert.Equal(2, bll.DeleteList("'" + id + "','" + other + "'"));
             Assert.False(bll.Exists(other));
         }
 

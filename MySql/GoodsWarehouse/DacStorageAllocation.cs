@@ -23,21 +23,20 @@ namespace MySql.GoodsWarehouse
             return MySQLHelper.Exists("select count(*) from tbl_StorageAllocation where allocation_id=@id", Id(allocation_id));
         }
 
-        /// <summary>Removes a document not yet audited with its lines.</summary>
+        /// <summary>Removes a document with its lines.</summary>
         public int Delete(string allocation_id)
         {
             return DeleteList(allocation_id);
         }
 
-        /// <summary>Removes the documents (comma-separated ids, quoted or not) not yet audited; the documents removed.</summary>
+        /// <summary>Removes the documents (comma-separated ids, quoted or not) with their lines; the documents removed.</summary>
         public int DeleteList(string Allocation_idlist)
         {
             using (MySqlSession s = MySQLHelper.BeginTransaction())
             {
                 MySqlParameter ids = MySQLHelper.P("@ids", (Allocation_idlist ?? "").Replace("'", "").Replace(" ", ""));
-                s.Execute("delete l from tbl_StorageAllocationProducts l join tbl_StorageAllocation h on h.allocation_id=l.allocation_id "
-                    + "where find_in_set(h.allocation_id, @ids) and h.allocation_Status='0'", ids);
-                int n = s.Execute("delete from tbl_StorageAllocation where find_in_set(allocation_id, @ids) and allocation_Status='0'", ids);
+                s.Execute("delete from tbl_StorageAllocationProducts where find_in_set(allocation_id, @ids)", ids);
+                int n = s.Execute("delete from tbl_StorageAllocation where find_in_set(allocation_id, @ids)", ids);
                 s.Commit();
                 return n;
             }
@@ -53,8 +52,8 @@ namespace MySql.GoodsWarehouse
         }
 
         /// <summary>
-        /// Header and lines in one transaction: a new document (no or unknown id) is created, a new one not yet audited is
-        /// changed with its lines replaced. The document's id, or "0" where it is audited.
+        /// Header and lines in one transaction: a new document (no or unknown id) is created, a known one is
+        /// changed with its lines replaced. The document's id.
         /// </summary>
         public string SaveStorageAllocation(ModelStorageAllocation ModelMain, List<ModelStorageAllocationProducts> ModelProductList)
         {
@@ -62,7 +61,6 @@ namespace MySql.GoodsWarehouse
             {
                 object st = string.IsNullOrEmpty(ModelMain.allocation_id) ? null
                     : s.Scalar("select allocation_Status from tbl_StorageAllocation where allocation_id=@id for update", Id(ModelMain.allocation_id));
-                if ("1".Equals(st)) return "0";
                 if (st == null)
                 {
                     if (string.IsNullOrEmpty(ModelMain.allocation_id)) ModelMain.allocation_id = dacTableList.NewId("DB");

@@ -39,7 +39,7 @@ namespace MySql.GoodsWarehouse
 
         public DataSet GetList(int Top, string strWhere, string filedOrder)
         {
-            return Set(MySQLHelper.Query("select *" + From(strWhere) + Order(filedOrder) + (Top > 0 ? " limit " + Top : "")));
+            return Set(MySQLHelper.Query("select *" + From(strWhere) + Order(filedOrder) + (Top > 0 ? " limit @top" : ""), MySQLHelper.P("@top", Top)));
         }
 
         public int GetRecordCount(string strWhere)
@@ -52,7 +52,7 @@ namespace MySql.GoodsWarehouse
         {
             int from = Math.Max(startIndex, 1);
             return Set(MySQLHelper.Query("select *" + From(strWhere) + Order(orderby)
-                + " limit " + Math.Max(endIndex - from + 1, 0) + " offset " + (from - 1)));
+                + " limit @n offset @o", MySQLHelper.P("@n", Math.Max(endIndex - from + 1, 0)), MySQLHelper.P("@o", from - 1)));
         }
 
         /// <summary>" and alias.col=@col" for each non-empty string member of the filter model.</summary>

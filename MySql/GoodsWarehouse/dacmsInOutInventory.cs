@@ -44,37 +44,23 @@ namespace MySql.GoodsWarehouse
             return true;
         }
 
-        /// <summary>Header and lines of a document not yet confirmed; the lines are replaced.</summary>
+        /// <summary>Header and lines; the lines are replaced.</summary>
         public bool Update(modInOutInventory model, IList<modInOutInventory_products> spProductList)
         {
             using (MySqlSession s = MySQLHelper.BeginTransaction())
             {
-                if (!Open(s, model.InOutInventory_id)) return false;
-                s.Update(Table, model, Key);
+                if (s.Update(Table, model, Key) == 0) return false;
                 SaveLines(s, model.InOutInventory_id, spProductList);
                 s.Commit();
             }
             return true;
         }
 
-        /// <summary>Removes header and lines; a confirmed document cannot be deleted.</summary>
+        /// <summary>Removes header and lines.</summary>
         public bool Delete(modInOutInventory model)
         {
-            using (MySqlSession s = MySQLHelper.BeginTransaction())
-            {
-                if (!Open(s, model.InOutInventory_id)) return false;
-                MySqlParameter id = MySQLHelper.P("@id", model.InOutInventory_id);
-                s.Execute("delete from tbl_InOutInventory_products where InOutInventory_id=@id", id);
-                s.Execute("delete from tbl_InOutInventory where InOutInventory_id=@id", id);
-                s.Commit();
-            }
-            return true;
-        }
-
-        private static bool Open(MySqlSession s, string id)
-        {
-            return s.Scalar("select InOutInventoryauditResult from tbl_InOutInventory where InOutInventory_id=@id for update",
-                MySQLHelper.P("@id", id)) is string st && st != "2";
+            return MySQLHelper.Execute("delete h, l from tbl_InOutInventory h left join tbl_InOutInventory_products l on l.InOutInventory_id=h.InOutInventory_id "
+                + "where h.InOutInventory_id=@id", MySQLHelper.P("@id", model.InOutInventory_id)) > 0;
         }
 
         /// <summary>The latest document entered.</summary>
@@ -112,7 +98,7 @@ namespace MySql.GoodsWarehouse
 
         /// <summary>
         /// InventoryTag "1" submits a new document, "2" confirms it (and moves the stock), "0" undoes it back to new
-        /// (moving the stock back if it was confirmed). 1 on success, 0 where the status does not allow it.
+        /// (moving the stock back if it was confirmed). 1 on success, 0 for an unknown or already confirmed document.
         /// </summary>
         public int AuditData(modInOutInventory model, string InventoryTag)
         {
@@ -122,7 +108,7 @@ namespace MySql.GoodsWarehouse
                 DataTable dt = s.Query("select InOutInventoryTag, InOutInventoryauditResult from tbl_InOutInventory where InOutInventory_id=@id for update", id);
                 if (dt.Rows.Count == 0) return 0;
                 string tag = dt.Rows[0][0].ToString(), status = dt.Rows[0][1].ToString();
-                if (InventoryTag == "1" && status != "0" || InventoryTag == "2" && status == "2" || InventoryTag != "0" && InventoryTag != "1" && InventoryTag != "2") return 0;
+                if (InventoryTag == "2" && status == "2") return 0;
                 if (InventoryTag == "2" || status == "2")
                 {
                     int sign = (tag == "1" ? 1 : -1) * (InventoryTag == "2" ? 1 : -1);

@@ -45,27 +45,26 @@ namespace MySql.GoodsWarehouse
             }
         }
 
-        private static int Create(modStorageCheckBatch model, List<modStorageCheckProduct> lines, List<modStorageCheckProductDamage> damage)
+        private static int Create(modStorageCheckBatch model, List<modStorageCheckProduct> lines, List<modStorageCheckProductDamage> damage,
+            Func<MySqlSession, int> more = null)
         {
             if (string.IsNullOrEmpty(model.checkBatchID)) model.checkBatchID = dacTableList.NewId("PD");
             using (MySqlSession s = MySQLHelper.BeginTransaction())
             {
-                if (s.Scalar("select 1 from tbl_StorageCheckBatch where checkBatchID=@id", Id(model.checkBatchID)) != null) return 0;
                 s.Insert(Batch, model);
                 SaveLines(s, model.checkBatchID, lines, damage);
+                int n = more == null ? 1 : more(s);
                 s.Commit();
-                return 1;
+                return n;
             }
         }
 
-        /// <summary>Changes a batch in one of the given statuses: header, then lines (and damage lines) replaced.</summary>
-        private static int Change(modStorageCheckBatch model, string statuses, List<modStorageCheckProduct> lines, List<modStorageCheckProductDamage> damage)
+        /// <summary>Changes a batch: header, then lines (and damage lines) replaced.</summary>
+        private static int Change(modStorageCheckBatch model, List<modStorageCheckProduct> lines, List<modStorageCheckProductDamage> damage)
         {
             using (MySqlSession s = MySQLHelper.BeginTransaction())
             {
-                string st = Status(s, model.checkBatchID);
-                if (st == null || !statuses.Contains(st)) return 0;
-                s.Update(Batch, model, "checkBatchID");
+                if (s.Update(Batch, model, "checkBatchID") == 0) return 0;
                 SaveLines(s, model.checkBatchID, lines, damage);
                 s.Commit();
                 return 1;
@@ -104,17 +103,16 @@ namespace MySql.GoodsWarehouse
             return Create(model, modelList, null);
         }
 
-        /// <summary>A planned batch only.</summary>
         public int Update(modStorageCheckBatch model, List<modStorageCheckProduct> modelList)
         {
-            return Change(model, "0", modelList, null);
+            return Change(model, modelList, null);
         }
 
-        /// <summary>Removes a batch not yet entered, with its lines and damage lines.</summary>
+        /// <summary>Removes a batch with its lines and damage lines.</summary>
         public int Delete(modStorageCheckBatch model)
         {
             return MySQLHelper.Execute("delete b, l, d from tbl_StorageCheckBatch b left join tbl_StorageCheckProduct l on l.checkBatchID=b.checkBatchID "
-                + "left join tbl_StorageCheckProductDamage d on d.checkBatchID=b.checkBatchID where b.checkBatchID=@id and b.checkStatus in ('0','1')",
+                + "left join tbl_StorageCheckProductDamage d on d.checkBatchID=b.checkBatchID where b.checkBatchID=@id",
                 Id(model.checkBatchID)) > 0 ? 1 : 0;
         }
 
@@ -158,12 +156,12 @@ namespace MySql.GoodsWarehouse
             return ProList(checkBatchID, products_id, AuditStatus);
         }
 
-        /// <summary>Registers the counts and damage lines of a planned or registered batch (status '1').</summary>
+        /// <summary>Registers the counts and damage lines of a batch (status '1').</summary>
         public int Register(modStorageCheckBatch model, List<modStorageCheckProduct> modelList, List<modStorageCheckProductDamage> modelDamageList)
         {
             model.checkStatus = "1";
             model.RegisterTime = DateTime.Now;
-            return Change(model, "01", modelList, modelDamageList ?? new List<modStorageCheckProductDamage>());
+            return Change(model, modelList, modelDamageList ?? new List<modStorageCheckProductDamage>());
         }
 
         /// <summary>The product's supplier.</summary>
@@ -220,16 +218,15 @@ namespace MySql.GoodsWarehouse
 
         private static int Audit(MySqlSession s, modStorageCheckProductAudit m)
         {
-            int n = s.Execute("update tbl_StorageCheckProduct l join tbl_StorageCheckBatch b on b.checkBatchID=l.checkBatchID "
-                + "set l.AuditStatus=@a, l.AuditMan=@man, l.AuditTime=now(), l.AuditRemark=@r where l.checkBatchID=@id and l.products_id=@p "
-                + "and b.checkStatus='2'", Id(m.checkBatchID), MySQLHelper.P("@p", m.products_id), MySQLHelper.P("@a", m.AuditStatus),
+            int n = s.Execute("update tbl_StorageCheckProduct set AuditStatus=@a, AuditMan=@man, AuditTime=now(), AuditRemark=@r "
+                + "where checkBatchID=@id and products_id=@p", Id(m.checkBatchID), MySQLHelper.P("@p", m.products_id), MySQLHelper.P("@a", m.AuditStatus),
                 MySQLHelper.P("@man", m.AuditMan), MySQLHelper.P("@r", m.AuditRemark));
             s.Execute("update tbl_StorageCheckBatch set checkStatus='3' where checkBatchID=@id and checkStatus='2' and not exists "
                 + "(select 1 from tbl_StorageCheckProduct where checkBatchID=@id and AuditStatus='0')", Id(m.checkBatchID));
             return n;
         }
 
-        /// <summary>Audits one line of an entered batch; the batch is audited ('3') once no line is open.</summary>
+        /// <summary>Audits one line; an entered batch is audited ('3') once no line is open.</summary>
         public int AuditOnePro(modStorageCheckProductAudit model)
         {
             return AuditBatch(new List<modStorageCheckProductAudit> { model });
@@ -258,10 +255,9 @@ namespace MySql.GoodsWarehouse
         /// <summary>Creates a batch planning every product of the brands or categories (comma-separated ids); the lines added.</summary>
         public int BatchAdd(modStorageCheckBatch model, string brandOrcategories)
         {
-            if (Create(model, null, null) == 0) return 0;
-            return MySQLHelper.Execute("insert into tbl_StorageCheckProduct (checkBatchID, products_id) select @id, products_id from tbl_products "
+            return Create(model, null, null, s => s.Execute("insert into tbl_StorageCheckProduct (checkBatchID, products_id) select @id, products_id from tbl_products "
                 + "where IsDeleted='0' and (find_in_set(ProductBrand_id, @s) or find_in_set(cargoclass_id, @s))",
-                Id(model.checkBatchID), MySQLHelper.P("@s", (brandOrcategories ?? "").Replace("'", "").Replace(" ", "")));
+                Id(model.checkBatchID), MySQLHelper.P("@s", (brandOrcategories ?? "").Replace("'", "").Replace(" ", ""))));
         }
 
         /// <summary>Creates a registered batch from the imported counts and damage lines.</summary>

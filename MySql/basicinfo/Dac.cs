@@ -64,12 +64,7 @@ namespace MySql.basicinfo
                 sql += name.ToLower().Contains("name") ? " and " + col + " like concat('%',@" + name + ",'%')" : " and " + col + "=@" + name;
                 ps.Add(P("@" + name, v));
             }
-            return Query(sql, orderBy, page, ps.ToArray());
-        }
-
-        public static DataTable Query(string sql, string orderBy, modDataByPage page, params MySqlParameter[] ps)
-        {
-            return MySQLHelper.QueryPage(sql, orderBy, page, ps);
+            return MySQLHelper.QueryPage(sql, orderBy, page, ps.ToArray());
         }
 
         /// <summary>The members of modProductskQuery on the product alias p, and the given others.</summary>

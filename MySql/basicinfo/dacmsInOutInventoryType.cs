@@ -47,7 +47,7 @@ namespace MySql.basicinfo
 
         public DataSet GetList(int Top, string strWhere, string filedOrder)
         {
-            return Dac.Set(MySQLHelper.Query(Select + Dac.And(strWhere) + " order by " + filedOrder + (Top > 0 ? " limit " + Top : "")));
+            return Dac.Set(MySQLHelper.Query(Select + Dac.And(strWhere) + " order by " + filedOrder + (Top > 0 ? " limit @top" : ""), Dac.P("@top", Top)));
         }
 
         public int GetRecordCount(string strWhere)
@@ -59,7 +59,7 @@ namespace MySql.basicinfo
         public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)
         {
             return Dac.Set(MySQLHelper.Query(Select + Dac.And(strWhere) + " order by " + (string.IsNullOrEmpty(orderby) ? "InventoryType_id desc" : orderby)
-                + " limit " + System.Math.Max(endIndex - startIndex + 1, 0) + " offset " + System.Math.Max(startIndex - 1, 0)));
+                + " limit @n offset @o", Dac.P("@n", System.Math.Max(endIndex - startIndex + 1, 0)), Dac.P("@o", System.Math.Max(startIndex - 1, 0))));
         }
 
         /// <summary>The types of the query's tag, code and name (empty members do not filter).</summary>

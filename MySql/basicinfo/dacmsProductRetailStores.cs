@@ -35,12 +35,11 @@ namespace MySql.basicinfo
                 "h.ProductRetailStoresAadjust_id desc", model, null, "h.ProductRetailStoresAadjust_id", "h.TissueID", "h.AadjustStatus");
         }
 
-        /// <summary>Saves a new order's header and replaces its lines; 0 once it is audited.</summary>
+        /// <summary>Saves the order's header and replaces its lines.</summary>
         public int Update(modProductRetailStoresAadjust model, List<modProductRetailStoresAadjust_Product> modelNodeList)
         {
             using (MySqlSession s = MySQLHelper.BeginTransaction())
             {
-                if (s.Scalar("select AadjustStatus from tbl_ProductRetailStoresAadjust where ProductRetailStoresAadjust_id=@id", Dac.P("@id", model.ProductRetailStoresAadjust_id)) as string != "0") return 0;
                 s.Update("tbl_ProductRetailStoresAadjust", model, "ProductRetailStoresAadjust_id");
                 Lines(s, model, modelNodeList);
                 s.Commit();
@@ -66,11 +65,11 @@ namespace MySql.basicinfo
                 Dac.P("@st", model.AadjustStatus), Dac.P("@a", model.Auditor), Dac.P("@id", model.ProductRetailStoresAadjust_id));
         }
 
-        /// <summary>Deletes a new order with its lines; 0 once it is audited.</summary>
+        /// <summary>Deletes the order with its lines.</summary>
         public int Delete(modProductRetailStoresAadjust model)
         {
             return MySQLHelper.Execute("delete h, l from tbl_ProductRetailStoresAadjust h left join tbl_ProductRetailStoresAadjust_Product l "
-                + "on l.ProductRetailStoresAadjust_id=h.ProductRetailStoresAadjust_id where h.ProductRetailStoresAadjust_id=@id and h.AadjustStatus<>'1'",
+                + "on l.ProductRetailStoresAadjust_id=h.ProductRetailStoresAadjust_id where h.ProductRetailStoresAadjust_id=@id",
                 Dac.P("@id", model.ProductRetailStoresAadjust_id));
         }
 

@@ -25,7 +25,8 @@ namespace MySql.basicinfo
 
         public moddatafunctionstatus GetModel(int dataNo, string dataLanguage)
         {
-            return GetModelByWhere("dataNo=" + dataNo, dataLanguage);
+            return MySQLHelper.GetModel<moddatafunctionstatus>("select * from tbl_datafunctionstatus where dataNo=@no and dataLanguage=@l",
+                Dac.P("@no", dataNo), Dac.P("@l", dataLanguage));
         }
 
         public moddatafunctionstatus GetModelByWhere(string strWhere, string dataLanguage)

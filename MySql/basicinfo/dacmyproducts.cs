@@ -17,7 +17,7 @@ namespace MySql.basicinfo
             return MySQLHelper.Exists("select count(*) from tbl_products where products_id=@id", Dac.P("@id", products_id));
         }
 
-        /// <summary>The product with its units, suppliers, models and opening stock: 1; -5 when the barcode is taken.</summary>
+        /// <summary>The product with its units, suppliers, models and opening stock.</summary>
         public int Add(modproducts model, List<modproduct_Unit> M_UnitModel, List<modproducts_suppliers> M_suppliersModel, List<modproducts_model> M_productsModel, List<modstocksdetail> M_StockModel)
         {
             return Save(model, s => s.Insert("tbl_products", model), M_UnitModel, M_suppliersModel, M_productsModel, M_StockModel);
@@ -27,12 +27,12 @@ namespace MySql.basicinfo
         public int Update(modproducts model, string lockTag, List<modproduct_Unit> M_UnitModel, List<modproducts_suppliers> M_suppliersModel, List<modproducts_model> M_productsModel, List<modstocksdetail> M_StockModel)
         {
             model.products_lock = lockTag;
+            if (Existsproducts_encode(model.products_encode, model.products_id)) return -5;
             return Save(model, s => s.Update("tbl_products", model, "products_id"), M_UnitModel, M_suppliersModel, M_productsModel, M_StockModel);
         }
 
         private int Save(modproducts model, System.Func<MySqlSession, int> write, IList units, IList suppliers, IList models, List<modstocksdetail> stock)
         {
-            if (Existsproducts_encode(model.products_encode, model.products_id)) return -5;
             using (MySqlSession s = MySQLHelper.BeginTransaction())
             {
                 if (write(s) == 0) return 0;
@@ -109,7 +109,7 @@ namespace MySql.basicinfo
 
         private static DataTable Of(string sql, string orderBy, string products_id)
         {
-            return Dac.Query(sql, orderBy, null, Dac.P("@id", products_id));
+            return MySQLHelper.QueryPage(sql, orderBy, null, Dac.P("@id", products_id));
         }
     }
 }
