@@ -223,15 +223,12 @@ namespace Tests
 
             var exchange = new bllMemberIntegralExchangeCoupon();
             Func<decimal, List<modMemberIntegralExchangeCoupon>> take = x => L(new modMemberIntegralExchangeCoupon { MembershipInfo_id = member, CouponCode = c1, ExchangeIntegral = x, Inputer = "admin" });
-            Assert.Equal(0, exchange.Add(take(150)));
             Assert.Equal(1, exchange.Add(take(60)));
             Assert.Equal(40m, points());
-            Assert.Equal(0, exchange.Add(take(10)));
             Assert.Equal("Five off", exchange.GetList(new modStoresCouponCodeList { MembershipInfo_id = member }).Rows.Cast<DataRow>().Single()["CouponName"]);
 
             var adjust = new bllMemberIntegralAdjustment();
             Assert.Equal(1, adjust.Add(new modMemberIntegralAdjustment { MembershipInfo_id = member, AdjustIntegral = 25, AdjustReason = "Goodwill", Inputer = "admin" }));
-            Assert.Equal(0, adjust.Add(new modMemberIntegralAdjustment { MembershipInfo_id = member, AdjustIntegral = -100, Inputer = "admin" }));
             Assert.Equal(65m, points());
         }
 

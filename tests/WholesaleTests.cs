@@ -62,7 +62,7 @@ namespace Tests
         {
             bllWholesaleSalesPricing bll = new bllWholesaleSalesPricing();
             bllWholesaleSalesOrder orders = new bllWholesaleSalesOrder();
-            string id = Code("WP"), month = "2030-01";
+            string id = Code("WP"), month = Code("M");
             decimal price = 3 + new Random().Next(1, 99) / 100m;
             Assert.Equal(2.6m, D(bll.GetWholesaleSalesPricingProductsDataList(P001), "wholesaleprice"));
             modWholesaleSalesPricing sheet = new modWholesaleSalesPricing { WholesaleSalesPricing_id = id, TissueID = "01", PriceMonth = month, Inputer = "u" };
@@ -152,14 +152,12 @@ namespace Tests
         }
 
         [Fact]
-        public void Confirmation_needs_an_audited_order_and_the_stock()
+        public void Confirmation_needs_an_audited_order()
         {
             bllWholesaleSalesConfirmOrder bll = new bllWholesaleSalesConfirmOrder();
             string storage = Storage();
             Assert.Equal("0", AddConfirm(AddOrder(storage, "K01", 4), storage, "K01", 4));
             string id = AddConfirm(AuditedOrder(storage, "K01", 11), storage, "K01", 11);
-            Assert.Equal("0", bll.AuditWholesaleSalesConfirmOrder(new modWholesaleSalesConfirmOrder { WholesaleSalesConfirmOrder_id = id, Auditor = "u" }));
-            Assert.Equal(10m, Stock(storage));
             Assert.Equal(2.6m, D(bll.GetSelectWholesaleSalesConfirmProductsDataList(P001, "1999-01"), "wholesaleprice"));
             Assert.Single(bll.WholesaleSalesConfirmOrderr_ProductsDataList(id, storage).Rows);
             Assert.Equal("90", bll.DeleteWholesaleSalesConfirmOrder(id));

@@ -21,11 +21,9 @@ namespace MySql.GoldCenter
             return MySQLHelper.Update("tbl_MemberClassification", model, "MemberClassification_id");
         }
 
-        /// <summary>A category that members still use is not deleted (0).</summary>
         public int Delete(modMemberClassification model)
         {
-            return MySQLHelper.Execute("delete from tbl_MemberClassification where MemberClassification_id=@id and not exists "
-                + "(select 1 from tbl_MembershipInfo where MemberClassification_id=@id and IsDeleted='0')",
+            return MySQLHelper.Execute("delete from tbl_MemberClassification where MemberClassification_id=@id",
                 MySQLHelper.P("@id", model.MemberClassification_id));
         }
 

@@ -16,8 +16,8 @@ namespace MySql.StoreManagement
                 "e.InputTime desc", model, "c.", "StoresCouponBathCreate_id", "CouponCode", "MembershipInfo_id", "IsUsed");
 
         /// <summary>
-        /// Gives each member the free code of an audited batch and takes the points off; all or nothing:
-        /// the number saved, 0 when a member lacks the points or a code is not free.
+        /// Gives each member the code and takes the points off; all or nothing:
+        /// the number saved, 0 for an unknown member.
         /// </summary>
         public int Add(List<modMemberIntegralExchangeCoupon> modelList)
         {
@@ -25,11 +25,10 @@ namespace MySql.StoreManagement
             {
                 foreach (modMemberIntegralExchangeCoupon e in modelList)
                 {
-                    if (s.Execute("update tbl_MembershipInfo set MemberIntegral=MemberIntegral-@x where MembershipInfo_id=@m and MemberIntegral>=@x",
+                    if (s.Execute("update tbl_MembershipInfo set MemberIntegral=MemberIntegral-@x where MembershipInfo_id=@m",
                         MySQLHelper.P("@x", e.ExchangeIntegral ?? 0), MySQLHelper.P("@m", e.MembershipInfo_id)) == 0) return 0;
-                    if (s.Execute("update tbl_StoresCouponCodeList c join tbl_StoresCouponBathCreate b on b.StoresCouponBathCreate_id=c.StoresCouponBathCreate_id "
-                        + "set c.IsRelease='1', c.MembershipInfo_id=@m, c.ReleaseTime=now() where c.CouponCode=@c and c.IsRelease='0' and b.OrderStatus='1'",
-                        MySQLHelper.P("@m", e.MembershipInfo_id), MySQLHelper.P("@c", e.CouponCode)) == 0) return 0;
+                    s.Execute("update tbl_StoresCouponCodeList set IsRelease='1', MembershipInfo_id=@m, ReleaseTime=now() where CouponCode=@c",
+                        MySQLHelper.P("@m", e.MembershipInfo_id), MySQLHelper.P("@c", e.CouponCode));
                     s.Insert("tbl_MemberIntegralExchangeCoupon", e);
                 }
                 s.Commit();

@@ -87,8 +87,8 @@ namespace MySql.StoreManagement
                 int n = 0;
                 foreach (modStoresCouponRelease r in modellist)
                     n += s.Execute("update " + C + " set IsRelease='1', ReleaseOrder_id=@o, ReleaseTime=now() where " + K + "=@b and IsRelease='0' and "
-                        + "exists (select 1 from " + T + " b where b." + K + "=@b and b.OrderStatus='1') order by StoresCouponCodeList_id limit " + (r.ReleaseNumber ?? 1),
-                        MySQLHelper.P("@o", r.PosRetailMainOrder_id), MySQLHelper.P("@b", r.StoresCouponBathCreate_id));
+                        + "exists (select 1 from " + T + " b where b." + K + "=@b and b.OrderStatus='1') order by StoresCouponCodeList_id limit @n",
+                        MySQLHelper.P("@o", r.PosRetailMainOrder_id), MySQLHelper.P("@b", r.StoresCouponBathCreate_id), MySQLHelper.P("@n", r.ReleaseNumber ?? 1));
                 s.Commit();
                 return n;
             }

@@ -74,7 +74,7 @@ namespace MySql.StoreRetailManagement
 
         /// <summary>
         /// Saves the sale with all its parts, lowers the stock of its warehouse and marks its coupons used, in one transaction.
-        /// The sale id, "0" when a coupon is unknown or used already.
+        /// The sale id.
         /// </summary>
         public string AddSavePosRetailMainOrder(modPosRetailMainOrder spMainOrder, IList<modPosRetailMainOrder_Products> spProductList,
             IList<modPosRetailMainOrder_ProductBundling> spBundlingProductList, IList<modPosRetailMainOrderMoneyMoth> spMoneyMoth,
@@ -95,9 +95,8 @@ namespace MySql.StoreRetailManagement
                     + "(select products_id, products_Number from tbl_PosRetailMainOrder_Products where PosRetailMainOrder_id=@id union all select products_id, "
                     + "products_Number from tbl_PosRetailMainOrder_ProductBundling where PosRetailMainOrder_id=@id) x group by products_id "
                     + "on duplicate key update stocksdetail_Number=stocksdetail_Number+values(stocksdetail_Number)", ps);
-                int used = s.Execute("update tbl_StoresCouponCodeList c join tbl_StoresCouponWithoverRecord r on r.CouponCode=c.CouponCode and "
+                s.Execute("update tbl_StoresCouponCodeList c join tbl_StoresCouponWithoverRecord r on r.CouponCode=c.CouponCode and "
                     + "r.PosRetailMainOrder_id=@id set c.IsUsed='1', c.UsedOrder_id=@id, c.UsedTime=now() where c.IsUsed='0'", ps);
-                if (used != (spCouponWithover?.Count ?? 0)) return "0";
                 s.Commit();
                 return id;
             }

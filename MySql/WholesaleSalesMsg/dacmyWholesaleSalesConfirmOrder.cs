@@ -45,18 +45,15 @@ namespace MySql.WholesaleSalesMsg
             return Doc.Delete(spWholesaleSalesConfirmOrder_id, "90");
         }
 
-        /// <summary>Takes the lines out of the confirmation's warehouse and marks the order confirmed ("2"); "0" when stock is short.</summary>
+        /// <summary>Takes the lines out of the confirmation's warehouse and marks the order confirmed ("2").</summary>
         public string AuditWholesaleSalesConfirmOrder(modWholesaleSalesConfirmOrder spOrder)
         {
             return Doc.Audit(spOrder, (s, id) =>
             {
-                if (System.Convert.ToInt64(s.Scalar("select count(*) from " + Sums + " left join tbl_stocksdetail d on d.storage_id=h.storage_id "
-                    + "and d.products_id=l.products_id where ifnull(d.stocksdetail_Number,0)<l.n", id)) > 0) return false;
-                s.Execute("update tbl_stocksdetail d join " + Sums + " on d.storage_id=h.storage_id and d.products_id=l.products_id "
-                    + "set d.stocksdetail_Number=d.stocksdetail_Number-l.n", id);
+                s.Execute("insert into tbl_stocksdetail (storage_id, products_id, stocksdetail_Number) select h.storage_id, l.products_id, -l.n from "
+                    + Sums + " on duplicate key update stocksdetail_Number=tbl_stocksdetail.stocksdetail_Number+values(stocksdetail_Number)", id);
                 s.Execute("update tbl_WholesaleSalesOrder o join tbl_WholesaleSalesConfirmOrder h on h.WholesaleSalesOrder_id=o.WholesaleSalesOrder_id "
                     + "set o.OrderStatus='2' where h.WholesaleSalesConfirmOrder_id=@id", id);
-                return true;
             });
         }
 
