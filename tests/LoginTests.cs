@@ -1,7 +1,20 @@
+using System.Data;
 using System.Linq;
+using System.Text.RegularExpressions;
 using SYS.Bll;
 using SYS.Bll.SysBase;
+using SYS.Bll.basicinfo;
+using SYS.Bll.GoldCenter;
+using SYS.Bll.GoodsWarehouse;
+using SYS.Bll.StoreManagement;
+using SYS.Bll.StoreRetailManagement;
+using SYS.Bll.SysPubvar;
+using SYS.Bll.WholesaleSalesMsg;
+using SYS.Model.GoldCenter;
+using SYS.Model.ProductsComm;
+using SYS.Model.StoreRetailManagement;
 using SYS.Model.SysBase;
+using SYS.Model.SysPubvar;
 using Xunit;
 
 namespace Tests
@@ -33,6 +46,30 @@ namespace Tests
 
     public class FieldLayoutTests
     {
+        [Fact]
+        public void A_layout_names_only_columns_of_the_list_its_grid_shows()
+        {
+            modDataByPage page = new modDataByPage { PageIndex = 1, PageSize = 20 };
+            Check(new Bsysuser().GetSysUserShowField("admin"), new Bsysuser().GetSysUserDataList(new Msysuser()));
+            Check(new bllproducts_model().GetOneproductShowField("admin"), new bllproducts_model().GetOneproduct_multiprovider(new modProductskQuery(), page));
+            Check(new bllsyscommon().GetDistributionUserCommonField("admin"), new bllsyscommon().GetDistributionUserCommonListDT("", ""));
+            Check(new bllStorageCheckBatch().StorageCheckBatchAuditProShowField("admin"), new bllStorageCheckBatch().GetAuditProList("PD0001", null, null));
+            Check(new bllMembershipInfo().GetMembershipInfoFiled("admin"), new bllMembershipInfo().GetList(new modMembershipInfo(), page));
+            Check(new bllPosOperOnDuty().GetStoreRetailPosOperOnDutyQueryField("admin"),
+                new bllPosOperOnDuty().GetPosOperOnDutyAndApproachToQueryDataList(new modPosOperOnDutyQuery()));
+            Check(new bllStoresAadjustRetailPrice().GetStoresAadjustRetailPricing_ProductField("admin"),
+                new bllStoresAadjustRetailPrice().GetStoresAadjustRetailPricing_ProductListDataList("x", "0101"));
+            Check(new bllWholesaleSalesReturns().GetReturnsSelectOldWholesaleSalesConfirmOrder_ProductField("admin"),
+                new bllWholesaleSalesReturns().GetOldWholesaleSalesConfirmOrderProductsDataList("x", "", ""));
+        }
+
+        static void Check(string layout, DataTable list)
+        {
+            var fields = Regex.Matches(layout, "\"FieldName\":\"([^\"]*)\"").Select(m => m.Groups[1].Value).ToList();
+            Assert.NotEmpty(fields);
+            Assert.All(fields, f => Assert.Contains(f, list.Columns.Cast<DataColumn>().Select(c => c.ColumnName)));
+        }
+
         [Fact]
         public void A_column_that_a_user_hides_is_gone_from_its_layout_only()
         {

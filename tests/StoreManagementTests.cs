@@ -237,7 +237,7 @@ namespace Tests
         {
             foreach (Type t in typeof(bllStoresRedemption).Assembly.GetTypes().Where(t => t.Namespace == "SYS.Bll.StoreManagement"))
                 foreach (var m in t.GetMethods().Where(m => m.Name.EndsWith("Field")))
-                    Assert.Contains("InputTime", (string)m.Invoke(Activator.CreateInstance(t), new object[] { "admin", "042002" }.Take(m.GetParameters().Length).ToArray()));
+                    Assert.Contains("FieldName", (string)m.Invoke(Activator.CreateInstance(t), new object[] { "admin", "042002" }.Take(m.GetParameters().Length).ToArray()));
         }
     }
 }

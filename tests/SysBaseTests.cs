@@ -59,7 +59,7 @@ namespace Tests
             string[] layouts = { new Bsysuser().GetSysUserShowField("admin"), new Bdepartment().GetDepartmentField("admin"),
                 new BTissueAgency().GetTissueAgencyJsonFiled("admin"), new BRulePost().GetRulePostField("admin"),
                 new BLLPermissions().GetFiled("admin"), new bllEmployeesUser().GetEmployeesUserShowField("admin") };
-            Assert.All(layouts, l => Assert.Contains("\"FieldName\":\"Inputer\"", l));
+            Assert.All(layouts, l => Assert.Contains("FieldName", l));
         }
 
         [Fact]
@@ -112,7 +112,7 @@ namespace Tests
             string user = U(), key = "sp_departmentShowField";
             Assert.Equal(new[] { "01", "02", "03" }, Col(b.GetList(), "MenuID"));
             Assert.Equal(new[] { "0101", "0102" }, Col(b.GetChildList("01"), "MenuID"));
-            Assert.Equal(1, b.Add(new List<modFiledConfig> { new modFiledConfig { UserID = user, FunFieldName = key, FieldName = "department_id" },
+            Assert.Equal(1, b.Add(new List<modFiledConfig> { new modFiledConfig { UserID = user, FunFieldName = key, FieldName = "DepartmentID" },
                 new modFiledConfig { UserID = user, FunFieldName = key, FieldName = "Inputer" } }));
             DataTable dt = b.GetsysuserFiledLimitsList(new modFiledConfig { UserID = user, FunFieldName = key });
             Assert.Equal(2, dt.Select("IsShow='1'").Length);

@@ -21,8 +21,8 @@ namespace Tests
         {
             Assert.Equal("Code", c.GetLanguageCaptionShow("sp_TissueAgencyShowField").Rows[0]["FieldCaption"]);
             Assert.Equal("numunit_name", c.GetLanguageCaptionList("sp_numunitField")[1].FieldName);
-            Assert.Contains("distributionUserCommon_name", c.GetDistributionUserCommonField("admin"));
-            Assert.Contains("TissueAgency_name", c.GetLanguageCaptionShow("sp_TissueAgencyShowField", "admin"));
+            Assert.Contains("DistributionUser_name", c.GetDistributionUserCommonField("admin"));
+            Assert.Contains("TissueName", c.GetLanguageCaptionShow("sp_TissueAgencyShowField", "admin"));
         }
 
         [Fact]
@@ -214,8 +214,8 @@ namespace Tests
         {
             Assert.Equal("products_name", pb.GetSelectProductShowField().Rows[1]["FieldName"]);
             Assert.Equal(4, pb.GetProductsQueryField().Rows.Count);
-            Assert.Contains("ProductsQuery_name", pb.GetProductsQueryField("admin"));
-            Assert.Contains("ProductsPriceSelect_name", pb.GetProductsPriceSelectList("admin"));
+            Assert.Contains("products_name", pb.GetProductsQueryField("admin"));
+            Assert.Contains("products_name", pb.GetProductsPriceSelectList("admin"));
         }
     }
 }
