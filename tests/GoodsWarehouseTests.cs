@@ -68,6 +68,18 @@ namespace Tests
         }
 
         [Fact]
+        public void InOut_submit_of_a_confirmed_document_changes_nothing()
+        {
+            bllInOutInventory bll = new bllInOutInventory();
+            string storage = Code();
+            modInOutInventory doc = Document(bll, storage, "1", 10, 2);
+            Assert.Equal(1, bll.AuditData(doc, "2"));
+            Assert.Equal(0, bll.AuditData(doc, "1"));
+            Assert.Equal(10, Stock(storage, "P001"));
+            Assert.Equal("2", bll.GetModelList("InOutInventory_id='" + doc.InOutInventory_id + "'").Single().InOutInventoryauditResult);
+        }
+
+        [Fact]
         public void InOut_audit_of_a_stock_out_lowers_stock_and_the_records_show_both()
         {
             bllInOutInventory bll = new bllInOutInventory();

@@ -98,7 +98,7 @@ namespace MySql.GoodsWarehouse
 
         /// <summary>
         /// InventoryTag "1" submits a new document, "2" confirms it (and moves the stock), "0" undoes it back to new
-        /// (moving the stock back if it was confirmed). 1 on success, 0 for an unknown or already confirmed document.
+        /// (moving the stock back if it was confirmed). 1 on success, 0 for an unknown document or a "1" or "2" on a confirmed one.
         /// </summary>
         public int AuditData(modInOutInventory model, string InventoryTag)
         {
@@ -108,7 +108,7 @@ namespace MySql.GoodsWarehouse
                 DataTable dt = s.Query("select InOutInventoryTag, InOutInventoryauditResult from tbl_InOutInventory where InOutInventory_id=@id for update", id);
                 if (dt.Rows.Count == 0) return 0;
                 string tag = dt.Rows[0][0].ToString(), status = dt.Rows[0][1].ToString();
-                if (InventoryTag == "2" && status == "2") return 0;
+                if (InventoryTag != "0" && status == "2") return 0;
                 if (InventoryTag == "2" || status == "2")
                 {
                     int sign = (tag == "1" ? 1 : -1) * (InventoryTag == "2" ? 1 : -1);
