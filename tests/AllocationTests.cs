@@ -115,6 +115,26 @@ namespace Tests
         }
 
         [Fact]
+        public void Request_and_transfer_within_one_warehouse_leave_its_stock()
+        {
+            var (store, _) = Warehouses();
+            BLLStoresApplyAllocation apply = new BLLStoresApplyAllocation();
+            var req = new ModelStoresApplyAllocation { ApplyAllocation_id = apply.SaveStoresApplyAllocation(new ModelStoresApplyAllocation { TissueID = "0101", storage_id = store },
+                new List<ModelStoresApplyAllocationProducts> { new ModelStoresApplyAllocationProducts { products_id = "P001", products_Number = 12 } }), Confirmer = "admin" };
+            Assert.Equal(1, apply.AuditStoresApplyAllocation(req));
+            Assert.Equal(1, apply.AuditStoresConfirmAllocation(req, store));
+            Assert.Equal(100m, Stock(store));
+
+            BLLWarehouseAllocate bll = new BLLWarehouseAllocate();
+            string id = bll.SaveStoresWarehouseAllocate(new ModelStoresWarehouseAllocate { outStorage_id = store, inStorage_id = store },
+                new List<ModelStoresWarehouseAllocateproducts> { new ModelStoresWarehouseAllocateproducts { products_id = "P001", products_Number = 30 } });
+            bll.AuditStoresWarehouse(new ModelStoresWarehouseAllocate { Allocation_id = id, Auditor = "admin" });
+            Assert.Equal(id, new BLLStoresWarehouseAllocateConfirm().SaveStoresWarehouseAllocateConfirm(new ModelStoresWarehouseAllocateConfirm { Allocation_id = id },
+                new List<ModelStoresWarehouseAllocateConfirmproducts> { new ModelStoresWarehouseAllocateConfirmproducts { products_id = "P001", products_Number = 30 } }));
+            Assert.Equal(100m, Stock(store));
+        }
+
+        [Fact]
         public void Organisation_allocation_moves_stock_when_audited_once()
         {
             var (from, to) = Warehouses();

@@ -127,9 +127,10 @@ namespace MySql.WarehouseAllocate
             return (string)s.Scalar("select " + column + " from " + head + " where " + key + "=@id", Id(id));
         }
 
-        /// <summary>Moves the document's line quantities out of one warehouse into the other, adding missing stock rows.</summary>
+        /// <summary>Moves the document's line quantities out of one warehouse into the other, adding missing stock rows; within one warehouse it changes nothing.</summary>
         public void Move(MySqlSession s, string id, string from, string to)
         {
+            if (from == to) return;
             MySqlParameter[] ps = { Id(id), MySQLHelper.P("@from", from), MySQLHelper.P("@to", to) };
             s.Execute("insert ignore into tbl_stocksdetail (storage_id, products_id, stocksdetail_Number, stocksdetail_Price) "
                 + "select w.sid, l.products_id, 0, l.products_Price from " + lines + " l join (select @from sid union "
