@@ -152,6 +152,18 @@ namespace Tests
         }
 
         [Fact]
+        public void Second_confirmation_of_a_confirmed_order_takes_no_goods()
+        {
+            bllWholesaleSalesConfirmOrder bll = new bllWholesaleSalesConfirmOrder();
+            string storage = Storage(), order = AuditedOrder(storage, "K01", 2);
+            string first = AddConfirm(order, storage, "K01", 2), second = AddConfirm(order, storage, "K01", 2);
+            Assert.Equal("1", bll.AuditWholesaleSalesConfirmOrder(new modWholesaleSalesConfirmOrder { WholesaleSalesConfirmOrder_id = first, Auditor = "u" }));
+            Assert.Equal("0", bll.AuditWholesaleSalesConfirmOrder(new modWholesaleSalesConfirmOrder { WholesaleSalesConfirmOrder_id = second, Auditor = "u" }));
+            Assert.Equal(8m, Stock(storage));
+            Assert.Equal("0", bll.GetWholesaleSalesConfirmOrderDataList(new Q { WholesaleSalesConfirmOrder_id = second }).Rows[0]["OrderStatus"]);
+        }
+
+        [Fact]
         public void Confirmation_needs_an_audited_order()
         {
             bllWholesaleSalesConfirmOrder bll = new bllWholesaleSalesConfirmOrder();

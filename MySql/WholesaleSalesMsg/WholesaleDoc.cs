@@ -83,15 +83,15 @@ namespace MySql.WholesaleSalesMsg
             return ok;
         }
 
-        /// <summary>Sets status '1', auditor and time, then runs goods (the stock move) in the same transaction: "1", or "0".</summary>
-        internal string Audit(object head, Action<MySqlSession, MySqlParameter> goods = null)
+        /// <summary>Sets status '1', auditor and time, then runs goods (the stock move) in the same transaction: "1", or "0" with nothing changed (also when goods gives false).</summary>
+        internal string Audit(object head, Func<MySqlSession, MySqlParameter, bool> goods = null)
         {
             MySqlParameter id = Id((string)model.GetProperty(Key).GetValue(head));
             using (MySqlSession s = MySQLHelper.BeginTransaction())
             {
                 if (s.Execute("update " + Head + " set OrderStatus='1', Auditor=@who, AuditTime=now() where " + Key + "=@id and OrderStatus='0'",
                     id, MySQLHelper.P("@who", model.GetProperty("Auditor").GetValue(head))) == 0) return "0";
-                goods?.Invoke(s, id);
+                if (goods != null && !goods(s, id)) return "0";
                 s.Commit();
             }
             return "1";

@@ -45,15 +45,16 @@ namespace MySql.WholesaleSalesMsg
             return Doc.Delete(spWholesaleSalesConfirmOrder_id, "90");
         }
 
-        /// <summary>Takes the lines out of the confirmation's warehouse and marks the order confirmed ("2").</summary>
+        /// <summary>Marks the audited order confirmed ("2") and takes the lines out of the confirmation's warehouse; "0" when the order is not audited (status 1).</summary>
         public string AuditWholesaleSalesConfirmOrder(modWholesaleSalesConfirmOrder spOrder)
         {
             return Doc.Audit(spOrder, (s, id) =>
             {
+                if (s.Execute("update tbl_WholesaleSalesOrder o join tbl_WholesaleSalesConfirmOrder h on h.WholesaleSalesOrder_id=o.WholesaleSalesOrder_id "
+                    + "set o.OrderStatus='2' where h.WholesaleSalesConfirmOrder_id=@id and o.OrderStatus='1'", id) == 0) return false;
                 s.Execute("insert into tbl_stocksdetail (storage_id, products_id, stocksdetail_Number) select h.storage_id, l.products_id, -l.n from "
                     + Sums + " on duplicate key update stocksdetail_Number=tbl_stocksdetail.stocksdetail_Number+values(stocksdetail_Number)", id);
-                s.Execute("update tbl_WholesaleSalesOrder o join tbl_WholesaleSalesConfirmOrder h on h.WholesaleSalesOrder_id=o.WholesaleSalesOrder_id "
-                    + "set o.OrderStatus='2' where h.WholesaleSalesConfirmOrder_id=@id", id);
+                return true;
             });
         }
 

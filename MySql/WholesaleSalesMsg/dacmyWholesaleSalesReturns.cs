@@ -73,6 +73,7 @@ namespace MySql.WholesaleSalesMsg
                 s.Execute("update tbl_WholesaleSalesOrder o join tbl_WholesaleSalesConfirmOrder c on c.WholesaleSalesOrder_id=o.WholesaleSalesOrder_id "
                     + "join tbl_WholesaleSalesReturnsBatch h on h.WholesaleSalesConfirmOrder_id=c.WholesaleSalesConfirmOrder_id "
                     + "set o.OrderStatus='3' where h.WholesaleSalesReturnsBatch_id=@id", id);
+                return true;
             });
         }
 
