@@ -233,6 +233,16 @@ namespace Tests
         }
 
         [Fact]
+        public void Points_for_an_unknown_coupon_code_are_not_taken()
+        {
+            string member = Code("V");
+            Execute("insert into tbl_MembershipInfo (MembershipInfo_id, MemberName, MemberIntegral) values (@m, 'Test member', 100)", P("@m", member));
+            Assert.Equal(0, new bllMemberIntegralExchangeCoupon().Add(L(new modMemberIntegralExchangeCoupon { MembershipInfo_id = member, CouponCode = Code("CP"), ExchangeIntegral = 40 })));
+            Assert.Equal(100m, Convert.ToDecimal(Scalar("select MemberIntegral from tbl_MembershipInfo where MembershipInfo_id=@m", P("@m", member))));
+            Assert.Equal(0L, Scalar("select count(*) from tbl_MemberIntegralExchangeCoupon where MembershipInfo_id=@m", P("@m", member)));
+        }
+
+        [Fact]
         public void Every_layout_gives_its_columns()
         {
             foreach (Type t in typeof(bllStoresRedemption).Assembly.GetTypes().Where(t => t.Namespace == "SYS.Bll.StoreManagement"))

@@ -17,7 +17,7 @@ namespace MySql.StoreManagement
 
         /// <summary>
         /// Gives each member the code and takes the points off; all or nothing:
-        /// the number saved, 0 for an unknown member.
+        /// the number saved, 0 for an unknown member or coupon code.
         /// </summary>
         public int Add(List<modMemberIntegralExchangeCoupon> modelList)
         {
@@ -27,8 +27,8 @@ namespace MySql.StoreManagement
                 {
                     if (s.Execute("update tbl_MembershipInfo set MemberIntegral=MemberIntegral-@x where MembershipInfo_id=@m",
                         MySQLHelper.P("@x", e.ExchangeIntegral ?? 0), MySQLHelper.P("@m", e.MembershipInfo_id)) == 0) return 0;
-                    s.Execute("update tbl_StoresCouponCodeList set IsRelease='1', MembershipInfo_id=@m, ReleaseTime=now() where CouponCode=@c",
-                        MySQLHelper.P("@m", e.MembershipInfo_id), MySQLHelper.P("@c", e.CouponCode));
+                    if (s.Execute("update tbl_StoresCouponCodeList set IsRelease='1', MembershipInfo_id=@m, ReleaseTime=now() where CouponCode=@c",
+                        MySQLHelper.P("@m", e.MembershipInfo_id), MySQLHelper.P("@c", e.CouponCode)) == 0) return 0;
                     s.Insert("tbl_MemberIntegralExchangeCoupon", e);
                 }
                 s.Commit();
