@@ -323,6 +323,17 @@ namespace Tests
         }
 
         [Fact]
+        public void Store_retail_price_order_update_without_its_header_writes_nothing()
+        {
+            bllProductRetailStores bll = new bllProductRetailStores();
+            int id = bll.Add(new modProductRetailStoresAadjust { TissueID = "0101" }, null);
+            var key = new modProductRetailStoresAadjust { ProductRetailStoresAadjust_id = id };
+            Assert.True(bll.Delete(key) > 0);
+            Assert.Equal(0, bll.Update(new modProductRetailStoresAadjust { ProductRetailStoresAadjust_id = id, AadjustRemark = "r" }, new List<modProductRetailStoresAadjust_Product> { new() { products_id = "P001", products_NewPrice = 7 } }));
+            Assert.Empty(bll.GetBatchInfoList(key).Rows);
+        }
+
+        [Fact]
         public void Settings_dictionary_keeps_types_and_entries()
         {
             SYS.Bll.setting.blldatadictionary bll = new SYS.Bll.setting.blldatadictionary();

@@ -35,12 +35,12 @@ namespace MySql.basicinfo
                 "h.ProductRetailStoresAadjust_id desc", model, null, "h.ProductRetailStoresAadjust_id", "h.TissueID", "h.AadjustStatus");
         }
 
-        /// <summary>Saves the order's header and replaces its lines.</summary>
+        /// <summary>Saves the order's header and replaces its lines; 0 (no lines written) when there is no such header.</summary>
         public int Update(modProductRetailStoresAadjust model, List<modProductRetailStoresAadjust_Product> modelNodeList)
         {
             using (MySqlSession s = MySQLHelper.BeginTransaction())
             {
-                s.Update("tbl_ProductRetailStoresAadjust", model, "ProductRetailStoresAadjust_id");
+                if (s.Update("tbl_ProductRetailStoresAadjust", model, "ProductRetailStoresAadjust_id") == 0) return 0;
                 Lines(s, model, modelNodeList);
                 s.Commit();
                 return 1;
