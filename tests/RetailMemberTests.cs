@@ -60,6 +60,15 @@ namespace Tests
         }
 
         [Fact]
+        public void PosOperOnDuty_report_counts_its_end_day_in_full()
+        {
+            bllPosOperOnDuty bll = new bllPosOperOnDuty();
+            string oper = Code();
+            bll.AddPosOperOnDuty(new modPosOperOnDuty { OperID = oper, TissueID = "0101", storage_id = "S02", OnDutyTime = DateTime.Now });
+            Assert.Single(bll.GetPosOperOnDutyAndApproachToQueryDataList(new modPosOperOnDutyQuery { OperID = oper, BeginDate = DateTime.Today, EndDate = DateTime.Today }).Rows);
+        }
+
+        [Fact]
         public void MemberClassification_add_update_list_and_delete()
         {
             bllMemberClassification bll = new bllMemberClassification();

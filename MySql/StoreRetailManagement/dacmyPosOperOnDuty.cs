@@ -82,7 +82,7 @@ namespace MySql.StoreRetailManagement
                 + "where o.PosOperOnDuty_id=d.PosOperOnDuty_id and o.IsDeleted='0') as SaleMoney from tbl_PosOperOnDuty d "
                 + "left join tbl_sysuser u on u.UserID=d.OperID left join tbl_PosOperApproachTo a on a.PosOperOnDuty_id=d.PosOperOnDuty_id "
                 + "where d.IsDeleted='0' and (@oper='' or d.OperID=@oper) and (@tissue='' or d.TissueID=@tissue) "
-                + "and (@begin is null or d.OnDutyTime>=@begin) and (@end is null or d.OnDutyTime<=@end) order by d.OnDutyTime",
+                + "and (@begin is null or d.OnDutyTime>=@begin) and (@end is null or d.OnDutyTime<date_add(@end, interval 1 day)) order by d.OnDutyTime",
                 MySQLHelper.P("@oper", spOnDutyQuery.OperID ?? ""), MySQLHelper.P("@tissue", spOnDutyQuery.TissueID ?? ""),
                 MySQLHelper.P("@begin", spOnDutyQuery.BeginDate), MySQLHelper.P("@end", spOnDutyQuery.EndDate));
         }
