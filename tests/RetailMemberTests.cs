@@ -69,6 +69,19 @@ namespace Tests
         }
 
         [Fact]
+        public void PosOperOnDuty_products_count_the_bundles_sold()
+        {
+            bllPosOperOnDuty bll = new bllPosOperOnDuty();
+            string oper = Code(), store = Code();
+            string id = bll.AddPosOperOnDuty(new modPosOperOnDuty { OperID = oper, TissueID = "0101", storage_id = store });
+            new bllStoresRetailProductsCashier().AddSavePosRetailMainOrder(new modPosRetailMainOrder { TissueID = "0101", storage_id = store, PosOperOnDuty_id = id, Inputer = oper }, null,
+                new List<modPosRetailMainOrder_ProductBundling> { new modPosRetailMainOrder_ProductBundling { BundlingCode = "PB0001", products_id = "P002", products_Number = 2 } }, null, null, null);
+            DataRow line = bll.GetPosOperOnDuty_ProductsDataList(oper, id).Rows.Cast<DataRow>().Single();
+            Assert.Equal("P002", line["products_id"]);
+            Assert.Equal(2m, line["products_Number"]);
+        }
+
+        [Fact]
         public void MemberClassification_add_update_list_and_delete()
         {
             bllMemberClassification bll = new bllMemberClassification();

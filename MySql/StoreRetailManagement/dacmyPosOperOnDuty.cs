@@ -49,12 +49,14 @@ namespace MySql.StoreRetailManagement
                 + OnDuty + ") order by UserID", MySQLHelper.P("@oper", spOperID));
         }
 
-        /// <summary>The products sold in the operator's shift: quantity and money per product.</summary>
+        /// <summary>The products sold in the operator's shift (product and bundle lines): quantity and money per product.</summary>
         public DataTable GetPosOperOnDuty_ProductsDataList(string spOperID, string spPosOperOnDuty_id)
         {
             return MySQLHelper.Query("select l.products_id, p.products_name, sum(l.products_Number) as products_Number, sum(l.products_Money) as products_Money "
                 + "from tbl_PosOperOnDuty d join tbl_PosRetailMainOrder o on o.PosOperOnDuty_id=d.PosOperOnDuty_id and o.IsDeleted='0' "
-                + "join tbl_PosRetailMainOrder_Products l on l.PosRetailMainOrder_id=o.PosRetailMainOrder_id left join tbl_products p on p.products_id=l.products_id "
+                + "join (select PosRetailMainOrder_id, products_id, products_Number, products_Money from tbl_PosRetailMainOrder_Products union all select "
+                + "PosRetailMainOrder_id, products_id, products_Number, products_Money from tbl_PosRetailMainOrder_ProductBundling) l "
+                + "on l.PosRetailMainOrder_id=o.PosRetailMainOrder_id left join tbl_products p on p.products_id=l.products_id "
                 + "where d.PosOperOnDuty_id=@id and d.OperID=@oper group by l.products_id, p.products_name order by l.products_id",
                 MySQLHelper.P("@id", spPosOperOnDuty_id), MySQLHelper.P("@oper", spOperID));
         }
