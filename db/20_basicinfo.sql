@@ -116,7 +116,7 @@ INSERT INTO tbl_datatype (dataTypeNo, dataTypeName, Inputer) VALUES ('042', 'On-
 INSERT INTO tbl_datadictionary (dataTypeNo, dataValue, dataName, Inputer) VALUES ('042', '042001', 'By product', 'admin'),
   ('042', '042002', 'By category', 'admin'), ('042', '042003', 'By brand', 'admin'), ('042', '042004', 'By main supplier', 'admin');
 INSERT INTO tbl_datafunctionstatus (dataNo, dataLanguage, dataTableName, dataValue, dataName) VALUES
-  (1, 'en', 'tbl_InOutInventory', '0', 'New'), (2, 'en', 'tbl_InOutInventory', '1', 'Audited');
+  (1, 'en', 'tbl_InOutInventory', '0', 'New'), (2, 'en', 'tbl_InOutInventory', '1', 'Audited'), (3, 'en', 'tbl_InOutInventory', '2', 'Confirmed');
 INSERT INTO tbl_CheckDept (CheckDept_id, CheckDept_name, TissueID, Inputer) VALUES ('D01', 'Stock check team', '01', 'admin');
 INSERT INTO tbl_ProductProperties (PropertiesID, PropertiesName, Inputer) VALUES ('PR01', 'Standard', 'admin');
 INSERT INTO tbl_InOutInventoryType (InventoryTag, InventoryTypeCode, InventoryTypeName, Inputer) VALUES

@@ -75,3 +75,9 @@ INSERT INTO tbl_datafunctionstatus (dataNo, dataLanguage, dataTableName, dataVal
   (SELECT 1 n, 'tbl_StoresWarehouseAllocate' tbl UNION ALL SELECT 2, 'tbl_StoresWarehouseAllocateConfirm'
    UNION ALL SELECT 3, 'tbl_StoresApplyAllocation' UNION ALL SELECT 4, 'tbl_TissueAgencyStorageAllocation'
    UNION ALL SELECT 5, 'tbl_StoresProductReturnsBatch') t;
+INSERT INTO tbl_datafunctionstatus (dataNo, dataLanguage, dataTableName, dataValue, dataName)
+  SELECT 8200 + t.n * 10 + s.v, 'en', concat('tbl_Stores', t.o), s.v, s.name
+  FROM (SELECT '0' v, 'New' name UNION ALL SELECT '1', 'Audited' UNION ALL SELECT '2', 'Stopped') s,
+  (SELECT 1 n, 'AadjustRetailPrice' o UNION ALL SELECT 2, 'AadjustMembershipPrice' UNION ALL SELECT 3, 'ProductChangePrice'
+   UNION ALL SELECT 4, 'AllProductsDiscount' UNION ALL SELECT 5, 'ProductsOnSale' UNION ALL SELECT 6, 'ProductBundling'
+   UNION ALL SELECT 7, 'Redemption' UNION ALL SELECT 8, 'CouponBathCreate') t;

@@ -95,7 +95,7 @@ namespace Tests
             Assert.True(status.Update(new moddatafunctionstatus { dataNo = 2, dataLanguage = "en", dataRemark = id.ToString() }));
             Assert.Equal(id.ToString(), status.GetModelByWhere("dataValue='1'", "en").dataRemark);
             Assert.Equal("Audited", status.GetModelByWhere("tbl_datafunctionstatus", "dataNo=2", "en").dataName);
-            Assert.Equal(2, status.GetDataSet("dataTableName='tbl_InOutInventory'", "en").Tables[0].Rows.Count);
+            Assert.Equal(3, status.GetDataSet("dataTableName='tbl_InOutInventory'", "en").Tables[0].Rows.Count);
             Assert.Single(status.GetDataTable("dataNo=1").Rows);
             Assert.Single(status.GetDataTable("tbl_datafunctionstatus", "dataNo=2").Rows);
         }

@@ -91,6 +91,14 @@ namespace Tests
         }
 
         [Fact]
+        public void Status_pickers_of_stock_documents_and_store_orders()
+        {
+            Assert.Contains("<option value='2'>Confirmed</option>", c.GetPageStatus("tbl_InOutInventory"));
+            foreach (string t in new[] { "AadjustRetailPrice", "AadjustMembershipPrice", "ProductChangePrice", "AllProductsDiscount", "ProductsOnSale", "ProductBundling", "Redemption", "CouponBathCreate" })
+                Assert.Equal("New Audited Stopped", string.Join(" ", c.GetOnlyPageStatus_DataTable("tbl_Stores" + t, "").Rows.Cast<DataRow>().Select(r => r["dataName"])));
+        }
+
+        [Fact]
         public void Customer_over_its_credit_limit()
         {
             string id = Code();
