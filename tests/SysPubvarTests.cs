@@ -78,7 +78,7 @@ namespace Tests
             Assert.Single(c.GetCustomersAddress_SelectDataList(id + " R").Rows);
             Assert.True(Has(c.GetCustomersAddressDataList(), 0, addr) && Has(c.GetCustomersAddressAndCustomersIDDataList(), 0, id));
             Assert.Contains("<option value='" + city + "'>", c.GetCustomersCityDataSelect());
-            Assert.True(Has(c.GetCustomersCityDataList(), 1, city) && Has(c.Getcustomers_ProvincesDataList(), 1, city));
+            Assert.True(Has(c.GetCustomersCityDataList(), 0, city) && Has(c.Getcustomers_ProvincesDataList(), 1, city));
             Assert.True(Has(c.GetCustomers_nameDataList(), 0, id) && Has(c.GetPageCustomers(), 0, id));
             Assert.Contains("<option value='" + id + "'>", c.GetPageCustomersSelect());
             Assert.Single(c.GetCustomerInfo("customers_city='" + city + "'").Rows);
@@ -96,6 +96,15 @@ namespace Tests
             Assert.Contains("<option value='2'>Confirmed</option>", c.GetPageStatus("tbl_InOutInventory"));
             foreach (string t in new[] { "AadjustRetailPrice", "AadjustMembershipPrice", "ProductChangePrice", "AllProductsDiscount", "ProductsOnSale", "ProductBundling", "Redemption", "CouponBathCreate" })
                 Assert.Equal("New Audited Stopped", string.Join(" ", c.GetOnlyPageStatus_DataTable("tbl_Stores" + t, "").Rows.Cast<DataRow>().Select(r => r["dataName"])));
+        }
+
+        [Fact]
+        public void A_city_of_two_provinces_is_listed_once()
+        {
+            string id = Code();
+            Sql("insert into tbl_customers (customers_id, customers_name, customers_province, customers_city) values (@id, @id, 'North', @id), (concat(@id,'b'), @id, 'South', @id)", id);
+            Assert.Single(c.GetCustomersCityDataList().Select("customers_city='" + id + "'"));
+            Assert.Equal(2, c.GetCustomersCityDataSelect().Split("value='" + id + "'").Length);
         }
 
         [Fact]

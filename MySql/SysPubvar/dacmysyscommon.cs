@@ -114,7 +114,7 @@ namespace MySql.SysPubvar
 
         public DataTable GetCustomersCityDataList()
         {
-            return Q("select distinct customers_province, customers_city from tbl_customers where IsDeleted='0' and customers_city<>'' order by customers_city");
+            return Q("select distinct customers_city from tbl_customers where IsDeleted='0' and customers_city<>'' order by customers_city");
         }
 
         public string GetCustomersCityDataSelect() { return MySQLHelper.ToOptions(GetCustomersCityDataList(), "customers_city", "customers_city"); }
