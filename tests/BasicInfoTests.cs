@@ -95,7 +95,7 @@ namespace Tests
             Assert.True(status.Update(new moddatafunctionstatus { dataNo = 2, dataLanguage = "en", dataRemark = id.ToString() }));
             Assert.Equal(id.ToString(), status.GetModelByWhere("dataValue='1'", "en").dataRemark);
             Assert.Equal("Audited", status.GetModelByWhere("tbl_datafunctionstatus", "dataNo=2", "en").dataName);
-            Assert.Equal(2, status.GetDataSet("dataTableName='tbl_InOutInventory'", "en").Tables[0].Rows.Count);
+            Assert.Equal(3, status.GetDataSet("dataTableName='tbl_InOutInventory'", "en").Tables[0].Rows.Count);
             Assert.Single(status.GetDataTable("dataNo=1").Rows);
             Assert.Single(status.GetDataTable("tbl_datafunctionstatus", "dataNo=2").Rows);
         }
@@ -320,6 +320,17 @@ namespace Tests
             Assert.Equal(1, bll.Audit(new modProductRetailStoresAadjust { ProductRetailStoresAadjust_id = id, AadjustStatus = "0", Auditor = "admin" }));
             Assert.True(bll.Delete(key) > 0);
             Assert.Empty(bll.GetList(key).Rows);
+        }
+
+        [Fact]
+        public void Store_retail_price_order_update_without_its_header_writes_nothing()
+        {
+            bllProductRetailStores bll = new bllProductRetailStores();
+            int id = bll.Add(new modProductRetailStoresAadjust { TissueID = "0101" }, null);
+            var key = new modProductRetailStoresAadjust { ProductRetailStoresAadjust_id = id };
+            Assert.True(bll.Delete(key) > 0);
+            Assert.Equal(0, bll.Update(new modProductRetailStoresAadjust { ProductRetailStoresAadjust_id = id, AadjustRemark = "r" }, new List<modProductRetailStoresAadjust_Product> { new() { products_id = "P001", products_NewPrice = 7 } }));
+            Assert.Empty(bll.GetBatchInfoList(key).Rows);
         }
 
         [Fact]

@@ -49,12 +49,14 @@ namespace MySql.StoreRetailManagement
                 + OnDuty + ") order by UserID", MySQLHelper.P("@oper", spOperID));
         }
 
-        /// <summary>The products sold in the operator's shift: quantity and money per product.</summary>
+        /// <summary>The products sold in the operator's shift (product and bundle lines): quantity and money per product.</summary>
         public DataTable GetPosOperOnDuty_ProductsDataList(string spOperID, string spPosOperOnDuty_id)
         {
             return MySQLHelper.Query("select l.products_id, p.products_name, sum(l.products_Number) as products_Number, sum(l.products_Money) as products_Money "
                 + "from tbl_PosOperOnDuty d join tbl_PosRetailMainOrder o on o.PosOperOnDuty_id=d.PosOperOnDuty_id and o.IsDeleted='0' "
-                + "join tbl_PosRetailMainOrder_Products l on l.PosRetailMainOrder_id=o.PosRetailMainOrder_id left join tbl_products p on p.products_id=l.products_id "
+                + "join (select PosRetailMainOrder_id, products_id, products_Number, products_Money from tbl_PosRetailMainOrder_Products union all select "
+                + "PosRetailMainOrder_id, products_id, products_Number, products_Money from tbl_PosRetailMainOrder_ProductBundling) l "
+                + "on l.PosRetailMainOrder_id=o.PosRetailMainOrder_id left join tbl_products p on p.products_id=l.products_id "
                 + "where d.PosOperOnDuty_id=@id and d.OperID=@oper group by l.products_id, p.products_name order by l.products_id",
                 MySQLHelper.P("@id", spPosOperOnDuty_id), MySQLHelper.P("@oper", spOperID));
         }
@@ -82,7 +84,7 @@ namespace MySql.StoreRetailManagement
                 + "where o.PosOperOnDuty_id=d.PosOperOnDuty_id and o.IsDeleted='0') as SaleMoney from tbl_PosOperOnDuty d "
                 + "left join tbl_sysuser u on u.UserID=d.OperID left join tbl_PosOperApproachTo a on a.PosOperOnDuty_id=d.PosOperOnDuty_id "
                 + "where d.IsDeleted='0' and (@oper='' or d.OperID=@oper) and (@tissue='' or d.TissueID=@tissue) "
-                + "and (@begin is null or d.OnDutyTime>=@begin) and (@end is null or d.OnDutyTime<=@end) order by d.OnDutyTime",
+                + "and (@begin is null or d.OnDutyTime>=@begin) and (@end is null or d.OnDutyTime<date_add(@end, interval 1 day)) order by d.OnDutyTime",
                 MySQLHelper.P("@oper", spOnDutyQuery.OperID ?? ""), MySQLHelper.P("@tissue", spOnDutyQuery.TissueID ?? ""),
                 MySQLHelper.P("@begin", spOnDutyQuery.BeginDate), MySQLHelper.P("@end", spOnDutyQuery.EndDate));
         }
