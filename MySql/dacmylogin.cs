@@ -16,10 +16,11 @@ namespace MySql
             + "(select MenuID from tbl_RuleFunction where RuleID=@RuleId) and not exists "
             + "(select 1 from tbl_SysUserFunction where UserID=@UserId)) order by m.menuparentid, m.MenuOrder";
 
+        /// <summary>The Bll doubles single quotes for SQL text; the value is bound as a parameter, so they are undone here.</summary>
         public SessionInfo GetUserByUserID(string userid)
         {
             Msysuser user = MySQLHelper.GetModel<Msysuser>(
-                "select * from tbl_sysuser where UserID=@UserID and IsDeleted='0'", MySQLHelper.P("@UserID", userid));
+                "select * from tbl_sysuser where UserID=@UserID and IsDeleted='0'", MySQLHelper.P("@UserID", userid?.Replace("''", "'")));
             return user == null ? null : new SessionInfo { User = user };
         }
 

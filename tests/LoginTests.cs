@@ -29,6 +29,14 @@ namespace Tests
         {
             Assert.Null(new Blllogin("mysql").GetUserByUserID("no'body"));
         }
+
+        [Fact]
+        public void A_user_whose_id_holds_a_quote_logs_in()
+        {
+            string id = "o'" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            Assert.Equal("1", new Bsysuser().SysUserAdd(new Msysuser { UserID = id, UserName = "Quoted" }));
+            Assert.Equal("Quoted", new Blllogin("MYSQL").GetUserByUserID(id).User.UserName);
+        }
     }
 
     public class FieldLayoutTests
