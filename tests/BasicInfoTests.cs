@@ -146,6 +146,39 @@ namespace Tests
         }
 
         [Fact]
+        public void A_deleted_key_still_exists_so_it_is_not_added_again()
+        {
+            string id = Code();
+            Bllnumunit unit = new Bllnumunit();
+            unit.Add(new modnumunit { numunit_id = id });
+            unit.Delete(new modnumunit { numunit_id = id });
+            Assert.True(unit.Exists(id));
+
+            bllmanufacturers sup = new bllmanufacturers("MYSQL");
+            int sid = new Random().Next(100000000, int.MaxValue);
+            sup.Add(new modmanufacturers { manufacturers_id = sid.ToString(), manufacturers_code = id });
+            sup.Delete(new modmanufacturers { manufacturers_id = sid.ToString() });
+            Assert.True(sup.Exists(sid));
+
+            bllcargoclass cat = new bllcargoclass();
+            cat.AddCargoclass(new modcargoclass { cargoclass_id = id, CategoriesID = id, cargoclass_parentid = "0" });
+            cat.DeleteCargoclass(id, id, "admin");
+            Assert.Equal("1", cat.IsExistsCategoriesID(id, ""));
+
+            // Brands, properties and check departments have no Exists: their look-up by key, GetModel, finds the deleted row.
+            bllProductBrand brand = new bllProductBrand();
+            brand.Add(new modProductBrand { ProductBrand_id = id });
+            brand.Delete(new modProductBrand { ProductBrand_id = id });
+            bllProductProperties prop = new bllProductProperties();
+            prop.Add(new modProductProperties { PropertiesID = id });
+            prop.Delete(new modProductProperties { PropertiesID = id });
+            bllCheckDept dept = new bllCheckDept();
+            dept.Add(new modCheckDept { CheckDept_id = id });
+            dept.Delete(new modCheckDept { CheckDept_id = id });
+            Assert.True(brand.GetModel(id) != null && prop.GetModel(id) != null && dept.GetModel(id) != null);
+        }
+
+        [Fact]
         public void Customers_are_saved_with_their_brand_discounts()
         {
             bllcustomers bll = new bllcustomers();

@@ -13,10 +13,10 @@ namespace MySql.basicinfo
             return GetTableAll("");
         }
 
-        /// <summary>"1" when a category other than spCid has the code, else "0".</summary>
+        /// <summary>"1" when a category other than spCid has the code, deleted ones too, else "0".</summary>
         public string IsExistsCategoriesID(string spCategoriesID, string spCid)
         {
-            return MySQLHelper.Exists("select count(*) from tbl_cargoclass where CategoriesID=@cat and cargoclass_id<>ifnull(@id,'') and IsDeleted='0'",
+            return MySQLHelper.Exists("select count(*) from tbl_cargoclass where CategoriesID=@cat and cargoclass_id<>ifnull(@id,'')",
                 Dac.P("@cat", spCategoriesID), Dac.P("@id", spCid)) ? "1" : "0";
         }
 

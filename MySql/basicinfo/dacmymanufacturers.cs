@@ -10,7 +10,7 @@ namespace MySql.basicinfo
     {
         public bool Exists(int manufacturers_id)
         {
-            return MySQLHelper.Exists("select count(*) from tbl_manufacturers where manufacturers_id=@id and IsDeleted='0'", Dac.P("@id", manufacturers_id.ToString()));
+            return MySQLHelper.Exists("select count(*) from tbl_manufacturers where manufacturers_id=@id", Dac.P("@id", manufacturers_id.ToString()));
         }
 
         /// <summary>Is the code used by a supplier other than manufacturers_id.</summary>

@@ -10,7 +10,7 @@ namespace MySql.basicinfo
     {
         public bool Exists(string numunit_id)
         {
-            return MySQLHelper.Exists("select count(*) from tbl_numunit where numunit_id=@id and IsDeleted='0'", Dac.P("@id", numunit_id));
+            return MySQLHelper.Exists("select count(*) from tbl_numunit where numunit_id=@id", Dac.P("@id", numunit_id));
         }
 
         public int Add(modnumunit model)
