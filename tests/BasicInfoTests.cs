@@ -179,6 +179,21 @@ namespace Tests
         }
 
         [Fact]
+        public void A_recoded_category_takes_its_sub_categories_along()
+        {
+            bllcargoclass bll = new bllcargoclass();
+            string id = Code(), cat = "9" + id.Substring(1, 6), cat2 = "8" + id.Substring(1, 6);
+            bll.AddCargoclass(new modcargoclass { cargoclass_id = id, CategoriesID = cat, cargoclass_parentid = "0" });
+            bll.AddCargoclass(new modcargoclass { cargoclass_id = id + "a", CategoriesID = cat + "01", cargoclass_parentid = id });
+            string p = NewProduct();
+            new bllproducts().Update(new modproducts { products_id = p, cargoclass_id = id + "a" }, "0", null, null, null, null);
+            Assert.Equal("1", bll.ModifyCargoclassAndCategoriesID(new modcargoclass { cargoclass_id = id, CategoriesID = cat2 }));
+            Assert.Equal(cat2 + "01", bll.GetTableAll("cargoclass_id='" + id + "a'").Rows[0]["CategoriesID"]);
+            Assert.Equal("1", bll.IsCargoclassExistsProducts(id, cat2));
+            Assert.Equal("0", bll.DeleteCargoclass(id, cat2, "admin"));
+        }
+
+        [Fact]
         public void Customers_are_saved_with_their_brand_discounts()
         {
             bllcustomers bll = new bllcustomers();

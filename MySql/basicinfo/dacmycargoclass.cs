@@ -34,9 +34,17 @@ namespace MySql.basicinfo
             finally { spModcargoclass.CategoriesID = code; }
         }
 
+        /// <summary>Saves the category with its new code; its sub-categories take the new code as their prefix.</summary>
         public string ModifyCargoclassAndCategoriesID(modcargoclass spModcargoclass)
         {
-            return Dac.Ok(MySQLHelper.Update("tbl_cargoclass", spModcargoclass, "cargoclass_id"));
+            using (MySqlSession s = MySQLHelper.BeginTransaction())
+            {
+                s.Execute("update tbl_cargoclass c join tbl_cargoclass o on o.cargoclass_id=@id set c.CategoriesID=concat(ifnull(@cat, o.CategoriesID), substring(c.CategoriesID, length(o.CategoriesID)+1)) "
+                    + "where c.CategoriesID like concat(o.CategoriesID,'_%')", Dac.P("@id", spModcargoclass.cargoclass_id), Dac.P("@cat", spModcargoclass.CategoriesID));
+                int n = s.Update("tbl_cargoclass", spModcargoclass, "cargoclass_id");
+                s.Commit();
+                return Dac.Ok(n);
+            }
         }
 
         /// <summary>Marks the category and its sub-categories deleted; "0" and nothing deleted while products use them.</summary>
