@@ -92,6 +92,16 @@ namespace Tests
         }
 
         [Fact]
+        public void An_organisation_with_an_employee_cannot_be_deleted()
+        {
+            BTissueAgency b = new BTissueAgency();
+            string id = U();
+            b.TissueAgencyAdd(new MTissueAgency { TissueID = id, TissueName = "Depot", TissueParentID = "01" });
+            new bllEmployeesUser().EmployeesUserAdd(new modEmployeesUser { EmployeeID = U(), TissueID = id });
+            Assert.Equal("0", b.TissueAgencyIsDeleteAllow(id));
+        }
+
+        [Fact]
         public void Roles_keep_their_menu_rights()
         {
             BRulePost b = new BRulePost();

@@ -41,10 +41,11 @@ namespace MySql.SysBase
             return R(MySQLHelper.Update("tbl_TissueAgency", spMTissueAgency, "TissueID"));
         }
 
-        /// <summary>"1" when no user, department, warehouse or child organisation belongs to it any more, else "0".</summary>
+        /// <summary>"1" when no user, employee, department, warehouse or child organisation belongs to it any more, else "0".</summary>
         public string TissueAgencyIsDeleteAllow(string spTissueID)
         {
             bool used = MySQLHelper.Exists("select (select count(*) from tbl_sysuser where TissueID=@Id and IsDeleted='0')"
+                + " + (select count(*) from tbl_EmployeesUser where TissueID=@Id and IsDeleted='0')"
                 + " + (select count(*) from tbl_department where TissueID=@Id and IsDeleted='0')"
                 + " + (select count(*) from tbl_storage where TissueID=@Id and IsDeleted='0')"
                 + " + (select count(*) from tbl_TissueAgency where TissueParentID=@Id and IsDeleted='0')", MySQLHelper.P("@Id", spTissueID));
