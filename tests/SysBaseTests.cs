@@ -228,6 +228,17 @@ namespace Tests
         }
 
         [Fact]
+        public void A_pda_edit_without_a_pda_menu_changes_nothing()
+        {
+            bllpdafunctionWeb b = new bllpdafunctionWeb();
+            Msysuser user = new Msysuser { UserID = U() };
+            new Bsysuser().SysUserAdd(new Msysuser { UserID = user.UserID });
+            b.DataAdd(user, "0201");
+            Assert.Equal("0", b.DataEdit(user, "0101"));
+            Assert.Equal(new[] { "0201" }, Col(b.GetLimitsFunctionMenu(user.UserID), "MenuID"));
+        }
+
+        [Fact]
         public void Shortcuts_come_from_the_users_pages_and_are_saved()
         {
             bllShortcutMenu b = new bllShortcutMenu();

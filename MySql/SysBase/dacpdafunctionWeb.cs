@@ -48,12 +48,13 @@ namespace MySql.SysBase
             return DataEdit(spMRulePost, spMFuntionMenuList);
         }
 
+        /// <summary>"1" when the user's PDA rights are replaced by the PDA menus of the list; "0" and nothing changed when it holds none.</summary>
         public string DataEdit(Msysuser spMRulePost, string spMFuntionMenuList)
         {
             using (MySqlSession s = MySQLHelper.BeginTransaction())
             {
                 int n = ReplaceMenus(s, "tbl_PdaUserFunction", "UserID", spMRulePost.UserID, spMFuntionMenuList, PdaOnly);
-                s.Commit();
+                if (n > 0) s.Commit();
                 return R(n);
             }
         }
