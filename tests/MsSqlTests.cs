@@ -1,10 +1,12 @@
 using System.Collections.Generic;
 using System.Data;
 using SYS.Bll.setting;
+using SYS.Bll.SysBase;
 using SYS.Bll.SysPubvar;
 using SYS.Cmn;
 using SYS.Cmn.MySqlControl;
 using SYS.Model.setting;
+using SYS.Model.SysBase;
 using Xunit;
 
 namespace Tests
@@ -57,6 +59,26 @@ namespace Tests
                 Assert.Equal("0.75", bll.GetValue(id.ToString()));
                 DataTable dt = bll.GetList(new modtsysconfigData { sconName = name });
                 Assert.Equal("0.75", ((DataRow)Assert.Single(dt.Rows))["sconValue"]);
+            }
+            finally { SysCmnVar.DataTag = "MYSQL"; }
+        }
+
+        [Fact]
+        public void System_setting_layouts_under_MSSQL_leave_out_what_the_user_hides()
+        {
+            string user = Code(), key = "sp_SystemSettingsShowField";
+            string retail = new bllstsysconfigData().GetStoreRetailSettingWebShowField(user);
+            SysCmnVar.DataTag = "MSSQL";
+            try
+            {
+                bllSysuserFiledLimits limits = new bllSysuserFiledLimits();
+                modSysuserFiledLimits setting = limits.GetSetShowFiledToSysUserFiledListJson(key, user);
+                setting.ShowFieldList = setting.ShowFieldList.Replace(",Inputer,", ",");
+                Assert.Equal("1", limits.SaveSetShowFieldToSysUserField(setting));
+                bllstsysconfigData bll = new bllstsysconfigData();
+                Assert.DoesNotContain("\"Inputer\"", bll.GetSystemSettingsShowField(user));
+                Assert.Contains("\"InputTime\"", bll.GetSystemSettingsShowField(user));
+                Assert.Equal(retail, bll.GetStoreRetailSettingWebShowField(user));
             }
             finally { SysCmnVar.DataTag = "MYSQL"; }
         }
