@@ -92,6 +92,16 @@ namespace Tests
         }
 
         [Fact]
+        public void An_organisation_with_an_employee_cannot_be_deleted()
+        {
+            BTissueAgency b = new BTissueAgency();
+            string id = U();
+            b.TissueAgencyAdd(new MTissueAgency { TissueID = id, TissueName = "Depot", TissueParentID = "01" });
+            new bllEmployeesUser().EmployeesUserAdd(new modEmployeesUser { EmployeeID = U(), TissueID = id });
+            Assert.Equal("0", b.TissueAgencyIsDeleteAllow(id));
+        }
+
+        [Fact]
         public void Roles_keep_their_menu_rights()
         {
             BRulePost b = new BRulePost();
@@ -215,6 +225,17 @@ namespace Tests
             Assert.Equal("1", b.DataEdit(user, "0201"));
             Assert.Equal("1", b.DataDelete(user));
             Assert.Empty(b.GetDataList(user).Rows);
+        }
+
+        [Fact]
+        public void A_pda_edit_without_a_pda_menu_changes_nothing()
+        {
+            bllpdafunctionWeb b = new bllpdafunctionWeb();
+            Msysuser user = new Msysuser { UserID = U() };
+            new Bsysuser().SysUserAdd(new Msysuser { UserID = user.UserID });
+            b.DataAdd(user, "0201");
+            Assert.Equal("0", b.DataEdit(user, "0101"));
+            Assert.Equal(new[] { "0201" }, Col(b.GetLimitsFunctionMenu(user.UserID), "MenuID"));
         }
 
         [Fact]

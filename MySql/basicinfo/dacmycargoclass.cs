@@ -13,10 +13,10 @@ namespace MySql.basicinfo
             return GetTableAll("");
         }
 
-        /// <summary>"1" when a category other than spCid has the code, else "0".</summary>
+        /// <summary>"1" when a category other than spCid has the code, deleted ones too, else "0".</summary>
         public string IsExistsCategoriesID(string spCategoriesID, string spCid)
         {
-            return MySQLHelper.Exists("select count(*) from tbl_cargoclass where CategoriesID=@cat and cargoclass_id<>ifnull(@id,'') and IsDeleted='0'",
+            return MySQLHelper.Exists("select count(*) from tbl_cargoclass where CategoriesID=@cat and cargoclass_id<>ifnull(@id,'')",
                 Dac.P("@cat", spCategoriesID), Dac.P("@id", spCid)) ? "1" : "0";
         }
 
@@ -34,9 +34,17 @@ namespace MySql.basicinfo
             finally { spModcargoclass.CategoriesID = code; }
         }
 
+        /// <summary>Saves the category with its new code; its sub-categories take the new code as their prefix.</summary>
         public string ModifyCargoclassAndCategoriesID(modcargoclass spModcargoclass)
         {
-            return Dac.Ok(MySQLHelper.Update("tbl_cargoclass", spModcargoclass, "cargoclass_id"));
+            using (MySqlSession s = MySQLHelper.BeginTransaction())
+            {
+                s.Execute("update tbl_cargoclass c join tbl_cargoclass o on o.cargoclass_id=@id set c.CategoriesID=concat(ifnull(@cat, o.CategoriesID), substring(c.CategoriesID, length(o.CategoriesID)+1)) "
+                    + "where c.CategoriesID like concat(o.CategoriesID,'_%')", Dac.P("@id", spModcargoclass.cargoclass_id), Dac.P("@cat", spModcargoclass.CategoriesID));
+                int n = s.Update("tbl_cargoclass", spModcargoclass, "cargoclass_id");
+                s.Commit();
+                return Dac.Ok(n);
+            }
         }
 
         /// <summary>Marks the category and its sub-categories deleted; "0" and nothing deleted while products use them.</summary>
