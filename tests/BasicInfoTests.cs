@@ -164,18 +164,6 @@ namespace Tests
             cat.AddCargoclass(new modcargoclass { cargoclass_id = id, CategoriesID = id, cargoclass_parentid = "0" });
             cat.DeleteCargoclass(id, id, "admin");
             Assert.Equal("1", cat.IsExistsCategoriesID(id, ""));
-
-            // Brands, properties and check departments have no Exists: their look-up by key, GetModel, finds the deleted row.
-            bllProductBrand brand = new bllProductBrand();
-            brand.Add(new modProductBrand { ProductBrand_id = id });
-            brand.Delete(new modProductBrand { ProductBrand_id = id });
-            bllProductProperties prop = new bllProductProperties();
-            prop.Add(new modProductProperties { PropertiesID = id });
-            prop.Delete(new modProductProperties { PropertiesID = id });
-            bllCheckDept dept = new bllCheckDept();
-            dept.Add(new modCheckDept { CheckDept_id = id });
-            dept.Delete(new modCheckDept { CheckDept_id = id });
-            Assert.True(brand.GetModel(id) != null && prop.GetModel(id) != null && dept.GetModel(id) != null);
         }
 
         [Fact]

@@ -73,11 +73,11 @@ namespace Tests
             {
                 bllSysuserFiledLimits limits = new bllSysuserFiledLimits();
                 modSysuserFiledLimits setting = limits.GetSetShowFiledToSysUserFiledListJson(key, user);
-                setting.ShowFieldList = setting.ShowFieldList.Replace(",Inputer,", ",");
+                setting.ShowFieldList = setting.ShowFieldList.Replace(",sconName,", ",");
                 Assert.Equal("1", limits.SaveSetShowFieldToSysUserField(setting));
                 bllstsysconfigData bll = new bllstsysconfigData();
-                Assert.DoesNotContain("\"Inputer\"", bll.GetSystemSettingsShowField(user));
-                Assert.Contains("\"InputTime\"", bll.GetSystemSettingsShowField(user));
+                Assert.DoesNotContain("\"sconName\"", bll.GetSystemSettingsShowField(user));
+                Assert.Contains("\"sconValue\"", bll.GetSystemSettingsShowField(user));
                 Assert.Equal(retail, bll.GetStoreRetailSettingWebShowField(user));
             }
             finally { SysCmnVar.DataTag = "MYSQL"; }
