@@ -67,7 +67,7 @@ namespace MySql.WarehouseAllocate
                 object st = id == null ? null : s.Scalar("select Status from " + head + " where " + key + "=@id", Id(id));
                 if (st == null)
                 {
-                    if (id == null) kp.SetValue(main, id = prefix + DateTime.Now.ToString("yyMMddHHmmssfff"));
+                    if (id == null) kp.SetValue(main, id = prefix + DateTime.Now.ToString("yyMMddHHmmssfff") + new Random().Next(100, 999));
                     s.Insert(head, main);
                 }
                 else if (st.ToString() != "0") return "0";

@@ -51,7 +51,7 @@ namespace MySql.WholesaleSalesMsg
         {
             PropertyInfo key = model.GetProperty(Key);
             string id = (string)key.GetValue(head);
-            if (string.IsNullOrEmpty(id)) key.SetValue(head, id = prefix + DateTime.Now.ToString("yyyyMMddHHmmssfff"));
+            if (string.IsNullOrEmpty(id)) key.SetValue(head, id = prefix + DateTime.Now.ToString("yyyyMMddHHmmssfff") + new Random().Next(100, 999));
             using (MySqlSession s = MySQLHelper.BeginTransaction())
             {
                 object status = s.Scalar("select OrderStatus from " + Head + " where " + Key + "=@id", Id(id));
