@@ -45,13 +45,15 @@ namespace Tests
             Assert.Equal(3, bll.GetFunctionMenuByMenuParentID(a + ", '" + b + "'").Rows.Count);
         }
 
-        [Fact]
-        public void System_parameter_updated_under_MSSQL_reads_back()
+        [Theory]
+        [InlineData("MSSQL")]
+        [InlineData("MYSQL")]
+        public void System_parameter_updated_under_either_tag_reads_back(string tag)
         {
             string name = Code();
             MySQLHelper.Execute("insert into tbl_tsysconfig (sconNO, sconName, sconValue) values (9001, @n, '1')", MySQLHelper.P("@n", name));
             int id = System.Convert.ToInt32(MySQLHelper.Scalar("select SconId from tbl_tsysconfig where sconName=@n", MySQLHelper.P("@n", name)));
-            SysCmnVar.DataTag = "MSSQL";
+            SysCmnVar.DataTag = tag;
             try
             {
                 bllstsysconfigData bll = new bllstsysconfigData();

@@ -122,6 +122,8 @@ namespace Tests
             Assert.Single(onSale.GetStoresProductsOnSaleProductsDataList(new modProductskQuery { TissueID = store }).Select("products_id='P002'"));
             Assert.Equal(2.2m, Price(onSale.GetModifyAuditStoresProductsOnSaleDataList(p, store, "042001"), "OnSalePrice"));
             Assert.Equal("House brand", onSale.GetStoresProductsOnSale_AllTypeDetailDataList(b, null, "0101").Rows[0]["ProductBrand_name"]);
+            Assert.Contains("\"ProductBrand_name\"", onSale.GetStoresProductsOnSale_DetailField("admin", "042003"));
+            Assert.Contains("\"manufacturers_name\"", onSale.GetStoresProductsOnSale_DetailField("admin", "042004"));
             Assert.Equal(4, onSale.GetStoresProductsOnSaleDataList(new modStoresProductsOnSale { TissueID = store }).Rows.Count);
 
             var today = control.GetTheDayStoresProductsPromotionPriceDataList(new modProductskQuery { products_id = "P001" }, new modStoresProductsPromotionPrice { TissueID = store });

@@ -303,6 +303,14 @@ namespace SYS.Bll.StoreManagement
             {
                 resultStr = spFiledLimitsBll.GetSysUserFiledListJson("sp_StoresProductsOnSale_CategoriesField", spUserID);
             }
+            else if (spOnSaleActiveType == "042003")
+            {
+                resultStr = spFiledLimitsBll.GetSysUserFiledListJson("sp_StoresProductsOnSale_ProductBrandField", spUserID);
+            }
+            else if (spOnSaleActiveType == "042004")
+            {
+                resultStr = spFiledLimitsBll.GetSysUserFiledListJson("sp_StoresProductsOnSale_MainSuppliersField", spUserID);
+            }
             spFiledLimitsBll = null;
             return resultStr;
         }

@@ -844,8 +844,7 @@ namespace SYS.Bll.SysPubvar
             {
                 return null;
             }
-            // Every failure, whether connection, SQL or function error, is swallowed and reported
-            // as null, so callers cannot tell "no price" from "query failed".
+            // A failure, whether connection, SQL or function error, is thrown on to the caller.
             try
             {
                 //新函数：实时计算库存价格
@@ -859,7 +858,7 @@ namespace SYS.Bll.SysPubvar
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
 
         }
@@ -994,7 +993,7 @@ namespace SYS.Bll.SysPubvar
                 strSql.Append("select * ");
                 strSql.Append(" from tab_FuntionMenu ");
                 // An empty string adds no filter and returns every menu row. A null menuParentId
-                // passes this check and then throws on Split, so the result is null.
+                // passes this check and then throws on Split.
                 if (menuParentId != "")
                 {
                     // Each comma-separated id becomes its own parameter, so "1,'2'" turns into
@@ -1020,9 +1019,8 @@ namespace SYS.Bll.SysPubvar
             catch (Exception)
             {
 
-                // Any failure returns null, so callers have to check for null as well as an empty
-                // table.
-                return null;
+                // Any failure is thrown on to the caller.
+                throw;
             }
         }
         #endregion

@@ -13,17 +13,18 @@ namespace SYS.Bll.setting
     public class bllstsysconfigData
     {
         /// <summary>
-        /// Assigned only when the tag is "MSSQL" in any letter case. With any other tag it stays
-        /// null and every method below throws a NullReferenceException.
+        /// The SQL Server class when the tag is "MSSQL" in any letter case, the MySql one for any
+        /// other tag.
         /// </summary>
         private readonly imstsysconfigData dal;
         public bllstsysconfigData()
         {
             string sql = SysCmnVar.DataTag;
-            // Unlike the other classes, the test here is against "MSSQL" and there is no else
-            // branch.
+            // Unlike the other classes, the test here is against "MSSQL".
             if (sql.ToUpper() == "MSSQL")
                 dal = (imstsysconfigData)SYS.Factory.setting.factsysconfigData.CreateObject("MsSql.setting.dacmstsysconfigData");
+            else
+                dal = (imstsysconfigData)SYS.Factory.setting.factsysconfigData.CreateObject("MySql.setting.dacmytsysconfigData");
         }
         /// <summary>
         /// 更新数据
