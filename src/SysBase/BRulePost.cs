@@ -18,10 +18,10 @@ namespace SYS.Bll.SysBase
         private readonly IRulePost rulepost;
         public BRulePost()
         {
-            string temp = SysCmnVar.DataTag;
+            string DataTag = SysCmnVar.DataTag;
             // Only "MYSQL" in any letter case selects the MySQL class. Every other tag value
             // selects the SQL Server class.
-            if (temp.ToUpper() == "MYSQL")
+            if (DataTag.ToUpper() == "MYSQL")
                 rulepost = (IRulePost)SYS.Factory.SysBase.facRulePost.CreateObject("MySql.SysBase.CRulePost");
             else
                 rulepost = (IRulePost)SYS.Factory.SysBase.facRulePost.CreateObject("MsSql.SysBase.dacmsCRulePost");

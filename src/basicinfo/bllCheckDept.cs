@@ -20,10 +20,10 @@ namespace SYS.Bll.basicinfo
         {
             // The tag is read when the object is constructed. A later change to the setting only
             // affects objects created after it.
-            string sql = SysCmnVar.DataTag;
+            string DataTag = SysCmnVar.DataTag;
             // The comparison ignores case, so "MySql" and "mysql" both select MySQL. Any other
             // value, including an unknown one, falls through to SQL Server.
-            if (sql.ToUpper() == "MYSQL")
+            if (DataTag.ToUpper() == "MYSQL")
                 dal = (iCheckDept)SYS.Factory.basicinfo.facCheckDept.CreateObject("MySql.basicinfo.dacmyCheckDept");
             else
                 dal = (iCheckDept)SYS.Factory.basicinfo.facCheckDept.CreateObject("MsSql.basicinfo.dacmsCheckDept");

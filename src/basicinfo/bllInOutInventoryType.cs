@@ -20,9 +20,9 @@ namespace SYS.Bll.basicinfo
         private readonly iInOutInventoryType dal;
         public bllInOutInventoryType()
         {
-            string sql = SysCmnVar.DataTag;
+            string DataTag = SysCmnVar.DataTag;
             // The tag match ignores case. Only "MYSQL" takes the first branch.
-            if (sql.ToUpper() == "MYSQL")
+            if (DataTag.ToUpper() == "MYSQL")
             { 
                 dal = (iInOutInventoryType)SYS.Factory.basicinfo.facInOutInventoryType.CreateObject("MySql.basicinfo.dacmsInOutInventoryType"); 
             }

@@ -18,9 +18,9 @@ namespace SYS.Bll.basicinfo
 
         public bllcargoclass()
         {
-            string sql = SysCmnVar.DataTag;
+            string DataTag = SysCmnVar.DataTag;
             // The tag is compared to "MYSQL" ignoring case. Every other value uses SQL Server.
-            if (sql.ToUpper() == "MYSQL")
+            if (DataTag.ToUpper() == "MYSQL")
             {
                 vCargoclass = (incargoclass)SYS.Factory.basicinfo.faccargoclass.CreateObject("MySql.basicinfo.dacmycargoclass");
             }

@@ -19,9 +19,9 @@ namespace SYS.Bll.basicinfo
         private readonly instorage dal;
         public bllstorage()
         {
-            string sql = SysCmnVar.DataTag;
+            string DataTag = SysCmnVar.DataTag;
             // A case-insensitive "MYSQL" selects MySQL. Any other tag selects SQL Server.
-            if (sql.ToUpper() == "MYSQL")
+            if (DataTag.ToUpper() == "MYSQL")
                 dal = (instorage)SYS.Factory.basicinfo.facstorage.CreateObject("MySql.basicinfo.dacmystorage");
             else
                 dal = (instorage)SYS.Factory.basicinfo.facstorage.CreateObject("MsSql.basicinfo.dacmsstorage");

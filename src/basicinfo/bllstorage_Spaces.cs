@@ -18,9 +18,9 @@ namespace SYS.Bll.basicinfo
         private readonly instorage_Spaces dal;
         public bllstorage_Spaces()
         {
-            string sql = SysCmnVar.DataTag;
+            string DataTag = SysCmnVar.DataTag;
             // The tag is matched to "MYSQL" ignoring case. All other values go to SQL Server.
-            if (sql.ToUpper() == "MYSQL")
+            if (DataTag.ToUpper() == "MYSQL")
                 dal = (instorage_Spaces)SYS.Factory.basicinfo.facstorage_Spaces.CreateObject("MySql.basicinfo.dacmystorage_Spaces");
             else
                 dal = (instorage_Spaces)SYS.Factory.basicinfo.facstorage_Spaces.CreateObject("MsSql.basicinfo.dacmsstorage_Spaces");

@@ -18,9 +18,9 @@ namespace SYS.Bll.setting
         private readonly idatadictionary dal;
         public blldatadictionary()
         {
-            string sql = SysCmnVar.DataTag;
+            string DataTag = SysCmnVar.DataTag;
             // A case-insensitive match on "MYSQL" selects MySQL. Any other tag selects SQL Server.
-            if (sql.ToUpper() == "MYSQL")
+            if (DataTag.ToUpper() == "MYSQL")
                 dal = (idatadictionary)SYS.Factory.setting.facdatadictionary.CreateObject("MySql.setting.dacmydatadictionary");
             else
                 dal = (idatadictionary)SYS.Factory.setting.facdatadictionary.CreateObject("MsSql.setting.dacmsdatadictionary");

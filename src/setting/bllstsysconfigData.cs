@@ -19,9 +19,9 @@ namespace SYS.Bll.setting
         private readonly imstsysconfigData dal;
         public bllstsysconfigData()
         {
-            string sql = SysCmnVar.DataTag;
+            string DataTag = SysCmnVar.DataTag;
             // Unlike the other classes, the test here is against "MSSQL".
-            if (sql.ToUpper() == "MSSQL")
+            if (DataTag.ToUpper() == "MSSQL")
                 dal = (imstsysconfigData)SYS.Factory.setting.factsysconfigData.CreateObject("MsSql.setting.dacmstsysconfigData");
             else
                 dal = (imstsysconfigData)SYS.Factory.setting.factsysconfigData.CreateObject("MySql.setting.dacmytsysconfigData");
