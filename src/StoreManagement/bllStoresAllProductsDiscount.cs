@@ -45,9 +45,9 @@ namespace SYS.Bll.StoreManagement
         public string GetStoresAllProductsDiscountShowField(string spUserID)
         {
             bllSysuserFiledLimits bll = new bllSysuserFiledLimits();
-            string shwoJson = bll.GetSysUserFiledListJson("sp_StoresAllProductsDiscountShowField", spUserID);
+            string showJson = bll.GetSysUserFiledListJson("sp_StoresAllProductsDiscountShowField", spUserID);
             bll = null;
-            return shwoJson;
+            return showJson;
         }
 
       

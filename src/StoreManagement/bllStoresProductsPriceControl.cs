@@ -56,9 +56,9 @@ namespace SYS.Bll.StoreManagement
         public string GetStoresProductsPriceControl_ProductField(string spUserID)
         {
             bllSysuserFiledLimits bll = new bllSysuserFiledLimits();
-            string shwoJson = bll.GetSysUserFiledListJson("sp_StoresProductsPriceControl_ProductField", spUserID);
+            string showJson = bll.GetSysUserFiledListJson("sp_StoresProductsPriceControl_ProductField", spUserID);
             bll = null;
-            return shwoJson;
+            return showJson;
         }
     }
 }

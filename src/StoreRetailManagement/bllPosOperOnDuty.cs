@@ -44,9 +44,9 @@ namespace SYS.Bll.StoreRetailManagement
         public string GetStoreRetailPosOperOnDutyShowField(string spUserID)
         {
             bllSysuserFiledLimits bll = new bllSysuserFiledLimits();
-            string shwoJson = bll.GetSysUserFiledListJson("sp_StoreRetailPosOperOnDutyShowField", spUserID);
+            string showJson = bll.GetSysUserFiledListJson("sp_StoreRetailPosOperOnDutyShowField", spUserID);
             bll = null;
-            return shwoJson;
+            return showJson;
         }
 
         /// <summary>
@@ -119,9 +119,9 @@ namespace SYS.Bll.StoreRetailManagement
         public string GetStoreRetailProductList_OnDutyProductField(string spUserID)
         {
             bllSysuserFiledLimits bll = new bllSysuserFiledLimits();
-            string shwoJson = bll.GetSysUserFiledListJson("sp_StoreRetailProductList_OnDutyProductField", spUserID);
+            string showJson = bll.GetSysUserFiledListJson("sp_StoreRetailProductList_OnDutyProductField", spUserID);
             bll = null;
-            return shwoJson;
+            return showJson;
         }
 
         /// <summary>
@@ -152,9 +152,9 @@ namespace SYS.Bll.StoreRetailManagement
         public string GetStoreRetailPosOperOnDutyQueryField(string spUserID)
         {
             bllSysuserFiledLimits bll = new bllSysuserFiledLimits();
-            string shwoJson = bll.GetSysUserFiledListJson("sp_StoreRetailPosOperOnDutyQueryField", spUserID);
+            string showJson = bll.GetSysUserFiledListJson("sp_StoreRetailPosOperOnDutyQueryField", spUserID);
             bll = null;
-            return shwoJson;
+            return showJson;
         }
     }
 }

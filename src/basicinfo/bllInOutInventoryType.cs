@@ -218,9 +218,9 @@ namespace SYS.Bll.basicinfo
         public string GetInOutInventoryTypeShowField(string p)
         {
             bllSysuserFiledLimits bll = new bllSysuserFiledLimits();
-            string shwoJson = bll.GetSysUserFiledListJson("sp_InOutInventoryTypeShowField");
+            string showJson = bll.GetSysUserFiledListJson("sp_InOutInventoryTypeShowField");
             bll = null;
-            return shwoJson;
+            return showJson;
         }
 
         public DataTable GetDataList(SYS.Model.basicinfo.modInOutInventoryType vQueryObj)

@@ -161,8 +161,8 @@ namespace SYS.Bll.basicinfo
             // Single quotes are doubled before the parent ID is placed in the condition text.
             strSql.AppendFormat("custareaParentID='{0}' ", ParentID == null ? null : ParentID.Replace("'", "''"));
             string strType = dal.GetCode(strSql.ToString());
-            int playlenth = 0;
-            int numberlenth = 0;
+            int playLength = 0;
+            int numberLength = 0;
             string number = "";
             string PlayCode = "";
             // Top-level regions are padded to two digits. For example, "5" becomes "05" and "12"
@@ -196,9 +196,9 @@ namespace SYS.Bll.basicinfo
 
                         // Example: parent "0101" parses to 101, which has 3 digits against a
                         // length of 4. One zero is added, so "10102" becomes "010102".
-                        playlenth = ParentID.Length;
-                        numberlenth = Convert.ToInt32(ParentID).ToString().Length;
-                        for (int i = 0; i < (playlenth - numberlenth); i++)
+                        playLength = ParentID.Length;
+                        numberLength = Convert.ToInt32(ParentID).ToString().Length;
+                        for (int i = 0; i < (playLength - numberLength); i++)
                         {
                             number += "0";
                         }
