@@ -1011,9 +1011,7 @@ namespace SYS.Bll.SysPubvar
                     // themselves travel as parameters.
                     strSql.Append(" where menuparentid in (" + string.Join(",", paramNames) + ")");
                 }
-                DataTable dataTable = SQLServerHelper.Query_DataTable(strSql.ToString(), parameters.ToArray());
-
-                return dataTable;
+                return SQLServerHelper.Query_DataTable(strSql.ToString(), parameters.ToArray());
 
             }
             catch (Exception)

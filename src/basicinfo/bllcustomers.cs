@@ -41,8 +41,7 @@ namespace SYS.Bll.basicinfo
         public bool Add(modcustomers model, List<modcustomersToProductBrandDisCount> modelList)
         {
             // Saves the customer together with its brand discount list in one call.
-            bool result = dal.Add(model, modelList);
-            return result;
+            return dal.Add(model, modelList);
         }
 
         /// <summary>

@@ -148,8 +148,7 @@ namespace SYS.Bll.basicinfo
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append("");
-            string strType = dal.GetNumber(strSql.ToString());
-            return strType;
+            return dal.GetNumber(strSql.ToString());
         }
 
         /// <summary>
